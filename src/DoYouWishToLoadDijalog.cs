@@ -1,0 +1,101 @@
+using UnityEngine;
+
+public class DoYouWishToLoadDijalog : MonoBehaviour {
+
+    public Transform GplaySkripta;
+    public GameObject Intro;
+
+    public Transform Dugme_OK;
+    public Transform Dugme_Quit;
+
+    private Transform temp_transform;
+
+    private bool pustena_animacija_dugmeta;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+    private void Quit()
+    {
+        // Returns to the intro screen instead of loading the cloud save.
+        Intro.SetActive(true);
+        gameObject.SetActive(false);
+    }
+
+    void AnimateButton(Transform dugme, bool pritisnuto)
+    {
+        if (dugme.GetComponent<Animator>() != null)
+        {
+            dugme.GetComponent<Animator>().SetBool("Kliknuo", pritisnuto);
+        }
+    }
+
+    // Update is called once per frame
+    void Update () {
+
+        //PC klik
+        if (Input.GetMouseButtonDown(0))
+        {
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+
+            if (Physics.Raycast(ray, out hit))
+            {
+                // A press only remembers which button was hit; the action waits for release over
+                // the same button.
+                if (hit.transform == Dugme_OK)
+                {
+                    temp_transform = Dugme_OK;
+                    AnimateButton(temp_transform, true);
+                }
+                if (hit.transform == Dugme_Quit)
+                {
+                    temp_transform = Dugme_Quit;
+                    AnimateButton(temp_transform, true);
+                }
+            }
+        }
+        else if (Input.GetMouseButtonUp(0))
+        {
+
+            if (pustena_animacija_dugmeta)
+            {
+                pustena_animacija_dugmeta = false;
+            }
+
+            // temp_transform is never cleared, so after the first press the last button is
+            // released again on every mouse up.
+            if (temp_transform != null)
+            {
+                AnimateButton(temp_transform, false);
+            }
+
+            Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+            RaycastHit hit;
+
+            if (Physics.Raycast(ray, out hit))
+            {
+                // The action runs only if the release lands on the button that was pressed, so
+                // dragging off cancels it.
+                if (hit.transform == temp_transform)
+                {
+                    if (hit.transform == Dugme_OK)
+                    {
+                        GplaySkripta.GetComponent<GPlaySkripta>()._LoadFromCloud();
+                        // Hides this dialog right after the cloud load is requested, without
+                        // waiting for the result.
+                        gameObject.SetActive(false);
+                    }
+                    if (hit.transform == Dugme_Quit)
+                    {
+                        Quit();
+                    }
+
+                }
+            }
+        }
+
+    }
+}
