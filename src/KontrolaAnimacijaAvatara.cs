@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 using UnityEngine.SceneManagement;
-using SimpleJSON;
 using System.Runtime.CompilerServices;
 using UnityEngine.Audio;
 

@@ -1,0 +1,74 @@
+// The host's part: small helpers to build, in code, the objects a scene file would hold.
+using System;
+using UnityEngine;
+
+namespace Example
+{
+	public static class SceneKit
+	{
+		public static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0, bool active = true)
+		{
+			GameObject go = new GameObject(name);
+			if (parent != null) go.transform.SetParent(parent.transform, false);
+			go.transform.localPosition = new Vector3(x, y, 0);
+			go.SetActive(active);
+			return go;
+		}
+
+		public static T Add<T>(GameObject go) where T : Component { return go.AddComponent<T>(); }
+
+		/// <summary>A tappable object: a box collider and an Animator for the press animation.</summary>
+		public static GameObject Button(string name, GameObject parent, float x, float y, float w = 0.5f, float h = 0.5f)
+		{
+			GameObject go = Obj(name, parent, x, y);
+			go.AddComponent<BoxCollider>().size = new Vector3(w, h, 0.2f);
+			go.AddComponent<Animator>();
+			return go;
+		}
+
+		public static TextMesh Text(string name, GameObject parent, float x = 0, float y = 0)
+		{
+			GameObject go = Obj(name, parent, x, y);
+			go.AddComponent<MeshRenderer>().sharedMaterial = new Material();
+			return go.AddComponent<TextMesh>();
+		}
+
+		public static TextMesh[] Texts(string prefix, GameObject parent, int count)
+		{
+			TextMesh[] texts = new TextMesh[count];
+			for (int i = 0; i < count; i++) texts[i] = Text(prefix + i, parent);
+			return texts;
+		}
+
+		public static SpriteRenderer Sprite(string name, GameObject parent, float x = 0, float y = 0)
+		{
+			return Obj(name, parent, x, y).AddComponent<SpriteRenderer>();
+		}
+
+		public static Camera Camera(string name, float x, float y, string tag = "Untagged")
+		{
+			GameObject go = Obj(name, null, x, y);
+			go.transform.position = new Vector3(x, y, -10);
+			go.tag = tag;
+			return go.AddComponent<Camera>();
+		}
+
+		public static AudioSource[] Sounds(GameObject parent, int count)
+		{
+			AudioSource[] sounds = new AudioSource[count];
+			for (int i = 0; i < count; i++)
+			{
+				sounds[i] = Obj("Zvuk" + i, parent).AddComponent<AudioSource>();
+				sounds[i].clip = new AudioClip { name = "zvuk" + i };
+			}
+			return sounds;
+		}
+
+		public static GameObject[] Slots(string[] names, GameObject parent, bool active = false)
+		{
+			GameObject[] slots = new GameObject[names.Length];
+			for (int i = 0; i < names.Length; i++) slots[i] = Obj(names[i], parent, 0, 0, active);
+			return slots;
+		}
+	}
+}
