@@ -35,15 +35,20 @@ namespace Example
 			HudCamera = Camera("HUD Camera", 100, 0);
 
 			BuildCore();
+			BuildLanguage();
 			BuildScreens();
 			BuildDialogs();
 			BuildRooms();
+			BuildDecor();
 			BuildShop();
 		}
 
+		// Each part is in its own file: MainScene.Language.cs, .Screens.cs, .Dialogs.cs, .Rooms.cs, .Decor.cs, .Shop.cs.
+		static partial void BuildLanguage();
 		static partial void BuildScreens();
 		static partial void BuildDialogs();
 		static partial void BuildRooms();
+		static partial void BuildDecor();
 		static partial void BuildShop();
 
 		static void BuildCore()
