@@ -216,11 +216,18 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
+		internal float startedAt = float.NaN;
 		public string name;
 		public float speed = 1f;
-		public float time;
 		public float length = 1f;
 		public WrapMode wrapMode;
+
+		/// <summary>Seconds into the clip since it was played.</summary>
+		public float time
+		{
+			get { return float.IsNaN(startedAt) ? 0f : (Time.time - startedAt) * speed; }
+			set { startedAt = Time.time - value / (speed == 0 ? 1f : speed); }
+		}
 
 		public float normalizedTime { get { return time / length; } set { time = value * length; } }
 	}
@@ -249,13 +256,17 @@ namespace UnityEngine
 		{
 			playing = animation;
 			startedAt = Time.time;
-			this[animation].time = 0;
+			this[animation].startedAt = Time.time;
 			return true;
 		}
 
-		public void Stop() { playing = null; }
+		public void Stop()
+		{
+			if (playing != null) this[playing].startedAt = float.NaN;
+			playing = null;
+		}
 
-		public void Stop(string animation) { if (playing == animation) playing = null; }
+		public void Stop(string animation) { if (playing == animation) Stop(); }
 
 		public bool IsPlaying(string animation) { return isPlaying && playing == animation; }
 
