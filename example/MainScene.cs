@@ -41,6 +41,7 @@ namespace Example
 			BuildRooms();
 			BuildDecor();
 			BuildShop();
+			JoinParts();
 		}
 
 		// Each part is in its own file: MainScene.Language.cs, .Screens.cs, .Dialogs.cs, .Rooms.cs, .Decor.cs, .Shop.cs.
@@ -50,6 +51,8 @@ namespace Example
 		static partial void BuildRooms();
 		static partial void BuildDecor();
 		static partial void BuildShop();
+		// Joins one part's script to another part's, once every part is built (MainScene.Screens.cs).
+		static partial void JoinParts();
 
 		static void BuildCore()
 		{
@@ -78,7 +81,16 @@ namespace Example
 			Pet.niz_animacija = new KontrolaAnimacijaAvatara.Animacija[80];
 			for (int i = 0; i < Pet.niz_animacija.Length; i++)
 			{
-				Pet.niz_animacija[i] = new KontrolaAnimacijaAvatara.Animacija { ime_animacije = "Animacija" + i, brojka_animacije = i, duzina_animacije = 1f };
+				// scene data: each reaction has its own sound; clips last as long as the effects timed on them; the tickle
+				// steps, sleep and pee loops are ended by their callers; a faint cannot be cut short
+				Pet.niz_animacija[i] = new KontrolaAnimacijaAvatara.Animacija
+				{
+					ime_animacije = "Animacija" + i, brojka_animacije = i,
+					duzina_animacije = i switch { 2 or 3 => 3f, 12 => 5f, 44 => 9.5f, 48 or 49 => 6f, _ => 1f },
+					ima_zvuk = i > 0 && i < 58, broj_zvuka = i, kashnjenje_zvuka = 0.1f,
+					moze_da_se_prekine = i != 2 && i != 3,
+					vraca_se_u_idle = i != 10 && i != 11 && i != 13 && i != 35 && i != 40,
+				};
 			}
 			Pet.avatarAnimator = PetAnimator;
 			Pet.pustiZvuk = Sounds;
@@ -87,12 +99,35 @@ namespace Example
 			Pet.BalonciciEfekat = Obj("BalonciciEfekat", slonce, 0, 0, false);
 			Pet.PustaVoduKadSeKupa = Obj("PustaVoduKadSeKupa", slonce, 0, 0, false);
 			Pet.PrskaEkranEfekat = Obj("PrskaEkranEfekat", slonce, 0, 0, false);
+			UgasiGameObjekatNaVreme prskanje = Add<UgasiGameObjekatNaVreme>(Pet.PrskaEkranEfekat);
+			prskanje.kojiZvuk = Sounds;
+			prskanje.vreme = 2f;
 			Pet.KadJeCistTreseSeKapljice = Obj("KadJeCistTreseSeKapljice", slonce, 0, 0, false);
 			Pet.audioMixer = new UnityEngine.Audio.AudioMixer { name = "Mixer" };
 			Pet.senka = Obj("Senka", slonce, 0, -1.5f);
 			Pet.dnevnaSobaProvera = SobaHUD[0];
 			Pet.ceoAvatar = slonce;
 			Pet.objekatZaSlushanje = Obj("Slusanje", slonce, 0, 0, false);
+
+			// Start order as the game needs it: LevelKontroler's start (which pays its item's coins
+			// again) before CoinsKontroler reads the saved balance, and that before the flow's
+			// start-up rewards add to it.
+			Xml = BuildXml();
+			Levels = BuildLevels();
+
+			Coins = Add<CoinsKontroler>(Obj("CoinsKontroler"));
+			Coins.brojCoinaSobeText = Badge<CoinsHolderDugme>("BrojCoinaSobe", Zajednicko, 1.8f, 4.5f);
+			Coins.brojCoinaShopEkranText = Badge<CoinsHolderDugme2>("BrojCoinaShop", Ekran[12], 1.8f, 4.5f);
+			Coins.brojCoinaTextovi = new[] { Coins.brojCoinaSobeText, Coins.brojCoinaShopEkranText, Badge<CoinsHolderDugme3>("BrojCoinaMiniGames", Ekran[5], 1.8f, 4.5f) };
+
+			// needs: one gauge button per room on the shared room HUD
+			Energy = Add<EnergyKontroler>(Obj("EnergyKontroler"));
+			Energy.strokaMat = new Material { name = "Stroka" };
+			Energy.kontrolaAnimacije = Pet;
+			Energy.dnevnaDugme = Gauge("DnevnaDugme", -2, -4);
+			Energy.kuhinjaDugme = Gauge("KuhinjaDugme", -1, -4);
+			Energy.kupatiloDugme = Gauge("KupatiloDugme", 1, -4);
+			Energy.spavacaDugme = Gauge("SpavacaDugme", 2, -4);
 
 			// the room switchers
 			KontrolaEkrana3D sobe3D = Add<KontrolaEkrana3D>(Obj("KontrolaEkrana3D"));
@@ -127,28 +162,24 @@ namespace Example
 			Flow.rewardText = Text("RewardText", Dijalog[6]);
 			Flow.rewardTextGames = Text("RewardTextGames", Dijalog[11]);
 
-			// needs: one gauge button per room on the shared room HUD
-			Energy = Add<EnergyKontroler>(Obj("EnergyKontroler"));
-			Energy.strokaMat = new Material { name = "Stroka" };
-			Energy.kontrolaAnimacije = Pet;
-			Energy.dnevnaDugme = Gauge("DnevnaDugme", -2, -4);
-			Energy.kuhinjaDugme = Gauge("KuhinjaDugme", -1, -4);
-			Energy.kupatiloDugme = Gauge("KupatiloDugme", 1, -4);
-			Energy.spavacaDugme = Gauge("SpavacaDugme", 2, -4);
-
-			Coins = Add<CoinsKontroler>(Obj("CoinsKontroler"));
-			Coins.brojCoinaSobeText = Text("BrojCoinaSobe", Zajednicko, 0, 4.5f);
-			Coins.brojCoinaShopEkranText = Text("BrojCoinaShop", Ekran[12], 0, 4.5f);
-			Coins.brojCoinaTextovi = new[] { Coins.brojCoinaSobeText, Coins.brojCoinaShopEkranText };
-
-			Xml = BuildXml();
-			Levels = BuildLevels();
-
 			SoftwareCheck softwareCheck = Add<SoftwareCheck>(Obj("SofrwareCheck", Hud));
 			softwareCheck.HudCamera = HudCamera;
 			softwareCheck.dijalogSlideAnim = Add<Animator>(Obj("UpdateDijalog", Hud, 0, 8));
 			Button("DugmeUpdateGame", softwareCheck.dijalogSlideAnim.gameObject, -1, 0);
 			Button("xDugmeUpdate", softwareCheck.dijalogSlideAnim.gameObject, 1, 0);
+		}
+
+		/// <summary>A coin badge named as its script: the coin count and four backgrounds, one per digit count; the rooms' badge is a button.</summary>
+		static TextMesh Badge<T>(string text, GameObject parent, float x, float y) where T : Component
+		{
+			GameObject go = parent == Zajednicko ? Button(typeof(T).Name, parent, x, y, 1, 0.5f) : Obj(typeof(T).Name, parent, x, y);
+			dynamic badge = Add<T>(go);
+			badge.brojCoinaTxt = Text(text, go);
+			badge.grafika1 = Obj("Grafika1", go, 0, 0, false);
+			badge.grafika2 = Obj("Grafika2", go, 0, 0, false);
+			badge.grafika3 = Obj("Grafika3", go, 0, 0, false);
+			badge.grafika4 = Obj("Grafika4", go, 0, 0, false);
+			return badge.brojCoinaTxt;
 		}
 
 		static DugmeSoba Gauge(string name, float x, float y)

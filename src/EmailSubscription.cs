@@ -247,10 +247,8 @@ public class EmailSubscription : MonoBehaviour {
 			prebacio = true;
 			print (" Uspeno Subscribovao");
 			
-            // A successful subscription adds 200 to "brojKoina". This is a different key from the
-            // one the shop deducts from.
-            int pom = PlayerPrefs.GetInt("brojKoina");
-            PlayerPrefs.SetInt("brojKoina",pom + 200);
+            // A successful subscription adds 200 to the balance CoinsKontroler shows and saves.
+            CoinsKontroler.brojKoina += 200;
 			
 			if(GameObject.Find("CoinsKontroler") != null) GameObject.Find ("CoinsKontroler").SendMessage("OsveziBrojKoina");
 			if(kom!=null) kom.LogujFlurryDogadjaj ("Subrscribe: SubrscribeUspesan");

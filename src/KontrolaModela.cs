@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The pet model in the photo booth: Pause freezes its animation, Unpause lets it run again and
-/// Reset puts it back where it stood when the booth opened.
+/// Reset puts it back where it stood when the booth opened, leaving it paused or running as the
+/// booth's Pause/Unpause buttons show.
 /// </summary>
 public class KontrolaModela : MonoBehaviour {
 
@@ -27,6 +28,5 @@ public class KontrolaModela : MonoBehaviour {
 	public void ResetujModel () {
 		model.transform.localPosition = pocetnaPozicija;
 		model.transform.localRotation = pocetnaRotacija;
-		model.speed = 1;
 	}
 }

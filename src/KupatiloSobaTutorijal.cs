@@ -65,9 +65,8 @@ public class KupatiloSobaTutorijal : MonoBehaviour {
 		}
 		brojacPena = 0;
 		nasapunjan = false;
-		// Only refreshes an already set reference; while kom is null it stays null and the
-		// tutorial events below are not logged.
-		if(kom != null) {
+		// Found once, on the first entry, so the tutorial events below can be logged.
+		if(kom == null) {
 			kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
 		}
 

@@ -94,7 +94,8 @@ namespace UnityEngine
 			fixedTime = 0;
 		}
 
-		internal static IEnumerable<GameObject> Objects() { return objects.ToArray().Where(o => !o.destroyed); }
+		/// <summary>The scene's objects: prefabs (assets) are not found, hit by rays or moved.</summary>
+		internal static IEnumerable<GameObject> Objects() { return objects.ToArray().Where(o => !o.destroyed && !o.isAsset); }
 
 		internal static void Register(GameObject go) { objects.Add(go); }
 

@@ -145,9 +145,11 @@ namespace UnityEngine
 			Microphone.voiceTo = Time.realtimeSinceStartup + seconds;
 		}
 
+		/// <summary>The app closes: OnApplicationQuit, then every object is torn down (OnDisable, OnDestroy) as Unity does.</summary>
 		public static void Quit()
 		{
 			Engine.BroadcastAll("OnApplicationQuit");
+			foreach (GameObject go in Engine.Objects().Where(o => o.transform.parent == null && !o.isAsset).ToArray()) Engine.DestroyNow(go);
 			PlayerPrefs.Flush();
 		}
 

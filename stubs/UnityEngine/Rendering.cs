@@ -383,7 +383,7 @@ namespace UnityEngine
 		public bool isFrontFacing { get; internal set; }
 	}
 
-	/// <summary>A camera that delivers blank frames.</summary>
+	/// <summary>A camera that delivers blank frames of the requested size; until its first frame (the frame after Play) it reports 16x16, as in Unity.</summary>
 	public class WebCamTexture : Texture
 	{
 		public static WebCamDevice[] devices = { new WebCamDevice { name = "back" }, new WebCamDevice { name = "front", isFrontFacing = true } };
@@ -391,15 +391,25 @@ namespace UnityEngine
 		public string deviceName;
 		public bool isPlaying;
 		public int videoRotationAngle;
+		readonly int requestedWidth, requestedHeight;
+		int playedAt = int.MaxValue;
 
 		public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight)
 		{
 			this.deviceName = deviceName;
-			width = 16;
-			height = 16;
+			this.requestedWidth = requestedWidth;
+			this.requestedHeight = requestedHeight;
 		}
 
-		public void Play() { isPlaying = true; }
+		public override int width { get { return Time.frameCount > playedAt ? requestedWidth : 16; } }
+
+		public override int height { get { return Time.frameCount > playedAt ? requestedHeight : 16; } }
+
+		public void Play()
+		{
+			isPlaying = true;
+			if (playedAt == int.MaxValue) playedAt = Time.frameCount;
+		}
 
 		public void Stop() { isPlaying = false; }
 
