@@ -130,19 +130,7 @@ namespace Example
 			Energy.spavacaDugme = Gauge("SpavacaDugme", 2, -4);
 
 			// the room switchers
-			KontrolaEkrana3D sobe3D = Add<KontrolaEkrana3D>(Obj("KontrolaEkrana3D"));
-			sobe3D.sve3D = Sve3D;
-			sobe3D.sobe3D = Soba3D;
-			sobe3D.TriDModel = slonce;
-			sobe3D.Prskanjeekrana1 = Obj("Prskanjeekrana1", Sve3D, 0, 0, false);
-			sobe3D.Prskanjeekrana2 = Obj("Prskanjeekrana2", Sve3D, 0, 0, false);
-			sobe3D.Prskanjeekrana3 = Obj("Prskanjeekrana3", Sve3D, 0, 0, false);
-			KontrolaEkranaHUD sobeHUD = Add<KontrolaEkranaHUD>(Obj("KontrolaEkranaHUD"));
-			sobeHUD.sobe2D = SobaHUD;
-			KontrolaDijaloga dijalozi = Add<KontrolaDijaloga>(Obj("KontrolaDijaloga"));
-			dijalozi.dijaloziSvi = Dijalog;
-			KontrolaFullScreenEkrana ekrani = Add<KontrolaFullScreenEkrana>(Obj("KontrolaFullScreenEkrana"));
-			ekrani.ekraniFullScreen = Ekran;
+			var (sobe3D, sobeHUD, dijalozi, ekrani) = Switchers(Sve3D, Soba3D, slonce, SobaHUD, Dijalog, Ekran);
 
 			Flow = Add<KontrolaProtokaKrozEkrane>(Obj("KontrolaProtokaKrozEkrane"));
 			Flow.kontrola3D = sobe3D;

@@ -64,6 +64,25 @@ namespace Example
 			return sounds;
 		}
 
+		/// <summary>The room, full-screen and dialog switchers a flow controller drives.</summary>
+		public static (KontrolaEkrana3D, KontrolaEkranaHUD, KontrolaDijaloga, KontrolaFullScreenEkrana) Switchers(GameObject sve3D, GameObject[] sobe3D, GameObject pet, GameObject[] sobeHUD, GameObject[] dijalozi, GameObject[] ekrani)
+		{
+			KontrolaEkrana3D kontrola3D = Add<KontrolaEkrana3D>(Obj("KontrolaEkrana3D"));
+			kontrola3D.sve3D = sve3D;
+			kontrola3D.sobe3D = sobe3D;
+			kontrola3D.TriDModel = pet;
+			kontrola3D.Prskanjeekrana1 = Obj("Prskanjeekrana1", sve3D, 0, 0, false);
+			kontrola3D.Prskanjeekrana2 = Obj("Prskanjeekrana2", sve3D, 0, 0, false);
+			kontrola3D.Prskanjeekrana3 = Obj("Prskanjeekrana3", sve3D, 0, 0, false);
+			KontrolaEkranaHUD kontrolaHUD = Add<KontrolaEkranaHUD>(Obj("KontrolaEkranaHUD"));
+			kontrolaHUD.sobe2D = sobeHUD;
+			KontrolaDijaloga kontrolaDijaloga = Add<KontrolaDijaloga>(Obj("KontrolaDijaloga"));
+			kontrolaDijaloga.dijaloziSvi = dijalozi;
+			KontrolaFullScreenEkrana kontrolaEkrana = Add<KontrolaFullScreenEkrana>(Obj("KontrolaFullScreenEkrana"));
+			kontrolaEkrana.ekraniFullScreen = ekrani;
+			return (kontrola3D, kontrolaHUD, kontrolaDijaloga, kontrolaEkrana);
+		}
+
 		public static GameObject[] Slots(string[] names, GameObject parent, bool active = false)
 		{
 			GameObject[] slots = new GameObject[names.Length];

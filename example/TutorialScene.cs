@@ -85,19 +85,7 @@ namespace Example
 			Energy.strokaMat = Stroka;
 
 			// the switchers and the flow: the room buttons, bubbles and hands the tour reveals
-			KontrolaEkrana3D sobe3D = Add<KontrolaEkrana3D>(Obj("KontrolaEkrana3D"));
-			sobe3D.sve3D = sve3D;
-			sobe3D.sobe3D = Soba3D;
-			sobe3D.TriDModel = slonce;
-			sobe3D.Prskanjeekrana1 = Obj("Prskanjeekrana1", sve3D, 0, 0, false);
-			sobe3D.Prskanjeekrana2 = Obj("Prskanjeekrana2", sve3D, 0, 0, false);
-			sobe3D.Prskanjeekrana3 = Obj("Prskanjeekrana3", sve3D, 0, 0, false);
-			KontrolaEkranaHUD sobeHUD = Add<KontrolaEkranaHUD>(Obj("KontrolaEkranaHUD"));
-			sobeHUD.sobe2D = SobaHUD;
-			KontrolaDijaloga kontrolaDijaloga = Add<KontrolaDijaloga>(Obj("KontrolaDijaloga"));
-			kontrolaDijaloga.dijaloziSvi = dijalozi;
-			KontrolaFullScreenEkrana kontrolaEkrana = Add<KontrolaFullScreenEkrana>(Obj("KontrolaFullScreenEkrana"));
-			kontrolaEkrana.ekraniFullScreen = ekrani;
+			var (sobe3D, sobeHUD, kontrolaDijaloga, kontrolaEkrana) = Switchers(sve3D, Soba3D, slonce, SobaHUD, dijalozi, ekrani);
 
 			GameObject zajednicko = Obj("ZajednickoZaSobe", Hud);
 			string[] dugmad = { "DnevnaSobaDugme", "KuhinjaSobaDugme", "KupatiloSobaDugme", "SpavacaSobaDugme" };
