@@ -11,7 +11,7 @@ namespace UnityEngine
 		/// <summary>Each call made to the Android side: the object, the method and its arguments.</summary>
 		public static readonly List<KeyValuePair<string, object[]>> calls = new List<KeyValuePair<string, object[]>>();
 
-		public readonly string className;
+		readonly string className;
 
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 

@@ -32,8 +32,6 @@ namespace UnityEngine
 
 	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -45,9 +43,8 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		internal Action onDone;
+		internal bool isDone;
 		public float progress;
-		public bool isDone;
-		public bool allowSceneActivation = true;
 	}
 
 	static class Engine
@@ -182,7 +179,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void SendMessage(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
+		internal static void SendMessage(GameObject go, string name, object value, bool hasValue)
 		{
 			bool received = false;
 			if (go.activeInHierarchy)
@@ -192,22 +189,9 @@ namespace UnityEngine
 					if (!mb.destroyed) received |= Deliver(mb, name, value, hasValue);
 				}
 			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
+			if (!received)
 			{
 				Debug.LogError("SendMessage " + name + " has no receiver!");
-			}
-		}
-
-		internal static void BroadcastMessage(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (MonoBehaviour mb in go.GetComponentsInChildren<MonoBehaviour>())
-			{
-				received |= Deliver(mb, name, value, hasValue);
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-			{
-				Debug.LogError("BroadcastMessage " + name + " has no receiver!");
 			}
 		}
 
@@ -293,10 +277,8 @@ namespace UnityEngine
 		internal static void Frame(float dt)
 		{
 			Time.frameCount++;
-			Time.unscaledDeltaTime = dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.unscaledTime += dt;
 			Time.realtimeSinceStartup += dt;
 			Time.timeSinceLevelLoad += Time.deltaTime;
 
@@ -325,7 +307,6 @@ namespace UnityEngine
 			{
 				if (mb.isActiveAndEnabled) Message(mb, "LateUpdate");
 			}
-			ResumeCoroutines(c => c.waitFor is WaitForEndOfFrame);
 			AdvanceLoading();
 			RunDestroys();
 			Input.EndFrame();
@@ -452,11 +433,6 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string method)
 		{
 			invocations.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invocations.Any(i => i.owner == (object)owner && i.method == method);
 		}
 
 		static void RunInvocations()
@@ -597,7 +573,7 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (script && !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (script && !f.IsPublic) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}
@@ -649,7 +625,7 @@ namespace UnityEngine
 			foreach (AsyncOperation op in loading.ToArray())
 			{
 				op.progress = Math.Min(0.9f, op.progress + 0.1f);
-				if (op.progress >= 0.9f - 1e-4f && op.allowSceneActivation)
+				if (op.progress >= 0.9f - 1e-4f)
 				{
 					loading.Remove(op);
 					op.progress = 1f;

@@ -11,7 +11,7 @@ namespace UnityEngine
 	public static class EngineHost
 	{
 		/// <summary>Seconds of one frame.</summary>
-		public static float frameTime = 1f / 30f;
+		const float frameTime = 1f / 30f;
 
 		/// <summary>Clears objects, time, input, logs and Android calls, and points persistentDataPath (and PlayerPrefs) at a folder.</summary>
 		public static void Reset(string persistentDataPath)
@@ -90,9 +90,8 @@ namespace UnityEngine
 
 		public static void Move(Vector3 screenPoint)
 		{
-			Vector3 delta = screenPoint - Input.mousePosition;
 			Input.mousePosition = screenPoint;
-			Input.touchList = new List<Touch> { new Touch { position = screenPoint, deltaPosition = delta, phase = TouchPhase.Moved } };
+			Input.touchList = new List<Touch> { new Touch { position = screenPoint, phase = TouchPhase.Moved } };
 			Frame();
 		}
 
@@ -134,8 +133,6 @@ namespace UnityEngine
 		{
 			Engine.BroadcastAll("OnApplicationPause", paused);
 		}
-
-		public static void PassRealTime(float seconds) { Time.realtimeSinceStartup += seconds; }
 
 		/// <summary>The player speaks into the microphone from now on, at a level (0..1) for some seconds.</summary>
 		public static void Speak(float level, float seconds)

@@ -16,8 +16,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public int GetInstanceID() { return id; }
-
 		public override string ToString() { return name; }
 
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && destroyed; }
@@ -40,8 +38,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
 		public static void Destroy(Object obj, float t) { if (obj != null) Engine.ScheduleDestroy(obj, t); }
-
-		public static void DestroyImmediate(Object obj) { if (obj != null) Engine.DestroyNow(obj); }
 
 		public static void DontDestroyOnLoad(Object target)
 		{
@@ -93,8 +89,6 @@ namespace UnityEngine
 			Engine.Refresh(this);
 		}
 
-		public bool CompareTag(string t) { return tag == t; }
-
 		internal void AddComponentInternal(Component c)
 		{
 			c.owner = this;
@@ -143,19 +137,9 @@ namespace UnityEngine
 			foreach (Transform child in go.transform.children.ToArray()) Collect(child.gameObject, found, includeInactive);
 		}
 
-		public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
+		public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, null, false); }
 
-		public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.SendMessage(this, methodName, value, true, options); }
-
-		public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, false, options); }
-
-		public void BroadcastMessage(string methodName) { Engine.BroadcastMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
-
-		public void BroadcastMessage(string methodName, object value) { Engine.BroadcastMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver); }
-
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { Engine.BroadcastMessage(this, methodName, value, true, options); }
+		public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, value, true); }
 
 		/// <summary>Active objects only; a name with '/' is matched as a path up the hierarchy.</summary>
 		public static GameObject Find(string name)
@@ -180,10 +164,6 @@ namespace UnityEngine
 		{
 			return Engine.Objects().Where(go => go.activeInHierarchy && go.tag == tag).ToArray();
 		}
-
-		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
 	}
 
 	public class Component : Object
@@ -210,17 +190,9 @@ namespace UnityEngine
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
 
-		public bool CompareTag(string t) { return owner.tag == t; }
-
 		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-
-		public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
-
-		public void BroadcastMessage(string methodName, object value) { owner.BroadcastMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -238,7 +210,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled { get { return enabledValue && owner.activeInHierarchy; } }
+		internal bool isActiveAndEnabled { get { return enabledValue && owner.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -258,8 +230,6 @@ namespace UnityEngine
 
 		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
 
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
-
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, -1f); }
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
@@ -267,8 +237,6 @@ namespace UnityEngine
 		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
 
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
-
-		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -328,24 +296,13 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Transform FindChild(string n) { return Find(n); }
-
 		public bool IsChildOf(Transform p) { return this == p || (parentValue != null && parentValue.IsChildOf(p)); }
-
-		public int GetSiblingIndex() { return parentValue == null ? 0 : parentValue.children.IndexOf(this); }
 
 		public void SetAsFirstSibling()
 		{
 			if (parentValue == null) return;
 			parentValue.children.Remove(this);
 			parentValue.children.Insert(0, this);
-		}
-
-		public void SetAsLastSibling()
-		{
-			if (parentValue == null) return;
-			parentValue.children.Remove(this);
-			parentValue.children.Add(this);
 		}
 
 		public Vector3 lossyScale
@@ -369,12 +326,6 @@ namespace UnityEngine
 
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-
-		public Vector3 up { get { return rotation * Vector3.up; } }
-
-		public Vector3 right { get { return rotation * Vector3.right; } }
-
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 
 		public Vector3 InverseTransformPoint(Vector3 p)
@@ -384,45 +335,7 @@ namespace UnityEngine
 			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
 		}
 
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? rotation * translation : translation;
-		}
-
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulers);
-			if (relativeTo == Space.Self) localRotation = localRotation * q;
-			else rotation = q * rotation;
-		}
-
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-
-		public void Rotate(Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
-
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
-
-		public void LookAt(Transform target) { LookAt(target.position); }
-
-		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
+		/// <summary>Moves along the object's own axes.</summary>
+		public void Translate(Vector3 translation) { position += rotation * translation; }
 	}
-
-	public enum Space { World, Self }
-
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }

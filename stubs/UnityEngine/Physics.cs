@@ -11,7 +11,6 @@ namespace UnityEngine
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
 		public float nearClipPlane = 0.3f;
-		public float depth;
 
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
@@ -50,7 +49,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 
 		internal virtual Vector3 Center { get { return transform.position; } }
 
@@ -59,10 +57,7 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
-
-		internal override Vector3 Center { get { return transform.TransformPoint(center); } }
 
 		internal override Vector3 Size { get { return Vector3.Scale(size, transform.lossyScale); } }
 	}
@@ -70,12 +65,8 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
-		public float distance;
 
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
-
-		public Rigidbody rigidbody { get { return collider != null ? collider.GetComponent<Rigidbody>() : null; } }
 	}
 
 	public static class Physics
@@ -99,7 +90,7 @@ namespace UnityEngine
 					if (Crosses(ray, c.Center, c.Size, out d) && d <= maxDistance && d < best)
 					{
 						best = d;
-						hit = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
+						hit = new RaycastHit { collider = c };
 					}
 				}
 			}
@@ -145,39 +136,31 @@ namespace UnityEngine
 			{
 				Rigidbody rb = go.activeInHierarchy ? go.GetComponent<Rigidbody>() : null;
 				if (rb == null || rb.isKinematic) continue;
-				if (rb.useGravity) rb.velocity += gravity * dt;
+				rb.velocity += gravity * dt;
 				go.transform.position += rb.velocity * dt;
 			}
 		}
 	}
 
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+	public enum ForceMode { Force, Impulse }
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
-		public bool useGravity = true;
-		public float mass = 1f;
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
-			switch (mode)
-			{
-				case ForceMode.Impulse: velocity += force / mass; break;
-				case ForceMode.VelocityChange: velocity += force; break;
-				case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-				default: velocity += force / mass * Time.fixedDeltaTime; break;
-			}
+			// a body of mass 1
+			velocity += mode == ForceMode.Impulse ? force : force * Time.fixedDeltaTime;
 		}
 	}
 
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 relativeVelocity;
 
 		public GameObject gameObject { get { return collider.gameObject; } }
 

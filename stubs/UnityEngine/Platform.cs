@@ -11,14 +11,14 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledTime, unscaledDeltaTime, realtimeSinceStartup, timeSinceLevelLoad;
+		public static float time, deltaTime, realtimeSinceStartup, timeSinceLevelLoad;
 		public static float timeScale = 1f;
-		public static float fixedDeltaTime = 0.02f;
-		public static int frameCount;
+		internal static float fixedDeltaTime = 0.02f;
+		internal static int frameCount;
 
 		internal static void Reset()
 		{
-			time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = timeSinceLevelLoad = 0;
+			time = deltaTime = realtimeSinceStartup = timeSinceLevelLoad = 0;
 			timeScale = 1f;
 			frameCount = 0;
 		}
@@ -30,7 +30,6 @@ namespace UnityEngine
 	{
 		public int fingerId;
 		public Vector2 position;
-		public Vector2 deltaPosition;
 		public TouchPhase phase;
 	}
 
@@ -271,20 +270,12 @@ namespace UnityEngine
 
 		public string text { get { return new StreamReader(new MemoryStream(data), true).ReadToEnd(); } }
 
-		public byte[] bytes { get { return data; } }
-
 		public override string ToString() { return text; }
 	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class RangeAttribute : Attribute
 	{
 		public RangeAttribute(float min, float max) { }
 	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute { }
 }

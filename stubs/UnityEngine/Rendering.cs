@@ -8,8 +8,6 @@ using BigGustave;
 
 namespace UnityEngine
 {
-	public class Shader : Object { }
-
 	public class Material : Object
 	{
 		readonly Dictionary<string, object> properties = new Dictionary<string, object>();
@@ -26,9 +24,13 @@ namespace UnityEngine
 
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+		public Texture mainTexture
+		{
+			get { object v; return properties.TryGetValue("_MainTex", out v) ? (Texture)v : null; }
+			set { properties["_MainTex"] = value; }
+		}
 
-		public Vector2 mainTextureScale = Vector2.one;
+		public Vector2 mainTextureScale = new Vector2(1, 1);
 		public Vector2 mainTextureOffset;
 
 		public void SetFloat(string property, float value) { properties[property] = value; }
@@ -36,10 +38,6 @@ namespace UnityEngine
 		public void SetColor(string property, Color value) { properties[property] = value; }
 
 		public Color GetColor(string property) { object v; return properties.TryGetValue(property, out v) ? (Color)v : Color.white; }
-
-		public void SetTexture(string property, Texture value) { properties[property] = value; }
-
-		public Texture GetTexture(string property) { object v; return properties.TryGetValue(property, out v) ? (Texture)v : null; }
 	}
 
 	public class Renderer : Component
@@ -212,77 +210,36 @@ namespace UnityEngine
 		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) && v is float f ? f : 0f; }
 	}
 
-	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
-
 	public class AnimationState
 	{
-		internal float startedAt = float.NaN;
-		public string name;
 		public float speed = 1f;
-		public float length = 1f;
-		public WrapMode wrapMode;
-
-		/// <summary>Seconds into the clip since it was played.</summary>
-		public float time
-		{
-			get { return float.IsNaN(startedAt) ? 0f : (Time.time - startedAt) * speed; }
-			set { startedAt = Time.time - value / (speed == 0 ? 1f : speed); }
-		}
-
-		public float normalizedTime { get { return time / length; } set { time = value * length; } }
+		public float normalizedTime;
 	}
 
-	/// <summary>Legacy animation: keeps the playing clip; a clip that does not loop stops after its length.</summary>
+	/// <summary>Legacy animation: keeps each clip's state and the clip playing.</summary>
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		string playing;
-		float startedAt;
-		public string clipName = "";
+		public string playing;
 
 		public AnimationState this[string name]
 		{
 			get
 			{
 				AnimationState s;
-				if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState { name = name };
+				if (!states.TryGetValue(name, out s)) states[name] = s = new AnimationState();
 				return s;
 			}
 		}
 
-		public bool Play() { return Play(clipName); }
-
 		public bool Play(string animation)
 		{
 			playing = animation;
-			startedAt = Time.time;
-			this[animation].startedAt = Time.time;
+			this[animation].normalizedTime = 0;
 			return true;
 		}
 
-		public void Stop()
-		{
-			if (playing != null) this[playing].startedAt = float.NaN;
-			playing = null;
-		}
-
-		public void Stop(string animation) { if (playing == animation) Stop(); }
-
-		public bool IsPlaying(string animation) { return isPlaying && playing == animation; }
-
-		public bool isPlaying
-		{
-			get
-			{
-				if (playing == null) return false;
-				AnimationState s = this[playing];
-				return s.wrapMode == WrapMode.Loop || s.wrapMode == WrapMode.PingPong || s.wrapMode == WrapMode.ClampForever
-					|| Time.time - startedAt < s.length / Math.Max(Math.Abs(s.speed), 1e-3f);
-			}
-		}
-
-		/// <summary>The clip played last, for the host to read.</summary>
-		public string lastPlayed { get { return playing; } }
+		public void Stop() { playing = null; }
 	}
 
 	public class AudioClip : Object
@@ -339,8 +296,6 @@ namespace UnityEngine
 		bool stopped = true;
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop;
-		public bool mute;
 
 		public void Play()
 		{
@@ -354,7 +309,7 @@ namespace UnityEngine
 
 		public bool isPlaying
 		{
-			get { return !stopped && clip != null && (loop || Time.realtimeSinceStartup - startedAt < clip.length); }
+			get { return !stopped && clip != null && Time.realtimeSinceStartup - startedAt < clip.length; }
 		}
 	}
 
@@ -428,7 +383,6 @@ namespace UnityEngine
 		public string text;
 		public bool done;
 		public bool active = true;
-		public bool wasCanceled;
 
 		public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType type, bool autocorrection, bool multiline, bool secure, bool alert)
 		{

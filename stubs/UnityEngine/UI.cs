@@ -17,7 +17,7 @@ namespace UnityEngine.UI
 		public Graphic placeholder;
 		public bool isFocused;
 
-		public void Select() { EventSystems.EventSystem.current?.SetSelectedGameObject(gameObject); }
+		public void Select() { isFocused = true; }
 
 		public void ActivateInputField() { isFocused = true; }
 	}
@@ -25,13 +25,7 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.EventSystems
 {
-	public class EventSystem : Behaviour
-	{
-		public static EventSystem current;
-		public GameObject currentSelectedGameObject;
-
-		public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
-	}
+	public class EventSystem : Behaviour { }
 }
 
 namespace UnityEngine.Audio

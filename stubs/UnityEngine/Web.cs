@@ -73,8 +73,6 @@ namespace UnityEngine
 			return uri.Uri.ToString();
 		}
 
-		public bool isDone { get { return task.IsCompleted; } }
-
 		public override bool keepWaiting { get { return !task.IsCompleted; } }
 	}
 }
