@@ -22,7 +22,9 @@ namespace Example
 		/// <summary>The Wolf &amp; Eggs game's own build, with its own scene numbers.</summary>
 		public static void RegisterWolfOld()
 		{
-			EngineHost.RegisterScene(2, "WolfStari", WolfOldScene.Build);
+			EngineHost.RegisterScene(0, "WolfStari", WolfOldScene.Build);
+			EngineHost.RegisterScene(1, "WolfNovi", WolfScene.Build);
+			EngineHost.RegisterScene(2, "BiranjeDizajna", WolfOldScene.Izbor);
 		}
 	}
 }

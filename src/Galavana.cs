@@ -350,6 +350,7 @@ public class Galavana : MonoBehaviour
 					//u slucaju da jos nije sacuvan najbolji skor
 				} else {
 							HighScoreText.text = poeni.ToString ();
+							HighScoreText2.text = poeni.ToString ();
 							PlayerPrefs.SetInt ("high", poeni);
 								if(GameObject.Find("Komunikacija") != null){
 									GameObject.Find("Komunikacija").SendMessage("ScoreZaMasterMind",poeni);

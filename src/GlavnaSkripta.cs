@@ -948,6 +948,7 @@ public class GlavnaSkripta : MonoBehaviour
 		}
 		
 		bool trebaDaPustiPilistorca=false;
+		bool zavrsavaIgru=false;
 		if(daLiJeZecAktivan)
 		{
 			brojacIspustenih+=0.5f;
@@ -964,6 +965,7 @@ public class GlavnaSkripta : MonoBehaviour
 		{
 			//nece vise da se ispustaju jaja, gotova je igra
 			
+			zavrsavaIgru=true;
 			krajIgre=true;
 			SetActiveRecursively(RoditeljJaja,false);
 		}
@@ -980,9 +982,9 @@ public class GlavnaSkripta : MonoBehaviour
 		argumenti[0]=new GameObject();
 		Destroy((GameObject)argumenti[0]);
 		
-		// This is checked again after the wait, so GameOver runs once per miss that reached the
-		// limit. A later miss during the wait can trigger it again.
-		if(brojacIspustenih>=brojPropustenihJajaPreKraja)
+		// Only the miss that reached the limit ends the game, so misses still waiting then do not
+		// end it again.
+		if(zavrsavaIgru)
 		{
 			GameOver();
 		}

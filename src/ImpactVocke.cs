@@ -29,7 +29,10 @@ public class ImpactVocke : MonoBehaviour {
 
 	public static int High;
 
-	private int brojSkupljenihCoina;
+	/// <summary>
+	/// Static like Score: the catcher counts the coins and either instance may end the game and pay them.
+	/// </summary>
+	private static int brojSkupljenihCoina;
 
 	public TextMesh brojCoina, brojCoinaKraj;
 
@@ -38,6 +41,7 @@ public class ImpactVocke : MonoBehaviour {
 	void Start()
 	{
 		Score=0;
+		brojSkupljenihCoina=0;
 		
 		if(!Majmun)
 		{

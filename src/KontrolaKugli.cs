@@ -2,46 +2,39 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Bubble shooter grid. This object's position is the centre of the top left ball; rows go down
-/// from there, each second row shifted half a ball to the right and one ball shorter. A cell is
-/// kept as one number, red*brojKolona+kolona.
+/// The bubble shooter's grid. Its balls are this object's children: the top row at its position,
+/// each row below one row height lower and shifted half a ball against the one above. A ball's
+/// colour is the index of its sprite in boje, in KuglaIspaljivanje's order.
 /// </summary>
 public class KontrolaKugli : MonoBehaviour {
 
-	// Ball prefabs by colour, in KuglaIspaljivanje's order: 0 plava, 1 zelena, 2 crvena,
-	// 3 narandzasta, 4 ljubicasta. Each needs a collider for the shot ball to hit.
-	public GameObject[] kugle;
-	public int brojKolona=10;
-	// Rows from the top down to the shooter; a ball in the last one ends the game.
-	public int brojRedova=12;
-	public int pocetniBrojRedova=5;
-	public float precnik=0.9f;
-	// Every this many shots a new row comes in at the top and pushes the others down.
-	public int pucanjaDoNovogReda=5;
+	public GameObject kugla;
+	public Sprite[] boje;
+	public float precnik=0.64f;
+	public int brojKolona=8;
+	// Rows from the top down to the shooter; the game ends when the balls fill them.
+	public int maxBrojRedova=13;
+	public int pucanjaDoNovogReda=6;
 	public TextMesh scoreText;
-	public GameObject krajEkran;
+	public kontrolerEkrana ekrani;
+	public KontrolaZvukaBubble pustiZvuk;
 	public GameObject zvezdice;
 	public GameObject krugovi;
-	public KontrolaZvukaBubble pustiZvuk;
 
-	// Rows from the top down to the lowest ball; KuglaIspaljivanje allows the fire ball from it.
 	public static int trenutniBrojRedova;
-	private GameObject[,] mreza;
-	private int[,] boje;
-	private int pomak;
+	private List<Transform> kugle=new List<Transform>();
+	private float visina;
+	private bool pomerenPrviRed;
 	private int brojPucanja;
 	private int score;
-	private bool kraj;
 
 	private void Awake()
 	{
-		// Built in Awake so the static row count is fresh before KuglaIspaljivanje.Start picks
-		// its first colours, also after a restart.
-		mreza=new GameObject[brojRedova,brojKolona];
-		boje=new int[brojRedova,brojKolona];
-		for(int i=0;i<pocetniBrojRedova;i++)
-			NoviRed();
-		scoreText.text="0";
+		// In Awake, so the row count is the new scene's before KuglaIspaljivanje.Start picks its
+		// first colours.
+		visina=precnik*Mathf.Sin(60f*Mathf.Deg2Rad);
+		foreach(Transform k in transform)
+			kugle.Add(k);
 		IzbrojRedove();
 	}
 
@@ -51,132 +44,120 @@ public class KontrolaKugli : MonoBehaviour {
 	/// </summary>
 	public void UdarioKuglu(Transform hit,float dx,float dy,int boja)
 	{
-		if(kraj)
+		if(kontrolerEkrana.KrajIgre)
 			return;
-		Vector3 tacka=hit.position+new Vector3(dx,dy,0);
+		Vector3 tacka=hit.position+new Vector3(dx,dy,0)-transform.position;
 
-		// The shot ball sticks in the free cell beside the ball it hit that is nearest to it; a
-		// hit that is not a ball (the ceiling) takes the nearest free cell of the top row.
-		List<int> mesta=new List<int>();
-		for(int r=0;r<brojRedova;r++)
-			for(int c=0;c<brojKolona;c++)
-				if(mreza[r,c]!=null && hit.IsChildOf(mreza[r,c].transform))
-					mesta=Susedi(r,c);
-		if(mesta.Count==0)
+		// The shot ball takes the free cell nearest to where it touched: one of the six around
+		// the ball it hit, or one of the top row when it hit the ceiling.
+		List<Vector3> mesta=new List<Vector3>();
+		if(kugle.Contains(hit))
 		{
-			for(int c=0;c<brojKolona;c++)
-				if(Postoji(0,c))
-					mesta.Add(c);
+			for(int i=0;i<6;i++)
+				mesta.Add(hit.localPosition+new Vector3(Mathf.Cos(i*60f*Mathf.Deg2Rad),Mathf.Sin(i*60f*Mathf.Deg2Rad),0)*precnik);
 		}
-		int mesto=-1;
-		float najbliza=float.MaxValue;
-		foreach(int k in mesta)
+		else
 		{
-			float d=Vector3.Distance(tacka,Pozicija(k/brojKolona,k%brojKolona));
-			if(mreza[k/brojKolona,k%brojKolona]==null && d<najbliza)
+			for(int i=0;i<brojKolona;i++)
+				mesta.Add(new Vector3(i*precnik+(pomerenPrviRed?precnik/2f:0f),0,0));
+		}
+		Vector3 mesto=Vector3.zero;
+		float najbliza=float.MaxValue;
+		foreach(Vector3 m in mesta)
+		{
+			if(Slobodno(m) && Vector3.Distance(m,tacka)<najbliza)
 			{
-				mesto=k;
-				najbliza=d;
+				mesto=m;
+				najbliza=Vector3.Distance(m,tacka);
 			}
 		}
-		if(mesto<0)
-			return;
-		int red=mesto/brojKolona;
-		int kolona=mesto%brojKolona;
 
-		List<int> pukle=new List<int>();
+		List<Transform> pukle=new List<Transform>();
 		if(boja==105)
 		{
-			// The fire ball does not stick: it burns every ball around the cell it reached,
-			// whatever the colour.
-			foreach(int k in Susedi(red,kolona))
-				if(mreza[k/brojKolona,k%brojKolona]!=null)
-					pukle.Add(k);
-			PokaziEfekat(krugovi,Pozicija(red,kolona));
+			// The fire ball does not stick: it burns the ball it hit and every ball touching it.
+			if(kugle.Contains(hit))
+			{
+				pukle=Susedi(hit);
+				pukle.Add(hit);
+				PokaziEfekat(krugovi,hit.position);
+			}
 		}
-		else
+		else if(najbliza<float.MaxValue)
 		{
-			Postavi(red,kolona,boja);
-			pukle=Povezane(new List<int>{mesto},boja);
+			Transform nova=NovaKugla(mesto,boja);
+			pukle=Povezane(new List<Transform>{nova},boja);
 			// Fewer than three touching balls of its colour: nothing bursts.
 			if(pukle.Count<3)
+			{
 				pukle.Clear();
+				pustiZvuk.PustiZvuk(1);
+			}
 			else
-				PokaziEfekat(zvezdice,Pozicija(red,kolona));
+				PokaziEfekat(zvezdice,nova.position);
 		}
-		foreach(int k in pukle)
+		foreach(Transform k in pukle)
 		{
-			Destroy(mreza[k/brojKolona,k%brojKolona]);
-			mreza[k/brojKolona,k%brojKolona]=null;
+			kugle.Remove(k);
+			Destroy(k.gameObject);
 		}
-		score+=pukle.Count;
 		if(pukle.Count>0)
 			pustiZvuk.PustiZvuk(2);
-		else
-			pustiZvuk.PustiZvuk(1);
+		score+=pukle.Count*10;
 
-		// Balls no longer hanging from the top row through other balls fall, one point each.
-		List<int> vise=new List<int>();
-		for(int c=0;c<brojKolona;c++)
-			if(mreza[0,c]!=null)
-				vise.Add(c);
+		// Balls no longer hanging from the top row through touching balls fall, ten points each.
+		List<Transform> vise=new List<Transform>();
+		foreach(Transform k in kugle)
+			if(k.localPosition.y>-visina/2f)
+				vise.Add(k);
 		vise=Povezane(vise,-1);
-		for(int r=0;r<brojRedova;r++)
-			for(int c=0;c<brojKolona;c++)
-				if(mreza[r,c]!=null && !vise.Contains(r*brojKolona+c))
-				{
-					Padni(mreza[r,c]);
-					mreza[r,c]=null;
-					score++;
-				}
+		foreach(Transform k in kugle.ToArray())
+		{
+			if(!vise.Contains(k))
+			{
+				kugle.Remove(k);
+				Padni(k);
+				score+=10;
+				pustiZvuk.PustiZvuk(3);
+			}
+		}
 		scoreText.text=score.ToString();
 
 		brojPucanja++;
 		if(brojPucanja%pucanjaDoNovogReda==0)
 			NoviRed();
 		IzbrojRedove();
+		if(trenutniBrojRedova>=maxBrojRedova)
+			ZavrsiIgru();
 	}
 
 	/// <summary>
-	/// Moves every row one down and fills the top row with random colours. pomak flips which rows
-	/// are shifted, so every ball keeps its offset and its neighbours.
+	/// Moves every ball one row down and fills the top row with random colours, shifted the other
+	/// way from the row below it.
 	/// </summary>
 	private void NoviRed()
 	{
-		pomak++;
-		for(int r=brojRedova-1;r>0;r--)
-			for(int c=0;c<brojKolona;c++)
-			{
-				mreza[r,c]=mreza[r-1,c];
-				boje[r,c]=boje[r-1,c];
-			}
-		for(int c=0;c<brojKolona;c++)
-		{
-			mreza[0,c]=null;
-			if(Postoji(0,c))
-				Postavi(0,c,Random.Range(0,5));
-		}
-		for(int r=0;r<brojRedova;r++)
-			for(int c=0;c<brojKolona;c++)
-				if(mreza[r,c]!=null)
-					mreza[r,c].transform.position=Pozicija(r,c);
+		foreach(Transform k in kugle)
+			k.localPosition-=new Vector3(0,visina,0);
+		pomerenPrviRed=!pomerenPrviRed;
+		for(int i=0;i<brojKolona;i++)
+			NovaKugla(new Vector3(i*precnik+(pomerenPrviRed?precnik/2f:0f),0,0),Random.Range(0,5));
 	}
 
 	private void IzbrojRedove()
 	{
 		trenutniBrojRedova=0;
-		for(int r=0;r<brojRedova;r++)
-			for(int c=0;c<brojKolona;c++)
-				if(mreza[r,c]!=null)
-					trenutniBrojRedova=r+1;
-		if(trenutniBrojRedova>=brojRedova && !kraj)
-			ZavrsiIgru();
+		foreach(Transform k in kugle)
+		{
+			int red=Mathf.RoundToInt(-k.localPosition.y/visina)+1;
+			if(red>trenutniBrojRedova)
+				trenutniBrojRedova=red;
+		}
 	}
 
 	private void ZavrsiIgru()
 	{
-		kraj=true;
-		// LastScore and BestScore are what KrajEkranbubble shows; it also counts the game over.
+		// KrajEkranbubble shows both keys when the end screen starts.
 		PlayerPrefs.SetInt("LastScore",score);
 		if(score>PlayerPrefs.GetInt("BestScore"))
 			PlayerPrefs.SetInt("BestScore",score);
@@ -184,70 +165,61 @@ public class KontrolaKugli : MonoBehaviour {
 		{
 			GameObject.Find("Komunikacija").SendMessage("ScoreZaBubble",PlayerPrefs.GetInt("BestScore"));
 		}
-		pustiZvuk.PustiZvuk(3);
-		krajEkran.SetActive(true);
+		pustiZvuk.PustiZvuk(4);
+		// Child 0 of the screens is the end screen.
+		ekrani.UpaliEkran(0);
 	}
 
-	private bool Pomeren(int red)
+	private bool Slobodno(Vector3 mesto)
 	{
-		return (red+pomak)%2==1;
+		// Inside the walls and not above the top row.
+		if(mesto.x<-0.01f || mesto.x>(brojKolona-0.5f)*precnik+0.01f || mesto.y>0.01f)
+			return false;
+		foreach(Transform k in kugle)
+			if(Vector3.Distance(k.localPosition,mesto)<precnik/2f)
+				return false;
+		return true;
 	}
 
-	private bool Postoji(int red,int kolona)
+	private Transform NovaKugla(Vector3 mesto,int boja)
 	{
-		return red>=0 && red<brojRedova && kolona>=0 && kolona<brojKolona-(Pomeren(red)?1:0);
+		GameObject nova=Instantiate(kugla) as GameObject;
+		nova.transform.SetParent(transform,false);
+		nova.transform.localPosition=mesto;
+		nova.GetComponent<SpriteRenderer>().sprite=boje[boja];
+		kugle.Add(nova.transform);
+		return nova.transform;
 	}
 
-	private Vector3 Pozicija(int red,int kolona)
+	private List<Transform> Susedi(Transform kugla)
 	{
-		// Rows are 0.866 (sin 60) of a ball apart, so each ball touches the two below it.
-		float x=transform.position.x+kolona*precnik+(Pomeren(red)?precnik/2f:0f);
-		return new Vector3(x,transform.position.y-red*precnik*0.866f,transform.position.z);
-	}
-
-	private void Postavi(int red,int kolona,int boja)
-	{
-		mreza[red,kolona]=Instantiate(kugle[boja],Pozicija(red,kolona),Quaternion.identity) as GameObject;
-		boje[red,kolona]=boja;
-	}
-
-	private List<int> Susedi(int red,int kolona)
-	{
-		// A shifted row touches columns kolona and kolona+1 of the rows above and below it, the
-		// others kolona-1 and kolona.
-		int s=Pomeren(red)?1:0;
-		int[] dr={0,0,-1,-1,1,1};
-		int[] dk={-1,1,s-1,s,s-1,s};
-		List<int> lista=new List<int>();
-		for(int i=0;i<6;i++)
-			if(Postoji(red+dr[i],kolona+dk[i]))
-				lista.Add((red+dr[i])*brojKolona+kolona+dk[i]);
+		List<Transform> lista=new List<Transform>();
+		foreach(Transform k in kugle)
+			if(k!=kugla && Vector3.Distance(k.localPosition,kugla.localPosition)<precnik*1.1f)
+				lista.Add(k);
 		return lista;
 	}
 
 	/// <summary>
-	/// The given cells and every ball reached from them through touching balls of colour boja, or
+	/// The given balls and every ball reached from them through touching balls of colour boja, or
 	/// of any colour when boja is -1.
 	/// </summary>
-	private List<int> Povezane(List<int> pocetne,int boja)
+	private List<Transform> Povezane(List<Transform> pocetne,int boja)
 	{
-		List<int> nadjene=new List<int>(pocetne);
+		List<Transform> nadjene=new List<Transform>(pocetne);
 		for(int i=0;i<nadjene.Count;i++)
-			foreach(int k in Susedi(nadjene[i]/brojKolona,nadjene[i]%brojKolona))
-				if(!nadjene.Contains(k) && mreza[k/brojKolona,k%brojKolona]!=null && (boja<0 || boje[k/brojKolona,k%brojKolona]==boja))
+			foreach(Transform k in Susedi(nadjene[i]))
+				if(!nadjene.Contains(k) && (boja<0 || System.Array.IndexOf(boje,k.GetComponent<SpriteRenderer>().sprite)==boja))
 					nadjene.Add(k);
 		return nadjene;
 	}
 
-	private void Padni(GameObject kugla)
+	private void Padni(Transform kugla)
 	{
-		// Falls through everything under gravity and is destroyed by unistiSebubble.
+		// Falls under gravity through everything; unistiSebubble destroys it.
 		kugla.GetComponent<Collider>().enabled=false;
-		Rigidbody telo=kugla.GetComponent<Rigidbody>();
-		if(telo==null)
-			telo=kugla.AddComponent<Rigidbody>();
-		telo.isKinematic=false;
-		kugla.AddComponent<unistiSebubble>().time=2f;
+		kugla.gameObject.AddComponent<Rigidbody>();
+		kugla.gameObject.AddComponent<unistiSebubble>().time=2f;
 	}
 
 	private void PokaziEfekat(GameObject efekat,Vector3 pozicija)

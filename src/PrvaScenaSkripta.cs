@@ -32,11 +32,11 @@ public class PrvaScenaSkripta : MonoBehaviour {
 			Ray ray = cam.ScreenPointToRay(Input.mousePosition);
 			if(Physics.Raycast(ray, out hit)){
 				if(hit.transform == playDugme.transform){
-					// Scene 1 must be the new design and scene 2 the old one in the build order.
+					// Scene 1 is the new design and scene 0 the old one in the build order.
 					if(PlayerPrefs.GetString("dizajn","novi") == "novi"){
 						Application.LoadLevel(1);
 					}else{
-						Application.LoadLevel(2);
+						Application.LoadLevel(0);
 					}
 					
 				}else if(hit.transform == quitDugme.transform){

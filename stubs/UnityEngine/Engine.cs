@@ -286,10 +286,13 @@ namespace UnityEngine
 			while (Time.timeScale > 0 && fixedTime + Time.fixedDeltaTime <= Time.time)
 			{
 				fixedTime += Time.fixedDeltaTime;
+				// inside FixedUpdate deltaTime is the fixed step, as in Unity
+				Time.deltaTime = Time.fixedDeltaTime;
 				foreach (MonoBehaviour mb in Live().Where(m => m.started).ToArray())
 				{
 					if (mb.isActiveAndEnabled) Message(mb, "FixedUpdate");
 				}
+				Time.deltaTime = dt * Time.timeScale;
 				Physics.Step(Time.fixedDeltaTime);
 				ResumeCoroutines(c => c.waitFor is WaitForFixedUpdate);
 			}
@@ -573,7 +576,8 @@ namespace UnityEngine
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (script && !f.IsPublic) continue;
+					// readonly containers (Animator parameters, Animation states) are each copy's own, as in Unity
+					if (script && !f.IsPublic || f.IsInitOnly) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}

@@ -20,6 +20,7 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Reset();
 			Random.Reset();
+			Physics.gravity = new Vector3(0, -9.81f, 0);
 			Resources.Reset();
 			Debug.entries.Clear();
 			AndroidJavaObject.calls.Clear();

@@ -136,7 +136,7 @@ namespace UnityEngine
 			{
 				Rigidbody rb = go.activeInHierarchy ? go.GetComponent<Rigidbody>() : null;
 				if (rb == null || rb.isKinematic) continue;
-				rb.velocity += gravity * dt;
+				if (rb.useGravity) rb.velocity += gravity * dt;
 				go.transform.position += rb.velocity * dt;
 			}
 		}
@@ -148,6 +148,7 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool isKinematic;
+		public bool useGravity = true;
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 
