@@ -77,7 +77,7 @@ namespace Example
 
 			Add<DodatniObjekti>(Obj("DodatniObjektiZaAnimacije")).poljubac = Obj("Poljubac", slonce, 0, 1, false);
 
-			Pet = Add<KontrolaAnimacijaAvatara>(Obj("KontrolaAnimacijaAvatara"));
+			Pet = SceneKit.Pet(slonce, PetAnimator, Sounds, SobaHUD[0], 0);
 			Pet.niz_animacija = new KontrolaAnimacijaAvatara.Animacija[80];
 			for (int i = 0; i < Pet.niz_animacija.Length; i++)
 			{
@@ -92,22 +92,9 @@ namespace Example
 					vraca_se_u_idle = i != 10 && i != 11 && i != 13 && i != 35 && i != 40,
 				};
 			}
-			Pet.avatarAnimator = PetAnimator;
-			Pet.pustiZvuk = Sounds;
-			Pet.viljuska = Obj("Viljuska", slonce, 0, 0, false);
-			Pet.noz = Obj("Noz", slonce, 0, 0, false);
-			Pet.BalonciciEfekat = Obj("BalonciciEfekat", slonce, 0, 0, false);
-			Pet.PustaVoduKadSeKupa = Obj("PustaVoduKadSeKupa", slonce, 0, 0, false);
-			Pet.PrskaEkranEfekat = Obj("PrskaEkranEfekat", slonce, 0, 0, false);
 			UgasiGameObjekatNaVreme prskanje = Add<UgasiGameObjekatNaVreme>(Pet.PrskaEkranEfekat);
 			prskanje.kojiZvuk = Sounds;
 			prskanje.vreme = 2f;
-			Pet.KadJeCistTreseSeKapljice = Obj("KadJeCistTreseSeKapljice", slonce, 0, 0, false);
-			Pet.audioMixer = new UnityEngine.Audio.AudioMixer { name = "Mixer" };
-			Pet.senka = Obj("Senka", slonce, 0, -1.5f);
-			Pet.dnevnaSobaProvera = SobaHUD[0];
-			Pet.ceoAvatar = slonce;
-			Pet.objekatZaSlushanje = Obj("Slusanje", slonce, 0, 0, false);
 
 			// Start order as the game needs it: LevelKontroler's start (which pays its item's coins
 			// again) before CoinsKontroler reads the saved balance, and that before the flow's

@@ -83,6 +83,26 @@ namespace Example
 			return (kontrola3D, kontrolaHUD, kontrolaDijaloga, kontrolaEkrana);
 		}
 
+		/// <summary>The pet's controller with the objects it switches on the pet; the caller gives its animations.</summary>
+		public static KontrolaAnimacijaAvatara Pet(GameObject slonce, Animator animator, ZvuciSve zvuk, GameObject dnevnaSoba, float vodaY)
+		{
+			KontrolaAnimacijaAvatara pet = Add<KontrolaAnimacijaAvatara>(Obj("KontrolaAnimacijaAvatara"));
+			pet.avatarAnimator = animator;
+			pet.pustiZvuk = zvuk;
+			pet.viljuska = Obj("Viljuska", slonce, 0, 0, false);
+			pet.noz = Obj("Noz", slonce, 0, 0, false);
+			pet.BalonciciEfekat = Obj("BalonciciEfekat", slonce, 0, 0, false);
+			pet.PustaVoduKadSeKupa = Obj("PustaVoduKadSeKupa", slonce, 0, vodaY, false);
+			pet.PrskaEkranEfekat = Obj("PrskaEkranEfekat", slonce, 0, 0, false);
+			pet.KadJeCistTreseSeKapljice = Obj("KadJeCistTreseSeKapljice", slonce, 0, 0, false);
+			pet.audioMixer = new UnityEngine.Audio.AudioMixer { name = "Mixer" };
+			pet.senka = Obj("Senka", slonce, 0, -1.5f);
+			pet.dnevnaSobaProvera = dnevnaSoba;
+			pet.ceoAvatar = slonce;
+			pet.objekatZaSlushanje = Obj("Slusanje", slonce, 0, 0, false);
+			return pet;
+		}
+
 		public static GameObject[] Slots(string[] names, GameObject parent, bool active = false)
 		{
 			GameObject[] slots = new GameObject[names.Length];

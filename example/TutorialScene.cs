@@ -60,26 +60,14 @@ namespace Example
 			Add<DodatniObjekti>(Obj("DodatniObjektiZaAnimacije")).poljubac = Obj("Poljubac", slonce, 0, 1, false);
 
 			// scene data: the shower clip runs 6.5 s; the tickle, sleep and pee loops stay on their clip
-			KontrolaAnimacijaAvatara pet = Add<KontrolaAnimacijaAvatara>(Obj("KontrolaAnimacijaAvatara"));
+			KontrolaAnimacijaAvatara pet = SceneKit.Pet(slonce, animator, zvuk, SobaHUD[0], 2);
 			pet.niz_animacija = new KontrolaAnimacijaAvatara.Animacija[60];
 			for (int i = 0; i < pet.niz_animacija.Length; i++)
 			{
 				pet.niz_animacija[i] = new KontrolaAnimacijaAvatara.Animacija { ime_animacije = "Animacija" + i, brojka_animacije = i, duzina_animacije = i == 44 ? 6.5f : 1f, vraca_se_u_idle = i != 10 && i != 35 && i != 40 };
 			}
-			pet.avatarAnimator = animator;
-			pet.pustiZvuk = zvuk;
-			pet.viljuska = Obj("Viljuska", slonce, 0, 0, false);
-			pet.noz = Obj("Noz", slonce, 0, 0, false);
-			pet.BalonciciEfekat = Obj("BalonciciEfekat", slonce, 0, 0, false);
-			Water = pet.PustaVoduKadSeKupa = Obj("PustaVoduKadSeKupa", slonce, 0, 2, false);
+			Water = pet.PustaVoduKadSeKupa;
 			Add<ParticleSystem>(Water);
-			pet.PrskaEkranEfekat = Obj("PrskaEkranEfekat", slonce, 0, 0, false);
-			pet.KadJeCistTreseSeKapljice = Obj("KadJeCistTreseSeKapljice", slonce, 0, 0, false);
-			pet.audioMixer = new UnityEngine.Audio.AudioMixer { name = "Mixer" };
-			pet.senka = Obj("Senka", slonce, 0, -1.5f);
-			pet.dnevnaSobaProvera = SobaHUD[0];
-			pet.ceoAvatar = slonce;
-			pet.objekatZaSlushanje = Obj("Slusanje", slonce, 0, 0, false);
 
 			Energy = Add<EnergyKontrolerTutorijal>(Obj("EnergyKontrolerTutorijal"));
 			Energy.strokaMat = Stroka;
