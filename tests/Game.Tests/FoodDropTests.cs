@@ -23,9 +23,7 @@ namespace Game.Tests
 			Play.MainScene();
 			int coins = PlayerPrefs.GetInt("brojKoina");
 			PlayGamesPlatform.accountToPick = "igrac@posta.rs";
-			Play.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliMiniGames");
-			EngineHost.Frame();
-			Play.TapHud("Igra10");
+			Play.OpenMiniGame(10);
 			Assert.Equal("5foodDrop", Application.loadedLevelName);
 			EngineHost.Frame();
 			ImpactVocke pod = Play.Find("Pod").GetComponent<ImpactVocke>();

@@ -76,6 +76,14 @@ namespace Game.Tests
 		/// <summary>Taps the object through the HUD camera.</summary>
 		public static void TapHud(string name) { EngineHost.Tap(Find(name), Example.MainScene.HudCamera); }
 
+		/// <summary>Opens the main scene's mini-games screen and taps game n there.</summary>
+		public static void OpenMiniGame(int n)
+		{
+			Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliMiniGames");
+			EngineHost.Frame();
+			TapHud("Igra" + n);
+		}
+
 		public static void Tap(GameObject target, Camera camera) { EngineHost.Tap(target, camera); }
 
 		public static string[] Errors() { return EngineHost.Errors.ToArray(); }

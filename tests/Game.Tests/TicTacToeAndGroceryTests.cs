@@ -17,9 +17,7 @@ namespace Game.Tests
 		public void TicTacToeOpensFromTheMiniGamesMenuShowsThemesAndEscapeGoesBack()
 		{
 			Play.MainScene();
-			Play.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliMiniGames");
-			EngineHost.Frame();
-			Play.TapHud("Igra1");
+			Play.OpenMiniGame(1);
 			Assert.Equal("11IksOks", Application.loadedLevelName);
 			EngineHost.Frame();
 			Assert.True(Active("Meni") && Active("Start"));

@@ -16,9 +16,7 @@ namespace Game.Tests
 		static void Enter()
 		{
 			Play.MainScene();
-			Play.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliMiniGames");
-			EngineHost.Frame();
-			Play.TapHud("Igra3");
+			Play.OpenMiniGame(3);
 			Assert.Equal("9Wolf", Application.loadedLevelName);
 			Assert.True(Tutorijal.activeSelf);
 			Assert.Equal(0, Time.timeScale);
