@@ -54,7 +54,6 @@ namespace Example
 			Shop.srednji_niz_krajnjih_pozicija = Row("Sredina", korpa, 0);
 			Shop.gornji_niz_krajnjih_pozicija = Row("Gore", korpa, 0.4f);
 			Shop.temp_transform_koji_skace = Obj("SkaceUKorpu", go).transform;
-			Obj("Slicica", Shop.temp_transform_koji_skace.gameObject);
 
 			Shop.kolajder_koji_brani_klikove = Obj("BraniKlikove", go, 0, 0, false);
 			Shop.kolajder_koji_brani_klikove.AddComponent<BoxCollider>().size = new Vector3(6, 10, 0.2f);

@@ -224,10 +224,14 @@ namespace Example
 				};
 			}
 			GameObject levelUp = Ekran[3], info = Ekran[4];
-			levels.IkoniceLevelUp1 = Slots(System.Enum.GetNames(typeof(LevelKontroler.Ikonica)), Obj("Ikonice1", levelUp));
-			levels.IkoniceLevelUp2 = Slots(System.Enum.GetNames(typeof(LevelKontroler.Ikonica)), Obj("Ikonice2", levelUp));
-			levels.IkoniceInfo1 = Slots(System.Enum.GetNames(typeof(LevelKontroler.Ikonica)), Obj("Ikonice1", info));
-			levels.IkoniceInfo2 = Slots(System.Enum.GetNames(typeof(LevelKontroler.Ikonica)), Obj("Ikonice2", info));
+			// The icon rows in the order LevelKontroler shows them: Lampa in slot 12, Hrana in 13.
+			string[] ikonice = System.Enum.GetNames(typeof(LevelKontroler.Ikonica));
+			ikonice[12] = "Lampa";
+			ikonice[13] = "Hrana";
+			levels.IkoniceLevelUp1 = Slots(ikonice, Obj("Ikonice1", levelUp));
+			levels.IkoniceLevelUp2 = Slots(ikonice, Obj("Ikonice2", levelUp));
+			levels.IkoniceInfo1 = Slots(ikonice, Obj("Ikonice1", info));
+			levels.IkoniceInfo2 = Slots(ikonice, Obj("Ikonice2", info));
 			levels.LevelUpEkranTekst1 = Text("LevelUpEkranTekst1", levelUp);
 			levels.LevelUpEkranTekst2 = Text("LevelUpEkranTekst2", levelUp);
 			levels.NovacTekst = Text("NovacTekst", levelUp);

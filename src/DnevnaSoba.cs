@@ -66,11 +66,13 @@ public class DnevnaSoba : MonoBehaviour {
 
 	/// <summary>
 	/// Level-up screens open while the finger may still be on the pet; the release never reaches
-	/// this room, so the flag is cleared here.
+	/// this room, so the petting is ended here.
 	/// </summary>
 	public void PrekiniMazenjeZbogLevelUp()
 	{
-		mazisGa = false;
+		if(mazisGa){
+			ZavrsiStomakGolicanje();
+		}
 	}
 
 	void PoceoStomakGolicanje(){

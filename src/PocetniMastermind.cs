@@ -57,8 +57,8 @@ public class PocetniMastermind : MonoBehaviour {
 								this.gameObject.SetActive (false);
 
 						} else if (str2 == "LeaderboardDugme") {
-					// Leaderboard index 5 is passed to GPlaySkripta.
-					GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>().ShowLeaderBoard(5);
+					// Leaderboard index 8, the one ScoreZaMasterMind posts to, is passed to GPlaySkripta.
+					GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>().ShowLeaderBoard(8);
 							GameObject.Find("ZvuciMaster").SendMessage ("PustiZvuk",1);
 
 						}  else if (str2 == "ExitDugme") {

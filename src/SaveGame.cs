@@ -50,8 +50,7 @@ public class SaveGame : MonoBehaviour {
 			FileStream file = File.Open (Application.persistentDataPath + "/playerInfo.dat", FileMode.Open);
 			// Deserialize matches fields by name. Renaming or removing a PlayerData field changes
 			// how files written before the change load.
-			loadovani_podaci = (PlayerData)bf.Deserialize (file);
-			file.Close ();
+			using (file) loadovani_podaci = (PlayerData)bf.Deserialize (file);
 			// Loaded data only reaches the game by being copied into PlayerPrefs. Screens that
 			// read PlayerPrefs see it after this call.
 			Zapamti_U_PP();

@@ -22,9 +22,6 @@ public class xmlParserPrvaScena : MonoBehaviour {
 	/// </summary>
 	private int[] brojkeZaTekstove = new int[] { 132, 135, 110, 134, 137 };
 	void OnEnable(){
-		// Every enable resets the stored language to English before the texts are filled,
-		// overwriting any earlier choice.
-		PlayerPrefs.SetString ("jezik", "Engleski");
 		PromeniJezik ();
 	}
 

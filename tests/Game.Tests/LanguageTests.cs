@@ -73,6 +73,11 @@ namespace Game.Tests
 			Assert.True(MainScene.Ekran[0].activeSelf);
 			Assert.False(ekran.gameObject.activeSelf);
 			Assert.Empty(Play.Errors());
+
+			Play.Relaunch();
+			Play.Start();
+			Assert.Equal("Grcki", PlayerPrefs.GetString("jezik"));
+			Assert.Equal("T12", MainScene.Xml.Tekstovi[0].text);
 		}
 
 		[Fact]

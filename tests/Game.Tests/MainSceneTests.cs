@@ -492,7 +492,8 @@ namespace Game.Tests
 			Play.Fresh();
 			EngineHost.LoadScene(0);
 			Kom.SendMessage("PodesiJezik", "Francuski");
-			Assert.True(PlayerPrefs.HasKey("jezik"));
+			Kom.SendMessage("PodesiJezik", "Poljski");
+			Assert.Equal("Francuski", PlayerPrefs.GetString("jezik"));
 			Assert.NotEqual("", Play.Find("XMLPrvaScena").GetComponent<xmlParserPrvaScena>().Tekstovi[0].text);
 			EngineHost.RunSeconds(4);
 			Assert.False(PlayerPrefs.HasKey("Sesija") || Play.Find("Komunikacija").GetComponent<Komunikacija>().loader.activeSelf);

@@ -201,7 +201,7 @@ namespace Game.Tests
 			Tap("LeaderboardDugme");
 			Assert.Equal(1, PlayerPrefs.GetInt("logovannagoogle"));
 			Tap("LeaderboardDugme");
-			Assert.Single(GooglePlayGames.PlayGamesPlatform.Instance.shownLeaderboards);
+			Assert.Equal(new[] { "leaderboard_mastermind" }, GooglePlayGames.PlayGamesPlatform.Instance.shownLeaderboards);
 
 			Tap("PlayDugme");
 			EngineHost.Pause(true);

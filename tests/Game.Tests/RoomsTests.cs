@@ -65,6 +65,7 @@ namespace Game.Tests
 			int posle = S.Energy.VratiEnergijuDnevna();
 			EngineHost.RunSeconds(3);
 			Assert.Equal(posle, S.Energy.VratiEnergijuDnevna());
+			for (int f = 0; f < 300; f++, EngineHost.Frame()) Assert.DoesNotContain(Anim, new[] { 10, 11 });
 			Assert.Empty(Play.Errors());
 		}
 

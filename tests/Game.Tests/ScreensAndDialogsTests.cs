@@ -91,6 +91,11 @@ namespace Game.Tests
 			Assert.Equal(3, LevelKontroler.level);
 			Assert.Equal(100, Komunikacija.dobitakVideo);
 
+			MainSceneAt(12);
+			MainScene.Flow.UpaliLevelInfo();
+			EngineHost.Frame();
+			Assert.Equal("Hrana", MainScene.Levels.IkoniceInfo1.Single(g => g.activeSelf).name);
+
 			MainSceneAt(68);
 			int coins = CoinsKontroler.brojKoina;
 			MainScene.Energy.DodajEnergijuKuhinja(1600);

@@ -104,6 +104,9 @@ namespace Game.Tests
 			File.WriteAllBytes(Path.Combine(Application.persistentDataPath, "playerInfo.dat"), other.ToArray());
 			Assert.Throws<SerializationException>(() => save.Load());
 			Assert.Equal(4321, PlayerPrefs.GetInt("brojKoina"));
+			EngineHost.PressKey(KeyCode.P);
+			save.Load();
+			Assert.Equal(4321, PlayerPrefs.GetInt("brojKoina"));
 		}
 
 		[Fact]

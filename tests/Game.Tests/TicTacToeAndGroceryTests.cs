@@ -93,10 +93,14 @@ namespace Game.Tests
 			Transform slot = Play.Find("Korpa").GetComponentsInChildren<Transform>().Single(t => t.name.StartsWith("Dole") && t.childCount == 1);
 			Assert.Equal(slot.position, skace.position);
 			Assert.False(Active("BraniKlikove"));
+			Tap("Namirnica0");
+			EngineHost.RunSeconds(2);
+			Assert.Equal(2, Play.Find("Korpa").GetComponentsInChildren<Transform>().Count(t => t.name.StartsWith("Dole") && t.childCount == 1));
+			Assert.False(Active("BraniKlikove"));
 
 			Tap("Izlaz");
 			Assert.False(Active("Prodavnica"));
-			Assert.Equal(new[] { NoReceiver("Osvezi_broj_novcica") }, Play.Errors());
+			Assert.Equal(new[] { NoReceiver("Osvezi_broj_novcica"), NoReceiver("Osvezi_broj_novcica") }, Play.Errors());
 		}
 
 		[Fact]
