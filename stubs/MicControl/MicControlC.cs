@@ -5,9 +5,9 @@ using UnityEngine;
 
 public class MicControlC : MonoBehaviour
 {
-	public float pragGlasa = 0.05f;
-	public float cekaGlas = 5f;
-	public float tisinaPosle = 0.5f;
+	const float pragGlasa = 0.05f;
+	const float cekaGlas = 5f;
+	const float tisinaPosle = 0.5f;
 
 	AudioClip snimak;
 	float pocetak, poslednjiGlas;

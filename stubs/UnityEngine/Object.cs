@@ -296,7 +296,6 @@ namespace UnityEngine
 			return t;
 		}
 
-		public bool IsChildOf(Transform p) { return this == p || (parentValue != null && parentValue.IsChildOf(p)); }
 
 		public void SetAsFirstSibling()
 		{

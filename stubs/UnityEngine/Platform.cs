@@ -76,7 +76,7 @@ namespace UnityEngine
 		UpArrow, DownArrow, RightArrow, LeftArrow, Mouse0, Mouse1, Mouse2
 	}
 
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum ScreenOrientation { Portrait, LandscapeLeft }
 
 	public static class Screen
 	{
@@ -85,7 +85,7 @@ namespace UnityEngine
 		public static ScreenOrientation orientation = ScreenOrientation.Portrait;
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
+	public enum RuntimePlatform { IPhonePlayer, Android }
 
 	public static class Application
 	{
@@ -239,7 +239,7 @@ namespace UnityEngine
 			if (Engine.prefabs.TryGetValue(path, out found)) return found;
 			if (cache.TryGetValue(path, out found)) return found;
 			string basePath = Path.Combine(AppContext.BaseDirectory, "Resources", path);
-			foreach (string ext in new[] { ".xml", ".txt", ".bytes", ".json" })
+			foreach (string ext in new[] { ".xml", ".txt" })
 			{
 				if (File.Exists(basePath + ext)) found = new TextAsset(File.ReadAllBytes(basePath + ext));
 			}

@@ -320,7 +320,7 @@ namespace UnityEngine
 		public static void GetSpectrumData(float[] samples, int channel, FFTWindow window) { Array.Clear(samples, 0, samples.Length); }
 	}
 
-	public enum FFTWindow { Rectangular, Triangle, Hamming, Hanning, Blackman, BlackmanHarris }
+	public enum FFTWindow { BlackmanHarris }
 
 	public static class RenderSettings
 	{
@@ -371,7 +371,7 @@ namespace UnityEngine
 		public Color[] GetPixels() { return new Color[width * height]; }
 	}
 
-	public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+	public enum TouchScreenKeyboardType { Default }
 
 	/// <summary>The on-screen keyboard: the host types into the one opened last.</summary>
 	public class TouchScreenKeyboard

@@ -28,16 +28,11 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task task;
 		public string error;
-		public string text = "";
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
-			HttpRequestMessage request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, Redirect(url));
-			if (postData != null)
-			{
-				request.Content = new ByteArrayContent(postData);
-				request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
-			}
+			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Redirect(url)) { Content = new ByteArrayContent(postData) };
+			request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
 			foreach (KeyValuePair<string, string> h in headers ?? new Dictionary<string, string>())
 			{
 				if (h.Key != "Content-Type") request.Headers.TryAddWithoutValidation(h.Key, h.Value);
@@ -50,7 +45,6 @@ namespace UnityEngine
 			try
 			{
 				HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-				text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
 				if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
 			}
 			catch (Exception ex)
