@@ -1,5 +1,5 @@
 // The host's part: scene 14 "BubbleShooter", the bubble shooter, as its scene file would hold it,
-// and the host's physics for a shot (the aiming script is not in the project).
+// and the host's physics for the ball in flight (its contacts delivered as collisions).
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -98,6 +98,8 @@ namespace Example
 			telo.isKinematic = true;
 			telo.useGravity = false;
 			KuglaIspaljivanje kugla = Add<KuglaIspaljivanje>(Kugla);
+			Add<Let>(Kugla);
+			Add<Nisanjenje>(Kugla).kugla = kugla;
 			kontroler.kugla = kugla;
 			kugla.Kontrola = kontrola;
 			kugla.pustiZvuk = zvuk;
@@ -123,33 +125,40 @@ namespace Example
 			kugla.zaAnimLoptica2 = Sprite("Loptica2", animacija, 0.9f).gameObject;
 		}
 
-		/// <summary>
-		/// The player's shot at an angle (0 right .. 180 left) and the host's physics: frames run until
-		/// the ball touches a ball or the ceiling; each contact it makes, walls too, is delivered as a
-		/// collision where it touches.
-		/// </summary>
+		/// <summary>The player's shot: a tap 2 units from the ball at an angle (0 right .. 180 left), then frames until the ball is back.</summary>
 		public static void Shoot(float angle)
 		{
-			Kugla.GetComponent<KuglaIspaljivanje>().PodesiStranu(angle);
-			Rigidbody telo = Kugla.GetComponent<Rigidbody>();
-			List<Collider> dodiruje = new List<Collider>();
-			for (int f = 0; f < 300 && !telo.isKinematic; f++)
+			Vector3 smer = new Vector3(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad), 0);
+			EngineHost.Tap(UnityEngine.Camera.main.WorldToScreenPoint(Kugla.transform.position + smer * 2));
+			for (int f = 0; f < 300 && !Kugla.GetComponent<Rigidbody>().isKinematic; f++) EngineHost.Frame();
+		}
+
+		/// <summary>
+		/// The host's physics for the ball in flight: each frame, along the way it moved, its first new
+		/// contact (a wall, the ceiling or a grid ball) is delivered as a collision where it touches.
+		/// </summary>
+		class Let : MonoBehaviour
+		{
+			readonly List<Collider> dodiruje = new List<Collider>();
+			Vector3 od;
+
+			void LateUpdate()
 			{
-				Vector3 od = Kugla.transform.position;
-				EngineHost.Frame();
-				Vector3 @do = Kugla.transform.position;
-				for (int s = 1; s <= 10; s++)
-				{
-					Vector3 tacka = Vector3.Lerp(od, @do, s / 10f);
-					Collider[] sve = zidovi.Concat(Mreza.GetComponentsInChildren<Collider>().Where(c => c.enabled)).ToArray();
-					dodiruje.RemoveAll(c => !Dodiruje(tacka, c));
-					Collider novi = sve.FirstOrDefault(c => Dodiruje(tacka, c) && !dodiruje.Contains(c));
-					if (novi == null) continue;
-					dodiruje.Add(novi);
-					Kugla.transform.position = tacka;
-					EngineHost.Collide(Kugla, new Collision { collider = novi });
-					break;
-				}
+				if (GetComponent<Rigidbody>().isKinematic) dodiruje.Clear();
+				else
+					for (int s = 1; s <= 10; s++)
+					{
+						Vector3 tacka = Vector3.Lerp(od, transform.position, s / 10f);
+						Collider[] sve = zidovi.Concat(Mreza.GetComponentsInChildren<Collider>().Where(c => c.enabled)).ToArray();
+						dodiruje.RemoveAll(c => !Dodiruje(tacka, c));
+						Collider novi = sve.FirstOrDefault(c => Dodiruje(tacka, c) && !dodiruje.Contains(c));
+						if (novi == null) continue;
+						dodiruje.Add(novi);
+						transform.position = tacka;
+						EngineHost.Collide(gameObject, new Collision { collider = novi });
+						break;
+					}
+				od = transform.position;
 			}
 		}
 

@@ -1,5 +1,5 @@
 // Job 34: the bubble shooter (KuglaIspaljivanje with KontrolaKugli, kontrolerEkrana, pauzaEkranbubble,
-// KrajEkranbubble); the host aims with PodesiStranu and delivers the ball's collisions (BubbleScene.Shoot).
+// KrajEkranbubble, Nisanjenje); BubbleScene.Shoot taps at an angle from the ball and runs the flight.
 using System.Linq;
 using Example;
 using UnityEngine;
@@ -56,13 +56,23 @@ namespace Game.Tests
 			Tap("DrugiDeoZamenaLoptica");
 			Assert.True(zamena.activeSelf);
 			Assert.False(kontrolerEkrana.aktivanTutorijal);
+			Assert.True(BubbleScene.Kugla.GetComponent<Rigidbody>().isKinematic);
+
+			Vector3 start = BubbleScene.Kugla.transform.position;
+			foreach (float angle in new[] { 135f, 45f })
+			{
+				int balls = Balls();
+				BubbleScene.Shoot(angle);
+				Assert.NotEqual(balls, Balls());
+				Assert.Equal(start, BubbleScene.Kugla.transform.position);
+			}
 
 			int shots = 0;
 			while (!EndScreen.activeSelf && shots++ < 40) BubbleScene.Shoot(90);
 			EngineHost.RunSeconds(1);
 
 			Assert.True(EndScreen.activeSelf && kontrolerEkrana.KrajIgre);
-			Assert.True(KontrolaKugli.trenutniBrojRedova >= 13 && shots > 6);
+			Assert.True(KontrolaKugli.trenutniBrojRedova >= 13 && shots > 4);
 			int score = PlayerPrefs.GetInt("LastScore");
 			Assert.True(score > 0);
 			Assert.Equal(score.ToString(), Text("Score"));
@@ -220,6 +230,8 @@ namespace Game.Tests
 
 			Tap("PauzaDugme");
 			Assert.True(Play.Find("PauzaEkran").activeSelf);
+			Assert.True(BubbleScene.Kugla.GetComponent<Rigidbody>().isKinematic);
+			Assert.Equal(41, Balls());
 			Assert.Equal(0f, Time.timeScale);
 			EngineHost.PressKey(KeyCode.Escape);
 			Assert.Null(GameObject.Find("PauzaEkran"));
