@@ -24,7 +24,7 @@ namespace Example
 		public static ShareSlikeEkran Share;
 		public static KamcordKontrola Kamcord;
 
-		static partial void BuildDecor()
+		static void BuildDecor()
 		{
 			System.Type[] decor = { typeof(DecorDnevnaSoba), typeof(DecorKuhinjaSoba), typeof(DecorKupatiloSoba), typeof(DecorSpavacaSoba) };
 			for (int i = 0; i < 4; i++) Decor[i] = DecorScreen(i, decor[i]);

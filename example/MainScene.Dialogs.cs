@@ -11,7 +11,7 @@ namespace Example
 		/// <summary>What the sign-in prompt, the load question and the error dialog show when they close.</summary>
 		public static GameObject Intro;
 
-		static partial void BuildDialogs()
+		static void BuildDialogs()
 		{
 			foreach (GameObject d in Dijalog) d.transform.localPosition = new Vector3(0, 0, -2);
 			Intro = Obj("Intro", Hud, 0, 0, false);

@@ -6,7 +6,7 @@ namespace Example
 {
 	public static partial class MainScene
 	{
-		static partial void BuildLanguage()
+		static void BuildLanguage()
 		{
 			GameObject ekran = Ekran[15];
 			JezikEkran jezik = Add<JezikEkran>(ekran);

@@ -13,7 +13,7 @@ namespace Example
 		public static GameObject Korito;
 		public static Transform Sapun, Pena;
 
-		static partial void BuildRooms()
+		static void BuildRooms()
 		{
 			// the room buttons are the need gauges, named as the rooms look them up; "Aktivno" marks the room shown
 			DugmeSoba[] dugmad = { Energy.dnevnaDugme, Energy.kuhinjaDugme, Energy.kupatiloDugme, Energy.spavacaDugme };
@@ -39,7 +39,9 @@ namespace Example
 			ugasi.kojiZvuk = Sounds;
 			ugasi.vreme = 2;
 
-			DnevnaSoba dnevna = SobaHUD[0].GetComponent<DnevnaSoba>() ?? Add<DnevnaSoba>(SobaHUD[0]);
+			DnevnaSoba dnevna = Add<DnevnaSoba>(SobaHUD[0]);
+			// the level-up screens stop the living room's petting
+			Ekran[3].GetComponent<LevelUpEkran>().dnevnaSoba = Ekran[20].GetComponent<LevelUpEkran>().dnevnaSoba = dnevna;
 			dnevna.kontrolaAnimacija = Pet;
 			dnevna.kontrolaEnergija = Energy;
 			dnevna.SlonceModel = slonce;

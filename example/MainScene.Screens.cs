@@ -1,6 +1,5 @@
 // The host's part: the main scene's full screens with their scripts (settings and its sub-screens,
 // how to play, the level-up screens and level info), in the slots MainScene.cs makes.
-using System.Linq;
 using UnityEngine;
 using static Example.SceneKit;
 
@@ -8,7 +7,7 @@ namespace Example
 {
 	public static partial class MainScene
 	{
-		static partial void BuildScreens()
+		static void BuildScreens()
 		{
 			BuildSettingsEkran(Ekran[0]);
 
@@ -71,17 +70,6 @@ namespace Example
 			settings.SignInDugme = b[10];
 			settings.SignOutDugme = Button("SignOutDugme", slider, b[10].transform.localPosition.x, b[10].transform.localPosition.y);
 			settings.SignOutDugme.SetActive(false);
-		}
-
-		/// <summary>Once every part is built: the level-up screens stop the living room's petting.</summary>
-		static partial void JoinParts()
-		{
-			DnevnaSoba dnevna = Hud.GetComponentsInChildren<DnevnaSoba>(true).Concat(Sve3D.GetComponentsInChildren<DnevnaSoba>(true)).FirstOrDefault() ?? Add<DnevnaSoba>(SobaHUD[0]);
-			foreach (GameObject ekran in new[] { Ekran[3], Ekran[20] })
-			{
-				LevelUpEkran levelUp = ekran.GetComponent<LevelUpEkran>();
-				if (levelUp.dnevnaSoba == null) levelUp.dnevnaSoba = dnevna;
-			}
 		}
 
 		/// <summary>Tappable objects down the screen; the first (a close button) at the top right.</summary>

@@ -13,7 +13,7 @@ namespace Example
 		/// <summary>The mini-games menu's buttons: the games this scene loads or opens, then the other games of the cross-promotion.</summary>
 		public static readonly int[] MiniGames = { 1, 2, 3, 4, 6, 7, 9, 10, 11, 12, 13, 14, 15 };
 
-		static partial void BuildShop()
+		static void BuildShop()
 		{
 			// the coin shop: offers laid out by the script in a column, from the top down
 			ShopZaCoinsEkran shop = Add<ShopZaCoinsEkran>(Ekran[12]);

@@ -41,18 +41,7 @@ namespace Example
 			BuildRooms();
 			BuildDecor();
 			BuildShop();
-			JoinParts();
 		}
-
-		// Each part is in its own file: MainScene.Language.cs, .Screens.cs, .Dialogs.cs, .Rooms.cs, .Decor.cs, .Shop.cs.
-		static partial void BuildLanguage();
-		static partial void BuildScreens();
-		static partial void BuildDialogs();
-		static partial void BuildRooms();
-		static partial void BuildDecor();
-		static partial void BuildShop();
-		// Joins one part's script to another part's, once every part is built (MainScene.Screens.cs).
-		static partial void JoinParts();
 
 		static void BuildCore()
 		{
@@ -180,10 +169,7 @@ namespace Example
 			GameObject go = Obj("XML", Hud, 0, 0, false);
 			xmlParser xml = Add<xmlParser>(go);
 			xml.Tekstovi = Texts("Tekst", go, 177);
-			xml.ObicanFont = new Font { name = "Obican" };
-			xml.ObicanFontMaterijal = new Material { name = "Obican" };
-			xml.taiFont = new Font { name = "Tai" };
-			xml.taiMaterijal = new Material { name = "Tai" };
+			Fonts(xml);
 			xmlParserSubscribe subscribe = Add<xmlParserSubscribe>(go);
 			subscribe.Tekstovi = Texts("SubscribeTekst", go, 12);
 			subscribe.ObicanFont = xml.ObicanFont;

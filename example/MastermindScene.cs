@@ -83,10 +83,7 @@ namespace Example
 			GameObject xml = Obj("XMLMastermind");
 			Xml = Add<XMLMastermind>(xml);
 			Xml.Tekstovi = Texts("Tekst", xml, 27);
-			Xml.ObicanFont = new Font { name = "Obican" };
-			Xml.ObicanFontMaterijal = new Material { name = "Obican" };
-			Xml.taiFont = new Font { name = "Tai" };
-			Xml.taiMaterijal = new Material { name = "Tai" };
+			Fonts(Xml);
 		}
 
 		static GameObject Prefab(string path, System.Func<GameObject> make)

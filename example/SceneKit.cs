@@ -53,6 +53,16 @@ namespace Example
 			return go.AddComponent<Camera>();
 		}
 
+		/// <summary>A localiser's fonts, where it has them: the plain one and the Thai one, each with its material.</summary>
+		public static void Fonts(MonoBehaviour localiser)
+		{
+			Type t = localiser.GetType();
+			t.GetField("ObicanFont")?.SetValue(localiser, new Font { name = "Obican" });
+			t.GetField("ObicanFontMaterijal")?.SetValue(localiser, new Material { name = "Obican" });
+			t.GetField("taiFont")?.SetValue(localiser, new Font { name = "Tai" });
+			t.GetField("taiMaterijal")?.SetValue(localiser, new Material { name = "Tai" });
+		}
+
 		public static AudioSource[] Sounds(GameObject parent, int count)
 		{
 			AudioSource[] sounds = new AudioSource[count];

@@ -19,10 +19,7 @@ namespace Example
 			GameObject xml = Obj("XMLPrvaScena", null, 0, 0, false);
 			xmlParserPrvaScena parser = Add<xmlParserPrvaScena>(xml);
 			parser.Tekstovi = Texts("Tekst", xml, 5);
-			parser.ObicanFont = new Font { name = "Obican" };
-			parser.ObicanFontMaterijal = new Material { name = "Obican" };
-			parser.taiFont = new Font { name = "Tai" };
-			parser.taiMaterijal = new Material { name = "Tai" };
+			Fonts(parser);
 
 			Komunikacija komunikacija = Add<Komunikacija>(Obj("Komunikacija"));
 			komunikacija.loader = loader;

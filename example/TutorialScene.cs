@@ -102,10 +102,7 @@ namespace Example
 			xmlParserTutorial xml = Add<xmlParserTutorial>(Obj("XMLTutorijal", Hud));
 			xml.Tekstovi = new TextMesh[16];
 			for (int i = 0; i < 16; i++) xml.Tekstovi[i] = Text("Tekst" + i, i < Bubbles.Length ? Bubbles[i] : xml.gameObject);
-			xml.ObicanFont = new Font { name = "Obican" };
-			xml.ObicanFontMaterijal = new Material { name = "Obican" };
-			xml.taiFont = new Font { name = "Tai" };
-			xml.taiMaterijal = new Material { name = "Tai" };
+			Fonts(xml);
 
 			// living room
 			GameObject dodaciZaDnevnu = Obj("DodaciZaDnevnu", Soba3D[0]);

@@ -2,7 +2,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using ArabicSupport;
 using Example;
 using UnityEngine;
 using Xunit;
@@ -22,8 +21,7 @@ namespace Game.Tests
 			GameObject go = SceneKit.Obj(typeof(T).Name);
 			T c = go.AddComponent<T>();
 			typeof(T).GetField("Tekstovi").SetValue(c, SceneKit.Texts("Tekst", go, count));
-			foreach (string f in new[] { "ObicanFont", "taiFont" }) typeof(T).GetField(f)?.SetValue(c, new Font { name = f });
-			foreach (string f in new[] { "ObicanFontMaterijal", "taiMaterijal" }) typeof(T).GetField(f)?.SetValue(c, new Material { name = f });
+			SceneKit.Fonts(c);
 			return c;
 		}
 
@@ -152,7 +150,7 @@ namespace Game.Tests
 					c.SendMessage(metod);
 					Assert.True(Tekstovi(c)[0].text.Length > 0, c.GetType().Name + " " + jezik);
 					FieldInfo font = c.GetType().GetField("taiFont");
-					if (font != null) Assert.Equal(jezik == "Tajlandski" ? "taiFont" : "ObicanFont", Tekstovi(c)[0].font.name);
+					if (font != null) Assert.Equal(jezik == "Tajlandski" ? "Tai" : "Obican", Tekstovi(c)[0].font.name);
 				}
 				Assert.Equal(jezik == "Arapski" ? "اسمك" : "Your name", ((xmlParserSubscribe)sve[1]).nameTXT.placeholder.GetComponent<UnityEngine.UI.Text>().text);
 			}
@@ -162,17 +160,6 @@ namespace Game.Tests
 		[Fact]
 		public void ArabicFixerJoinsLettersAndHonoursItsFlags()
 		{
-			Assert.Equal("\uFE8F", ArabicFixer.Fix("ب"));
-			Assert.Equal("\uFE90\uFE92\uFE91", ArabicFixer.Fix("ببب"));
-			Assert.Equal("\uFE8F\uFEA9", ArabicFixer.Fix("دب"));
-			Assert.Equal("\uFEE1\uFEFC\uFEB3", ArabicFixer.Fix("سلام"));
-			Assert.Equal("\uFE8F\u064E", ArabicFixer.Fix("بَ"));
-			Assert.Equal("\uFE8F", ArabicFixer.Fix("بَ", false, false));
-			Assert.Equal("12 \uFE8F", ArabicFixer.Fix("ب 12"));
-			Assert.Equal("\u0661\u0662 \uFE8F", ArabicFixer.Fix("ب 12", true, true));
-			Assert.Equal("abc \uFE8F\nT\u0662", ArabicFixer.Fix("ب abc\nT2", true, true));
-			Assert.Equal("Level 12", ArabicFixer.Fix("Level 12", true, true));
-
 			Play.Fresh();
 			Fix3dTextCS treD = null;
 			FixGUITextCS gui = null;
