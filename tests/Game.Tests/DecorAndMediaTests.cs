@@ -30,7 +30,10 @@ namespace Game.Tests
 
 		static Texture Tex(string path) { return Resources.Load("MenjanjeSoba/" + path) as Texture; }
 
-		static string Photo(int n) { return Application.persistentDataPath + "/MyTalkingElephant/Photo0" + n + ".png"; }
+		/// <summary>The photo folder: the one folder the game made in its data folder.</summary>
+		static string Photos { get { return Directory.GetDirectories(Application.persistentDataPath).Single(); } }
+
+		static string Photo(int n) { return Photos + "/Photo0" + n + ".png"; }
 
 		/// <summary>Runs with a small screen, so photos stay small.</summary>
 		static void SmallScreen(Action run)
@@ -251,7 +254,7 @@ namespace Game.Tests
 				Assert.True(MainScene.Share.anim1Slika.GetBool("idiLevo"));
 				Play.TapHud("FaceDugme");
 				string shared = Play.AndroidCalls().Last();
-				Assert.StartsWith("ShareSlikeFB(" + Application.persistentDataPath + "/MyTalkingElephant/", shared);
+				Assert.StartsWith("ShareSlikeFB(" + Photos + "/", shared);
 				Texture2D framed = new Texture2D(2, 2);
 				framed.LoadImage(File.ReadAllBytes(shared.Substring(13, shared.Length - 14)));
 				Assert.Equal(new Color(1, 0.5f, 0, 1).ToString(), Round(framed.GetPixel(0, 0)).ToString());
@@ -340,7 +343,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void SlidesPlatesAndEnergyButtonsFollowTheirRules()
+		public void SlidesAndEnergyButtonsFollowTheirRules()
 		{
 			MainSceneAt(1);
 			Open("upaliShareSlike");
@@ -352,20 +355,6 @@ namespace Game.Tests
 			Assert.InRange(slika2.transform.position.x, 100f, 100.1f);
 			MainScene.Ekran[14].SetActive(false);
 			Assert.Equal(100f, slika.transform.position.x);
-
-			GameObject tanjir = new GameObject("Tanjir"), prazno = new GameObject("Prazno");
-			GameObject hrana = new GameObject("Hrana");
-			hrana.transform.SetParent(tanjir.transform);
-			ProveraHranaNaTanjiru provera = tanjir.AddComponent<ProveraHranaNaTanjiru>();
-			provera.tanjir = tanjir.transform;
-			provera.prazno = prazno;
-			tanjir.SendMessage("ProveriTanjire");
-			EngineHost.Frames(3);
-			Assert.False(prazno.activeSelf);
-			hrana.SetActive(false);
-			provera.ProveriTanjire();
-			EngineHost.Frames(3);
-			Assert.True(prazno.activeSelf);
 
 			GameObject red = new GameObject("Dugmici");
 			DugmiciSredina sredina = red.AddComponent<DugmiciSredina>();

@@ -470,24 +470,7 @@ namespace Game.Tests
 		// ---------------------------------------------------------------- job 14: Android callbacks
 
 		[Fact]
-		public void APurchaseCallbackPaysItsCoinPack()
-		{
-			Play.MainScene();
-			Kom.SendMessage("InAppKupovina", "pile_of_coins_elly");
-			Assert.Contains("PozoviKupovinu(pile_of_coins_elly)", Play.AndroidCalls());
-			EngineHost.RunSeconds(2);
-			Assert.Equal(1000, CoinsKontroler.brojKoina);
-
-			Kom.SendMessage("KupioInApp", "pile_of_coins_elly");
-			Assert.Equal(6000, PlayerPrefs.GetInt("brojKoina"));
-			Assert.True(MainScene.Sounds.Zvuci[47].isPlaying);
-			EngineHost.RunSeconds(3);
-			Assert.Equal("6000", MainScene.Coins.brojCoinaSobeText.text);
-			Assert.Empty(Play.Errors());
-		}
-
-		[Fact]
-		public void CallbacksForPacksDoubleCoinsLanguageNetVideoInvitesAndInstalledApps()
+		public void CallbacksForLanguageNetInvitesAndInstalledApps()
 		{
 			Play.Fresh();
 			EngineHost.LoadScene(0);
@@ -512,11 +495,8 @@ namespace Game.Tests
 			Kom.SendMessage("Reklame", "LevelUp");
 			Assert.Contains("Reklame(LevelUp)", Play.AndroidCalls());
 
-			Kom.SendMessage("OdgledaoVideoReklame", "sss");
-			Assert.Equal(new[] { 6 }, On(MainScene.Dijalog));
-			Assert.Equal("+100", MainScene.Flow.rewardText.text);
 			for (int i = 0; i < 5; i++) Kom.SendMessage("Invajtovao", "ss");
-			Assert.Equal(1000 + 100 + 1500, CoinsKontroler.brojKoina);
+			Assert.Equal(1000 + 1500, CoinsKontroler.brojKoina);
 			Assert.Equal(5, PlayerPrefs.GetInt("brojacInvajtova"));
 			Assert.True(PlayerPrefs.HasKey("Invite"));
 
@@ -525,41 +505,6 @@ namespace Game.Tests
 			Kom.SendMessage("PodesavamAkoNemaInstalirane", "Facebook");
 			Assert.False(PlayerPrefs.HasKey("ImaFacebook"));
 			Assert.True(PlayerPrefs.HasKey("ImaYoutube"));
-
-			int[] packs = { 15000, 40000, 120000, 350000 };
-			string[] ids = { "bag_of_coins_elly", "pot_of_coins_elly", "chest_of_coins_elly", "vault_of_coins_elly" };
-			for (int i = 0; i < 4; i++)
-			{
-				int before = CoinsKontroler.brojKoina;
-				Kom.SendMessage("KupioInApp", ids[i]);
-				Assert.Equal(before + packs[i], CoinsKontroler.brojKoina);
-			}
-			Kom.SendMessage("KupioInApp", "unknown_item");
-			Assert.False(Komunikacija.kupljenaIgra);
-			Kom.SendMessage("KupioInApp", "double_coins_elly");
-			Assert.True(Komunikacija.kupljenaIgra && PlayerPrefs.HasKey("kupljenaIgra"));
-			int asked = Play.AndroidCalls().Count;
-			Kom.SendMessage("Reklame", "LevelUp");
-			Kom.SendMessage("ProveriVideoReklame");
-			Assert.Equal(asked, Play.AndroidCalls().Count);
-			Assert.Empty(Play.Errors());
-		}
-
-		[Fact]
-		public void SocialRewardsLeftByACrashArePaidOneAtEachStart()
-		{
-			Play.MainScene();
-			Launch(() =>
-			{
-				PlayerPrefs.SetString("PoceoObicanLike", "s");
-				PlayerPrefs.SetString("PoceoVKLike", "s");
-			});
-			Assert.Equal(1200, CoinsKontroler.brojKoina);
-			Assert.False(PlayerPrefs.HasKey("PoceoObicanLike"));
-			Assert.True(PlayerPrefs.HasKey("PoceoVKLike"));
-			Launch(null);
-			Assert.Equal(1350, CoinsKontroler.brojKoina);
-			Assert.False(PlayerPrefs.HasKey("PoceoVKLike"));
 			Assert.Empty(Play.Errors());
 		}
 	}

@@ -84,6 +84,7 @@ namespace Game.Tests
 			Assert.Equal(glad + 10, S.Energy.VratiEnergijuKuhinja());
 			Assert.Equal(new int[8], PlayerPrefsX.GetIntArray("kolicinaNamirnicaFruits", 0, 8));
 			Assert.Null(GameObject.Find("Hrana21"));
+			Assert.All(S.SobaHUD[1].GetComponentsInChildren<ProveraHranaNaTanjiru>(), t => Assert.True(t.prazno.activeSelf));
 			Assert.True(Facing(0));
 			EngineHost.RunSeconds(2.6f);
 			Assert.True(Facing(188.8f));

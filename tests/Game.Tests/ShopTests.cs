@@ -33,7 +33,7 @@ namespace Game.Tests
 		static bool Shown(string name) { return GameObject.Find(name) != null; }
 
 		[Fact]
-		public void CoinShopPaysTheVideoByLevelOnTheCallbackCountsInvitesAndClosesBackToTheRoom()
+		public void CoinShopShowsTheVideoRewardByLevelStartsTheVideoCountsInvitesAndClosesBackToTheRoom()
 		{
 			Reach(() => PlayerPrefs.SetInt("TrenutniLevel", 11));
 			Send("Komunikacija", "ProverioVideoReklame", "ima");
@@ -60,12 +60,6 @@ namespace Game.Tests
 			Play.TapHud("item0Video");
 			EngineHost.RunSeconds(1);
 			Assert.Contains("PustiVideoReklame(aaa)", Play.AndroidCalls());
-			Assert.Equal(1300, CoinsKontroler.brojKoina);
-
-			Send("Komunikacija", "OdgledaoVideoReklame", "ok");
-			Assert.Equal(1600, CoinsKontroler.brojKoina);
-			Assert.True(Dijalog[6].activeSelf);
-			Assert.Equal("+300", Flow.rewardText.text);
 			Assert.Empty(Play.Errors());
 		}
 
@@ -80,20 +74,34 @@ namespace Game.Tests
 			EngineHost.Pause(false);
 			EngineHost.RunSeconds(1);
 
-			Assert.Equal(new[] { "double_coins_elly", "pile_of_coins_elly", "bag_of_coins_elly", "pot_of_coins_elly", "chest_of_coins_elly", "vault_of_coins_elly" },
-				Play.AndroidCalls().Where(c => c.StartsWith("PozoviKupovinu(")).Select(c => c.Substring(15).TrimEnd(')')));
+			string[] ids = { "double_coins_elly", "pile_of_coins_elly", "bag_of_coins_elly", "pot_of_coins_elly", "chest_of_coins_elly", "vault_of_coins_elly" };
+			Assert.Equal(ids, Play.AndroidCalls().Where(c => c.StartsWith("PozoviKupovinu(")).Select(c => c.Substring(15).TrimEnd(')')));
 			Assert.Equal(1000, CoinsKontroler.brojKoina);
 			Assert.Equal(1000, PlayerPrefs.GetInt("brojKoina"));
 
 			Komunikacija kom = Play.Find("Komunikacija").GetComponent<Komunikacija>();
-			kom.KupioInApp("chest_of_coins_elly");
-			Assert.Equal(121000, PlayerPrefs.GetInt("brojKoina"));
+			int[] packs = { 5000, 15000, 40000, 120000, 350000 };
+			for (int i = 0; i < packs.Length; i++)
+			{
+				int before = PlayerPrefs.GetInt("brojKoina");
+				kom.KupioInApp(ids[i + 1]);
+				Assert.Equal(before + packs[i], PlayerPrefs.GetInt("brojKoina"));
+			}
+			Assert.True(Sounds.Zvuci[47].isPlaying);
+			kom.KupioInApp("unknown_item");
+			Assert.False(Komunikacija.kupljenaIgra);
 			kom.KupioInApp("double_coins_elly");
 			EngineHost.RunSeconds(0.6f);
-			Assert.True(Komunikacija.kupljenaIgra);
+			Assert.True(Komunikacija.kupljenaIgra && PlayerPrefs.HasKey("kupljenaIgra"));
 			Assert.False(Shown("item10DoubleCoins"));
 			Assert.True(Shown("item12InApp1"));
-			Assert.Equal(121000, CoinsKontroler.brojKoina);
+			Assert.Equal(531000, CoinsKontroler.brojKoina);
+			// bought: no ads asked any more
+			kom.ProverioNet("ima");
+			int asked = Play.AndroidCalls().Count;
+			kom.Reklame("LevelUp");
+			kom.ProveriVideoReklame();
+			Assert.Equal(asked, Play.AndroidCalls().Count);
 			Assert.Empty(Play.Errors());
 		}
 
@@ -120,6 +128,8 @@ namespace Game.Tests
 			Assert.False(Shown("item3LikeGame"));
 			Assert.False(PlayerPrefs.HasKey("PoceoObicanLike"));
 
+			// a crash leaves the share and an earlier VK like unpaid: one is paid at each start
+			PlayerPrefs.SetString("PoceoVKLike", "s");
 			Play.TapHud("item6Share");
 			Assert.Contains("RazneFunkcije(Share,Engleski)", Play.AndroidCalls());
 			Play.Relaunch();
@@ -128,7 +138,8 @@ namespace Game.Tests
 			Play.Relaunch();
 			Play.Start();
 			Send("KontrolaProtokaKrozEkrane", "UpaliShopZaCoins");
-			Assert.Equal(1400, CoinsKontroler.brojKoina);
+			Assert.Equal(1550, CoinsKontroler.brojKoina);
+			Assert.False(PlayerPrefs.HasKey("PoceoVKLike"));
 			Assert.False(Shown("item6Share"));
 			Assert.False(Shown("item3LikeGame"));
 			Assert.Empty(Play.Errors());

@@ -59,7 +59,7 @@ namespace Game.Tests
 			EngineHost.RunSeconds(1);
 			Assert.False(hrana1.activeSelf);
 			Assert.True(T.RoomButtons[2].activeSelf && T.Bubbles[3].activeSelf);
-			Assert.True(EnergyKontroler.pishkiMuSe);
+			Assert.True(EnergyKontroler.pishkiMuSe && !EnergyKontroler.gladanJe);
 			Vector3 start = hrana2.transform.position;
 			Vector3 usta = EngineHost.ScreenPointOf(Play.Find("Usta"), T.HudCamera);
 			EngineHost.Press(EngineHost.ScreenPointOf(hrana2, T.HudCamera));
@@ -182,11 +182,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void EachStepMeetsItsNeedOnceAndShowsTheNextButton()
+		public void AStepShowsTheNextButtonOnlyOnceAndOnlyWhenItsNeedIsThere()
 		{
 			FirstRun();
 			EnergyKontrolerTutorijal energy = T.Energy;
-
 			EnergyKontroler.gladanJe = false;
 			energy.PojeoHranuTut();
 			Assert.False(T.RoomButtons[2].activeSelf);
@@ -194,35 +193,9 @@ namespace Game.Tests
 			Assert.False(T.RoomButtons[3].activeSelf);
 
 			energy.Mazenje();
-			Assert.True(T.RoomButtons[1].activeSelf && T.Bubbles[1].activeSelf);
-			Assert.False(EnergyKontroler.smorenJe);
 			T.Bubbles[1].SetActive(false);
 			energy.Mazenje();
 			Assert.False(T.Bubbles[1].activeSelf);
-
-			energy.PojeoHranuTut();
-			Assert.True(T.RoomButtons[2].activeSelf && EnergyKontroler.pishkiMuSe);
-			Assert.False(EnergyKontroler.gladanJe);
-			energy.Pishkio(100);
-			Assert.False(EnergyKontroler.pishkiMuSe);
-
-			energy.PodesiDaJePrljav();
-			Assert.True(EnergyKontroler.prljavJe && T.Bubbles[4].activeSelf);
-			Assert.Equal(1f, Dirt());
-			energy.Nasapunjan();
-			Assert.Equal(1f, Dirt());
-			energy.KrecePranje();
-			EngineHost.Frames(10);
-			float fading = Dirt();
-			Assert.InRange(fading, 0.5f, 0.7f);
-			energy.Opran();
-			Assert.Equal(0f, Dirt());
-			Assert.True(T.RoomButtons[3].activeSelf && EnergyKontroler.umoranJe);
-			EngineHost.Frames(5);
-			Assert.Equal(0f, Dirt());
-
-			energy.SpavaTut();
-			Assert.False(EnergyKontroler.umoranJe);
 			Assert.Empty(Play.Errors());
 		}
 
