@@ -146,10 +146,11 @@ namespace Example
 			{
 				if (GetComponent<Rigidbody>().isKinematic) dodiruje.Clear();
 				else
+				{
+					Collider[] sve = zidovi.Concat(Mreza.GetComponentsInChildren<Collider>().Where(c => c.enabled)).ToArray();
 					for (int s = 1; s <= 10; s++)
 					{
 						Vector3 tacka = Vector3.Lerp(od, transform.position, s / 10f);
-						Collider[] sve = zidovi.Concat(Mreza.GetComponentsInChildren<Collider>().Where(c => c.enabled)).ToArray();
 						dodiruje.RemoveAll(c => !Dodiruje(tacka, c));
 						Collider novi = sve.FirstOrDefault(c => Dodiruje(tacka, c) && !dodiruje.Contains(c));
 						if (novi == null) continue;
@@ -158,6 +159,7 @@ namespace Example
 						EngineHost.Collide(gameObject, new Collision { collider = novi });
 						break;
 					}
+				}
 				od = transform.position;
 			}
 		}
