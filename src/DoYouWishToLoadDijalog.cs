@@ -65,8 +65,6 @@ public class DoYouWishToLoadDijalog : MonoBehaviour {
                 pustena_animacija_dugmeta = false;
             }
 
-            // temp_transform is never cleared, so after the first press the last button is
-            // released again on every mouse up.
             if (temp_transform != null)
             {
                 AnimateButton(temp_transform, false);
@@ -95,6 +93,8 @@ public class DoYouWishToLoadDijalog : MonoBehaviour {
 
                 }
             }
+            // The press ends here, so a later release can act only on a button pressed again.
+            temp_transform = null;
         }
 
     }

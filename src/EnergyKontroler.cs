@@ -518,9 +518,10 @@ public class EnergyKontroler : MonoBehaviour
         {
             Debug.Log(" *************************   Izlazim iz Igre ************************* ");
             float ukupnoVreme = PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji", 0f);
-            // realtimeSinceStartup counts from process start, so the stored total grows by the
-            // whole session length on each quit.
-            ukupnoVreme += Time.realtimeSinceStartup;
+            // Only the time since the total was last counted (a save may have counted part of
+            // this session already) is added.
+            ukupnoVreme += Time.realtimeSinceStartup - SaveGame.uracunatoVreme;
+            SaveGame.uracunatoVreme = Time.realtimeSinceStartup;
             PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji", ukupnoVreme);
             PlayerPrefs.Save();
 

@@ -78,7 +78,7 @@ public class LevelKontroler : MonoBehaviour {
 	private Komunikacija kom;
 	
 	bool zaTestiranje = false;
-	bool test = true;
+	bool test = false;
 	
 	public void PodesiJezik()
 	{
@@ -103,12 +103,12 @@ public class LevelKontroler : MonoBehaviour {
 	void Start() 
 	{
 		jednom = true;
-		// The saved level must be read before ProveriZaLevele runs, because that method indexes
+		// The saved level must be read before ProveriZaLevele2 runs, because that method indexes
 		// nizItema with it. A saved level of 0 or less would index out of range.
 		level = PlayerPrefs.GetInt ("TrenutniLevel",1);
 		if (level < 69)
 		{
-			ProveriZaLevele (level);
+			ProveriZaLevele2 (level);
 		}
 		LevelTXT.text = "" + level;
 		NaNivouLevelUpNovi1.text = "" + level;
@@ -285,8 +285,7 @@ public class LevelKontroler : MonoBehaviour {
 				
 				NovacTekst.text = "" + nizItema [kojiLevel - 1].brNovcica;
 				NovacTekstSenka.text = "" + nizItema [kojiLevel - 1].brNovcica;
-				// Coins are added here, so each call grants the reward again. Start calls this on
-				// every launch for the current level.
+				// Coins are added here, so each call grants the reward again.
 				CoinsKontroler.brojKoina += nizItema [kojiLevel - 1].brNovcica;
 				
 				// icon1 and icon2 map to icon slots by explicit order, where Lampa is slot 12 and
@@ -644,11 +643,12 @@ public class LevelKontroler : MonoBehaviour {
 			pomlevel = Poeni / 5000f;
 		}
 		// Eases the shown value 5% toward the target each frame, so the bar animates. A level-up
-		// is checked only once the eased value passes 1, which delays it slightly after the points
-		// are reached.
+		// is checked only once the eased value passes 0.98, where the bar is drawn full, which
+		// delays it slightly after the points are reached; the eased value never passes the
+		// target itself.
 		OdnosTemp = Mathf.Lerp (OdnosTemp, pomlevel, 0.05f);
 		
-		if (OdnosTemp > 1) 
+		if (OdnosTemp > 0.98f) 
 		{
 			ProveriPoene();
 		}

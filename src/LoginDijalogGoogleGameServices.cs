@@ -90,8 +90,6 @@ public class LoginDijalogGoogleGameServices : MonoBehaviour {
                 pustena_animacija_dugmeta = false;
             }
 
-            // temp_transform keeps the last pressed button, so it gets a release animation on
-            // every later mouse up.
             if (temp_transform != null)
             {
                 AnimateButton(temp_transform, false);
@@ -118,6 +116,8 @@ public class LoginDijalogGoogleGameServices : MonoBehaviour {
 
                 }
             }
+            // The press ends here, so a later release can act only on a button pressed again.
+            temp_transform = null;
         }
 
     }

@@ -14,6 +14,10 @@ using System.Security.Cryptography;
 public class SaveGame : MonoBehaviour {
 
 	public static SaveGame control;
+	/// <summary>
+	/// Time.realtimeSinceStartup when this session's play time was last added to the stored total.
+	/// </summary>
+	public static float uracunatoVreme;
 
 	private string putanja;
 	PlayerData loadovani_podaci = new PlayerData();
@@ -294,10 +298,11 @@ public class SaveGame : MonoBehaviour {
 			
 			DeviceID = SystemInfo.deviceUniqueIdentifier;
 			sesija = PlayerPrefs.GetInt("Sesija");
-			// Stored total time plus time since startup. For example, 100 s stored plus 30 s
-			// running gives 130, which is also written back to PlayerPrefs.
+			// Stored total time plus the time since it was last counted. For example, 100 s stored
+			// plus 30 s running gives 130, which is also written back to PlayerPrefs.
 			ukupnoVremeUApplikaciji = PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji", 0.0f); 
-			ukupnoVremeUApplikaciji = ukupnoVremeUApplikaciji + Time.realtimeSinceStartup;
+			ukupnoVremeUApplikaciji = ukupnoVremeUApplikaciji + Time.realtimeSinceStartup - uracunatoVreme;
+			uracunatoVreme = Time.realtimeSinceStartup;
 			PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji", ukupnoVremeUApplikaciji);
 			PlayerPrefs.Save();
 			// These defaults only apply when a key is missing, such as on a fresh install: 35 XP,

@@ -176,7 +176,9 @@ namespace Game.Tests
 			EngineHost.Release(Input.mousePosition);
 			Assert.True(MainScene.SobaHUD[0].activeSelf && MainScene.PetAnimator.enabled);
 			EngineHost.RunSeconds(16);
-			Assert.Equal(coins + 10, CoinsKontroler.brojKoina);
+			// the two payouts' fun (10 care points on the 10 at start) reach level 2, which pays its reward
+			Assert.Equal(2, LevelKontroler.level);
+			Assert.Equal(coins + 10 + MainScene.Levels.nizItema[1].brNovcica, CoinsKontroler.brojKoina);
 			Assert.Empty(Play.Errors());
 		}
 

@@ -75,7 +75,7 @@ namespace Game.Tests
 		public void LevelThresholdsOneLevelUpAtATimeAndTheLevelsPastTheTable()
 		{
 			MainSceneAt(1, 10);
-			MainScene.Energy.DodajEnergijuKuhinja(10);
+			MainScene.Energy.DodajEnergijuKuhinja(9);
 			EngineHost.RunSeconds(5);
 			Assert.Equal(1, LevelKontroler.level);
 			MainScene.Energy.DodajEnergijuKuhinja(1);
@@ -298,7 +298,16 @@ namespace Game.Tests
 			Assert.True(Shown(MainScene.Dijalog[9]));
 			Assert.Equal("da", PlayerPrefs.GetString("LogovanSaGoogle"));
 
-			Play.Tap(MainScene.Dijalog[9].GetComponent<DoYouWishToLoadDijalog>().Dugme_OK.gameObject, MainScene.MainCamera);
+			// pressed, dragged off: cancelled; a later press on nothing released over it does not load
+			Vector3 ok = EngineHost.ScreenPointOf(MainScene.Dijalog[9].GetComponent<DoYouWishToLoadDijalog>().Dugme_OK.gameObject, MainScene.MainCamera);
+			EngineHost.Press(ok);
+			EngineHost.Release(new Vector3(5, 5, 0));
+			EngineHost.Press(new Vector3(5, 5, 0));
+			EngineHost.Release(ok);
+			Assert.True(Shown(MainScene.Dijalog[9]));
+			Assert.Equal(9, PlayerPrefs.GetInt("TrenutniLevel"));
+
+			EngineHost.Tap(ok);
 			EngineHost.Frames(2);
 			Assert.Equal(7, PlayerPrefs.GetInt("TrenutniLevel"));
 			Assert.Equal(7, LevelKontroler.level);

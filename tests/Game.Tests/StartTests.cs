@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using Example;
 using UnityEngine;
 using Xunit;
 
@@ -107,6 +108,13 @@ namespace Game.Tests
 			EngineHost.PressKey(KeyCode.P);
 			save.Load();
 			Assert.Equal(4321, PlayerPrefs.GetInt("brojKoina"));
+
+			// each count adds only the play time since the last one
+			EngineHost.RunSeconds(5);
+			save.Save();
+			save.GetPlayerData();
+			MainScene.Energy.ZapamtiNaIzlazuIzIgre(2);
+			Assert.InRange(PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji"), 0, Time.realtimeSinceStartup + 0.001f);
 		}
 
 		[Fact]
