@@ -53,8 +53,7 @@ public class CoinsKontroler : MonoBehaviour {
         PlayerPrefs.Save();
     }
     /// <summary>
-    /// Does not save; the new balance is stored only gradually as the display counts down in
-    /// Update.
+    /// Does not save; Update stores the new balance on its next count step.
     /// </summary>
     public void SmanjiBrojKoina(int broj)
     {
@@ -87,8 +86,8 @@ public class CoinsKontroler : MonoBehaviour {
                 {
                     trenutnoPrikazanBroj += 1000;
                 }
-                // Example: a gap of 5000 steps by 500, and a gap of 50 steps by 25, so a count-up
-                // can overshoot the balance and then count back down.
+                // Example: a gap of 5000 steps by 500, and a gap of 50 steps by 25; no step is
+                // larger than the gap.
                 if (brojKoina - trenutnoPrikazanBroj > 4000)
                 {
                     trenutnoPrikazanBroj += 500;
@@ -98,7 +97,7 @@ public class CoinsKontroler : MonoBehaviour {
                 }else if (brojKoina - trenutnoPrikazanBroj > 100)
                 {
                     trenutnoPrikazanBroj += 50;
-                }else if (brojKoina - trenutnoPrikazanBroj > 10)
+                }else if (brojKoina - trenutnoPrikazanBroj >= 25)
                 {
                     trenutnoPrikazanBroj += 25;
                 }
@@ -111,9 +110,8 @@ public class CoinsKontroler : MonoBehaviour {
                 {
                     brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();
                 }
-                // The stored value follows the displayed number, so the saved balance ends equal
-                // to brojKoina only once the count stops.
-                PlayerPrefs.SetInt("brojKoina", trenutnoPrikazanBroj);
+                // The real balance is stored, not the number shown mid-count.
+                PlayerPrefs.SetInt("brojKoina", brojKoina);
             }
         }else if (trenutnoPrikazanBroj > brojKoina)
         {
@@ -136,15 +134,12 @@ public class CoinsKontroler : MonoBehaviour {
                 {
                     trenutnoPrikazanBroj--;
                 }
-                // This runs after the branch above, so every step down takes one more; a gap of
-                // 600 drops by 51 per tick.
-                trenutnoPrikazanBroj--;
                 brojCoinaSobeText.text = trenutnoPrikazanBroj.ToString();
                 for (int i = 0; i < brojCoinaTextovi.Length; i++)
                 {
                     brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();
                 }
-                PlayerPrefs.SetInt("brojKoina", trenutnoPrikazanBroj);
+                PlayerPrefs.SetInt("brojKoina", brojKoina);
             }
         }
 	}

@@ -210,7 +210,7 @@ public class EmailSubscription : MonoBehaviour {
 	 IEnumerator SubscribujWWW() {
 		WWWForm form = new WWWForm();		
 		form.headers["Method"] = "POST";
-        form.headers["Accept"] = "applicaton/json";
+        form.headers["Accept"] = "application/json";
 		string jezik = PlayerPrefs.GetString("jezik","Engleski");
 		string kojaLista = string.Empty; 
 		

@@ -3,7 +3,7 @@ using UnityEngine;
 public class ErrorDijalog : MonoBehaviour {
 
     public Camera HudCamera;
-    string rez2dKamera;
+    string rez2dKamera = "";
     public GameObject loader;
 
 	// Use this for initialization

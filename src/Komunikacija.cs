@@ -732,10 +732,15 @@ public class Komunikacija : MonoBehaviour
 					jo.Call(imeFunkcije,parametar); 
 				}
 	}
+	// Blocks still running; only the last one to end allows notifications again.
+	int brojBlokadaNotifikacija;
 	IEnumerator DozvoliNotifikacije()
 	{
+		brojBlokadaNotifikacija++;
 		yield return new WaitForSeconds(10f);
-		moguNotifikacije=true;
+		brojBlokadaNotifikacija--;
+		if(brojBlokadaNotifikacija==0)
+			moguNotifikacije=true;
 	}
 	//************************************************Flurry i FaceBook*****************************************
 	public void LogujFlurryDogadjaj(string dog)

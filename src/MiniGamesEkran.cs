@@ -110,8 +110,8 @@ public class MiniGamesEkran : MonoBehaviour {
 		
 			
 			// Counts as a click only if release hits the same object as the press and within 0.14
-			// s; longer presses are treated as scrolling.
-			if(rez2dKamera==pomRaycast){
+			// s; longer presses are treated as scrolling. A press and release on nothing is no click.
+			if(rez2dKamera==pomRaycast && pomRaycast!=string.Empty){
 				if(Time.time-vremeKlika <0.14f ){
 				
 					KlikNa2DObjekat(pomRaycast);

@@ -539,8 +539,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
 		}
 		else if ( imeObjekta == "item1InviteFriends" )
 		{
-            // Unlike the other branches this one has no null check on kom.
-            kom.RazneFunkcije("Invite");
+            if (kom != null)
+                kom.RazneFunkcije("Invite");
       }
 		else if (imeObjekta == "item2LikeCompany")
 		{
@@ -550,7 +550,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
 			if (kom != null)
 				kom.LogujFlurryDogadjaj("SHOP:CompanyLike");
 			
-			kom.RazneFunkcije("LikeCompany");
+			if (kom != null)
+				kom.RazneFunkcije("LikeCompany");
 			companylike = true;
 			// The key is saved before the reward is granted on resume, which hides this button
 			// permanently after the first tap.
@@ -566,7 +567,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
 			if (kom != null)
 				kom.LogujFlurryDogadjaj("SHOP:LikeGame");
 			
-			kom.RazneFunkcije("LikeGame");
+			if (kom != null)
+				kom.RazneFunkcije("LikeGame");
 			facelike = true;
 			PlayerPrefs.SetString("LikeGame","ss");
             PlayerPrefs.SetString("PoceoObicanLike", "sss");
@@ -579,7 +581,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
 			if (kom != null)
 				kom.LogujFlurryDogadjaj("SHOP:FollowTwitter");
 			
-			kom.RazneFunkcije("FollowOnTwitter");
+			if (kom != null)
+				kom.RazneFunkcije("FollowOnTwitter");
 			followTwitter = true;
 			PlayerPrefs.SetString("FollowOnTwitter","ss");
             PlayerPrefs.SetString("PoceoFollowTwetter", "sss");
@@ -593,7 +596,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
 			if (kom != null)
 				kom.LogujFlurryDogadjaj("SHOP:TwitterShare");
 			
-			kom.RazneFunkcije("Tweet");
+			if (kom != null)
+				kom.RazneFunkcije("Tweet");
 			twitshare = true;
 			PlayerPrefs.SetString("Tweet","ss");
             PlayerPrefs.SetString("PoceoTweetShare", "sss");
@@ -607,7 +611,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
 			if (kom != null)
 				kom.LogujFlurryDogadjaj("SHOP:DefaultShare");
 			
-			kom.RazneFunkcije("Share");
+			if (kom != null)
+				kom.RazneFunkcije("Share");
 			share = true;
 			PlayerPrefs.SetString("Share","ss");
             PlayerPrefs.SetString("PoceoObicanShare", "sss");
@@ -621,7 +626,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
 			if (kom != null)
 				kom.LogujFlurryDogadjaj("SHOP:VKLike");
 			
-			kom.RazneFunkcije("FollowOnVK");
+			if (kom != null)
+				kom.RazneFunkcije("FollowOnVK");
 			followonvk = true;
 			PlayerPrefs.SetString("vk","ss");
             PlayerPrefs.SetString("PoceoVKLike", "sss");
@@ -634,7 +640,8 @@ public class ShopZaCoinsEkran : MonoBehaviour
 			if (kom != null)
 				kom.LogujFlurryDogadjaj("SHOP:YouTubeSubscribe");
 			
-			kom.RazneFunkcije("YouTube");
+			if (kom != null)
+				kom.RazneFunkcije("YouTube");
 			youtube = true;
 			PlayerPrefs.SetString("youtube","ss");
             PlayerPrefs.SetString("PoceoYoutube", "sss");
