@@ -27,9 +27,9 @@ public class ParserStari : MonoBehaviour {
     {
         string n = "Engleski";
 
-        // Base scales are stored before the first language change, because each later change
+        // Base scales are stored once, before the first language change, because each later change
         // multiplies these stored values rather than the current scale, so factors never compound.
-        ZapamtiOsnovneSkale(); // Mora pre menjanja jezika!
+        if (velicineX == null) ZapamtiOsnovneSkale(); // Mora pre menjanja jezika!
 
         // On the first run, English is saved as the language; later runs read back the saved name.
         if(!PlayerPrefs.HasKey("JezikIzSistemaJe"))

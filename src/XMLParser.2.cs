@@ -20,8 +20,8 @@ public class XMLParser : MonoBehaviour {
 	// Use this for initialization
 	void OnEnable () {
 		string imejezika = "Engleski";
-		// Base scales are read before PromeniJezik multiplies them.
-		ZapamtiOsnovneSkale();
+		// Base scales are read once, before PromeniJezik first multiplies them.
+		if (velicineX == null) ZapamtiOsnovneSkale();
 		// The first run stores "Engleski". Later runs reuse the saved name.
 		if (!PlayerPrefs.HasKey ("JezikIzSistemaJe")) {
 			PlayerPrefs.SetString ("JezikIzSistemaJe", imejezika);
