@@ -95,8 +95,8 @@ public class ParserStari : MonoBehaviour {
             else if (brojkeZaTekstove[i] == 1) PlayerPrefs.SetString("signout", root.ChildNodes[brojkeZaTekstove[i]].InnerText);
 
             // The first attribute of each node is the scale factor, e.g. 0.8 turns a base scale of
-            // 1.5 into 1.2; parsing uses the current culture.
-            k = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            // 1.5 into 1.2; the dot is the decimal point on any device.
+            k = float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
             promenjenaVelicina.x = velicineX[i] * k;
             promenjenaVelicina.y = velicineY[i] * k;

@@ -70,9 +70,9 @@ public class XMLMini : MonoBehaviour
     { // menjam celu hrpu tekstova... da ostane svima isti prolazak..
 	
 				Tekstovi[i].text = xnode.ChildNodes[brojkeZaTekstove[i]].InnerText;
-                // The first attribute of each node is its text scale, parsed with the current
-                // culture's number format.
-                noa=float.Parse(xnode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+                // The first attribute of each node is its text scale, with a dot as the decimal
+                // point on any device.
+                noa=float.Parse(xnode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 Veledz.x=noa;
                 Veledz.y=noa;
                 Veledz.z=noa;

@@ -78,7 +78,7 @@ public class XMLParser : MonoBehaviour {
 
 			// The first attribute of each node is a scale factor. A base scale of 0.2 with "1.5"
 			// gives 0.3.
-			skalaTemp = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			skalaTemp = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			
 			novaSkala.x = velicineX[i] * skalaTemp;
 			novaSkala.y = velicineY[i] * skalaTemp;

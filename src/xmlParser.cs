@@ -102,9 +102,9 @@ public class xmlParser : MonoBehaviour {
 			{
 				
 				Tekstovi [i].text = currNode.ChildNodes [brojkeZaTekstove [i]].InnerText;
-				// The first attribute is the size. It is parsed with the current culture and used
-				// as a uniform scale, so "0.8" gives (0.8, 0.8, 0.8).
-				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString ());
+				// The first attribute is the size. It is parsed with a dot decimal on any device and
+				// used as a uniform scale, so "0.8" gives (0.8, 0.8, 0.8).
+				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture);
 				vector.x = velicina;
 				vector.y = velicina;
 				vector.z = velicina;
@@ -161,7 +161,7 @@ public class xmlParser : MonoBehaviour {
 		xmlDoc.LoadXml(aset.ToString());
 		XmlNode currNode = xmlDoc.FirstChild;
 
-		velicina = float.Parse (currNode.ChildNodes[arg].Attributes[0].Value.ToString());
+		velicina = float.Parse (currNode.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 		return velicina;
 	}

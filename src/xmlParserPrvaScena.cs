@@ -70,7 +70,7 @@ public class xmlParserPrvaScena : MonoBehaviour {
 
 				Tekstovi [i].text = currNode.ChildNodes [brojkeZaTekstove [i]].InnerText;
 				// The first attribute is the uniform scale, e.g. "1.2" gives (1.2, 1.2, 1.2).
-				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString ());
+				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture);
 				vector.x = velicina;
 				vector.y = velicina;
 				vector.z = velicina;

@@ -1,5 +1,6 @@
 // Jobs 4-6: the language screen, the localisers and their files, Arabic shaping.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using Example;
@@ -76,6 +77,20 @@ namespace Game.Tests
 			Play.Start();
 			Assert.Equal("Grcki", PlayerPrefs.GetString("jezik"));
 			Assert.Equal("T12", MainScene.Xml.Tekstovi[0].text);
+		}
+
+		[Fact]
+		public void ACommaDecimalDeviceSizesTheTextsAsTheFileSays()
+		{
+			CultureInfo kultura = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				Play.MainScene();
+				Assert.Equal(0.8f, MainScene.Xml.Tekstovi[122].transform.localScale.x);
+				Assert.Empty(Play.Errors());
+			}
+			finally { CultureInfo.CurrentCulture = kultura; }
 		}
 
 		[Fact]
