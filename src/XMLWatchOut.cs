@@ -61,7 +61,7 @@ public class XMLWatchOut : MonoBehaviour
         {
             Tekstovi[i].text = cityNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
             //resize font
-            x = float.Parse(cityNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            x = float.Parse(cityNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
             temp.x = x; temp.y = x; temp.z =x;
 

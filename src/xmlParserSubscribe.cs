@@ -82,7 +82,7 @@ public class xmlParserSubscribe : MonoBehaviour {
 			{
 
 				Tekstovi [i].text = currNode.ChildNodes [brojkeZaTekstove [i]].InnerText;
-				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString ());
+				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture);
 				vector.x = velicina;
 				vector.y = velicina;
 				vector.z = velicina;

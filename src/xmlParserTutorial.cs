@@ -54,7 +54,7 @@ public class xmlParserTutorial : MonoBehaviour {
 			{
 
 				Tekstovi [i].text = currNode.ChildNodes [brojkeZaTekstove [i]].InnerText;
-				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString ());
+				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture);
 				vector.x = velicina;
 				vector.y = velicina;
 				vector.z = velicina;
