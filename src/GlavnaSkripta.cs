@@ -552,7 +552,11 @@ public class GlavnaSkripta : MonoBehaviour
 	//a je vreme pauze
 	public IEnumerator PustiJaje(float a ,int brojPustenihJajaUTalasu)
 	{
-		
+		// After the last miss no egg is laid and no wave follows.
+		if(krajIgre)
+		{
+			yield break;
+		}
 		float dodatniDelay=0;
 		
 		int opsegKoeficienta=1000000;
@@ -606,10 +610,10 @@ public class GlavnaSkripta : MonoBehaviour
 				{
 					float potencijalnaBrzinaAnimacijeZapustanje=brzinaAnimacijePustanja+randomKoeficientF*brzinaAnimacijePustanja;
 					// Expected catch moment in milliseconds (Ticks/10000): now plus the base catch
-					// time scaled by this egg's speed factor, e.g. 1750 ms at factor 1.0. It uses
+					// time divided by this egg's speed factor, e.g. 1750 ms at factor 1.0. It uses
 					// wall-clock time, so it keeps advancing while Time.timeScale is 0 during
 					// pause.
-					long vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(osnovnoVremeHvatanjaJajeta*potencijalnaBrzinaAnimacijeZapustanje);
+					long vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(osnovnoVremeHvatanjaJajeta/potencijalnaBrzinaAnimacijeZapustanje);
 					
 			
 					bool moguce=proveriDaLiJemogucePustitiJaje(vremeHvatanjaPotencijalnogJajeta);
@@ -618,9 +622,10 @@ public class GlavnaSkripta : MonoBehaviour
 						// When the slot collides, force the slowest allowed speed (coefficient
 						// -1/limit, e.g. 1 - 1/5 = 0.8 of normal in wave 0) and add an extra
 						// delay, pushing this egg's arrival away from the one it clashed with. The
-						// adjusted time is not re-checked.
+						// adjusted time is stored but not re-checked.
 						randomKoeficientF=-1/granicneVrednostiKoeficientaBrzine[brojTrenutnogTalasa];
 						dodatniDelay=dodatniDelayGlobalna;
+						vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(dodatniDelay*1000+osnovnoVremeHvatanjaJajeta/(brzinaAnimacijePustanja+randomKoeficientF*brzinaAnimacijePustanja));
 					}
 					
 					roditeljKokoskaLG.GetComponent<Animation>().Play("AnimacijaSnosi");
@@ -657,7 +662,7 @@ public class GlavnaSkripta : MonoBehaviour
 				if(ukupanBrojElemenataLDuTrenutnomTalasu>brojPustenihJajaLD)
 				{
 					float potencijalnaBrzinaAnimacijeZapustanje=brzinaAnimacijePustanja+randomKoeficientF*brzinaAnimacijePustanja;
-					long vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(osnovnoVremeHvatanjaJajeta*potencijalnaBrzinaAnimacijeZapustanje);
+					long vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(osnovnoVremeHvatanjaJajeta/potencijalnaBrzinaAnimacijeZapustanje);
 					
 					bool moguce=proveriDaLiJemogucePustitiJaje(vremeHvatanjaPotencijalnogJajeta);
 					
@@ -665,6 +670,7 @@ public class GlavnaSkripta : MonoBehaviour
 					{
 						randomKoeficientF=-1/granicneVrednostiKoeficientaBrzine[brojTrenutnogTalasa];
 						dodatniDelay=dodatniDelayGlobalna;
+						vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(dodatniDelay*1000+osnovnoVremeHvatanjaJajeta/(brzinaAnimacijePustanja+randomKoeficientF*brzinaAnimacijePustanja));
 					}
 					
 					
@@ -705,7 +711,7 @@ public class GlavnaSkripta : MonoBehaviour
 				{
 
 					float potencijalnaBrzinaAnimacijeZapustanje=brzinaAnimacijePustanja+randomKoeficientF*brzinaAnimacijePustanja;
-					long vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(osnovnoVremeHvatanjaJajeta*potencijalnaBrzinaAnimacijeZapustanje);
+					long vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(osnovnoVremeHvatanjaJajeta/potencijalnaBrzinaAnimacijeZapustanje);
 					
 			
 					bool moguce=proveriDaLiJemogucePustitiJaje(vremeHvatanjaPotencijalnogJajeta);
@@ -714,6 +720,7 @@ public class GlavnaSkripta : MonoBehaviour
 					{
 						randomKoeficientF=-1/granicneVrednostiKoeficientaBrzine[brojTrenutnogTalasa];
 						dodatniDelay=dodatniDelayGlobalna;
+						vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(dodatniDelay*1000+osnovnoVremeHvatanjaJajeta/(brzinaAnimacijePustanja+randomKoeficientF*brzinaAnimacijePustanja));
 					}
 					
 					
@@ -754,7 +761,7 @@ public class GlavnaSkripta : MonoBehaviour
 				{
 	
 					float potencijalnaBrzinaAnimacijeZapustanje=brzinaAnimacijePustanja+randomKoeficientF*brzinaAnimacijePustanja;
-					long vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(osnovnoVremeHvatanjaJajeta*potencijalnaBrzinaAnimacijeZapustanje);
+					long vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(osnovnoVremeHvatanjaJajeta/potencijalnaBrzinaAnimacijeZapustanje);
 					
 			
 					bool moguce=proveriDaLiJemogucePustitiJaje(vremeHvatanjaPotencijalnogJajeta);
@@ -762,6 +769,7 @@ public class GlavnaSkripta : MonoBehaviour
 					{
 						randomKoeficientF=-1/granicneVrednostiKoeficientaBrzine[brojTrenutnogTalasa];
 						dodatniDelay=dodatniDelayGlobalna;
+						vremeHvatanjaPotencijalnogJajeta=System.DateTime.Now.Ticks/10000+(int)(dodatniDelay*1000+osnovnoVremeHvatanjaJajeta/(brzinaAnimacijePustanja+randomKoeficientF*brzinaAnimacijePustanja));
 					}
 					
 					

@@ -68,11 +68,10 @@ public class TutorialEggs : MonoBehaviour {
 	
 	void KlikNa2DObjekat(string imeObjekta)
 	{
-		// Any matching tap restores time, even if it does not close the tutorial.
-		Time.timeScale=1;
 		dugme.Play();
 		if(imeObjekta=="TutorialEggs")
 		{
+			Time.timeScale=1;
 			gameObject.SetActive(false); 
 		}
 	}
