@@ -89,9 +89,6 @@ public class SkriptaZaGameOver : MonoBehaviour {
 					else{
 						GameObject.Find("Komunikacija").SendMessage("LeaderBoard_Unity");
 					}
-					     
-					GameObject.Find("OrtografskaKamera").SendMessage("podigniLogInDijalogZaGoogleSignIn");
-					gameObject.SetActive(false);
 
 				}
 				else if(objekat.transform==CancelButton.transform)

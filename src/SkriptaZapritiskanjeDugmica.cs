@@ -84,30 +84,24 @@ public class SkriptaZapritiskanjeDugmica : MonoBehaviour {
 		// Release restores every button, not only the one pressed. So a finger slid onto another
 		// button still clears the first one.
 		if(Input.GetMouseButtonUp(0)){
-			RaycastHit hit = new RaycastHit();
-			Ray ray = cam.ScreenPointToRay(Input.mousePosition);
-			// The restore runs only when the release ray hits some collider. Releasing over empty
-			// space keeps the pressed look until a later release that hits one.
-			if(Physics.Raycast(ray, out hit)){
-				standard_dugme_position_lg.SetActive(true);
-				pressed_dugme_position_lg.SetActive(false);
-				standard_dugme_position_ld.SetActive(true);
-				pressed_dugme_position_ld.SetActive(false);
-				standard_dugme_position_dg.SetActive(true);
-				pressed_dugme_position_dg.SetActive(false);
-				standard_dugme_position_dd.SetActive(true);
-				pressed_dugme_position_dd.SetActive(false);
+			standard_dugme_position_lg.SetActive(true);
+			pressed_dugme_position_lg.SetActive(false);
+			standard_dugme_position_ld.SetActive(true);
+			pressed_dugme_position_ld.SetActive(false);
+			standard_dugme_position_dg.SetActive(true);
+			pressed_dugme_position_dg.SetActive(false);
+			standard_dugme_position_dd.SetActive(true);
+			pressed_dugme_position_dd.SetActive(false);
 			
-				controll_button_gameA_standard.SetActive(true);
-				controll_button_gameA_pressed.SetActive(false);
-				controll_button_gameB_standard.SetActive(true);
-				controll_button_gameB_pressed.SetActive(false);
-				controll_button_pause_standard.SetActive(true);
-				controll_button_pause_pressed.SetActive(false);
-				controll_button_scores_standard.SetActive(true);
-				controll_button_scores_pressed.SetActive(false);
+			controll_button_gameA_standard.SetActive(true);
+			controll_button_gameA_pressed.SetActive(false);
+			controll_button_gameB_standard.SetActive(true);
+			controll_button_gameB_pressed.SetActive(false);
+			controll_button_pause_standard.SetActive(true);
+			controll_button_pause_pressed.SetActive(false);
+			controll_button_scores_standard.SetActive(true);
+			controll_button_scores_pressed.SetActive(false);
 
-			}
 		}
 	}
 }

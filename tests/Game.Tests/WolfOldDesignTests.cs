@@ -229,6 +229,9 @@ namespace Game.Tests
 			Assert.True(g.leader_board_meni.activeSelf && !g.tablaGameOver.activeSelf);
 			Tap("X");
 			Assert.True(g.tablaGameOver.activeSelf);
+			PlayerPrefs.SetInt("logovannagoogle", 1);
+			Tap("Kruna");
+			Assert.True(g.tablaGameOver.activeSelf && !g.leader_board_meni.activeSelf);
 			EngineHost.PressKey(KeyCode.Escape);
 			Assert.True(g.exit_menu.activeSelf && !g.tablaGameOver.activeSelf);
 			Tap("X");
