@@ -153,9 +153,10 @@ public class Galavana : MonoBehaviour
 
 	void OnApplicationPause(bool status) {
 		
-		// While neither end panel is open, leaving the app saves the OK-clicked state and shows
-		// the pause panel.
-		if (KrajHolder.activeSelf != true && KrajHolder2.activeSelf != true) {
+		// While neither end panel is open, leaving the app saves the OK-clicked state, stops
+		// time and shows the pause panel.
+		if (status && KrajHolder.activeSelf != true && KrajHolder2.activeSelf != true) {
+			Time.timeScale = 0;
 			if (Kliknuto)
 				PlayerPrefs.SetInt ("klik", 1);
 			else
@@ -425,9 +426,9 @@ public class Galavana : MonoBehaviour
 
 
 		if (kom != null) {
-			// The index is clamped to the table length because the streak was already increased
-			// above.
-			kom.LogujFBDogadjajSaParametrom("OsvojioNovcice:MasterMind ",pomBrojPobedaCoini[Mathf.Min(brojUzastopnihPobeda, pomBrojPobedaCoini.Length - 1)]);
+			// The streak was already increased above, so the coins paid are one step back; the
+			// index is clamped to the table length, whose last steps are the 15-coin cap.
+			kom.LogujFBDogadjajSaParametrom("OsvojioNovcice:MasterMind ",pomBrojPobedaCoini[Mathf.Min(brojUzastopnihPobeda - 1, pomBrojPobedaCoini.Length - 1)]);
 		}
 
 		ScoreText.text = poeni.ToString ();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PocetniMastermind : MonoBehaviour {
 
-	string rez;
+	string rez = string.Empty;
 	public GameObject Tutorijal;
 	public GameObject Master;
 	public static bool IzMastermind = false;

@@ -79,7 +79,7 @@ namespace Game.Tests
 			Assert.Equal(1002, PlayerPrefs.GetInt("brojKoina"));
 			Assert.Equal(points, PlayerPrefs.GetInt("skor"));
 			Assert.Equal(1, PlayerPrefs.GetInt("pobede"));
-			Assert.Contains("LogujFBDogadjajSaParametrom(OsvojioNovcice:MasterMind ,3)", Play.AndroidCalls());
+			Assert.Contains("LogujFBDogadjajSaParametrom(OsvojioNovcice:MasterMind ,2)", Play.AndroidCalls());
 			Assert.Empty(Play.Errors());
 		}
 
@@ -208,7 +208,7 @@ namespace Game.Tests
 			Assert.True(MastermindScene.Tabla.HolderPauza.activeSelf);
 			Assert.False(MastermindScene.Tabla.HUD.activeSelf);
 			Assert.Equal(0, PlayerPrefs.GetInt("klik"));
-			Assert.Equal(1, Time.timeScale);
+			Assert.Equal(0, Time.timeScale);
 			EngineHost.PressKey(KeyCode.Escape);
 			Assert.Equal(0, Time.timeScale);
 
