@@ -7,7 +7,7 @@ public class KrajEkranbubble : MonoBehaviour
 	public TextMesh lastScore;
 	public TextMesh bestScore;
 	public KontrolaZvukaBubble pustiZvuk;
-	private string rez;
+	private string rez=string.Empty;
 	public int KojaIgrica;
 	public GameObject loader;
 	

@@ -222,7 +222,8 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
 
         if(Input.GetMouseButtonDown(0)){
 			// Press and release are matched against the same transform, so a drag that ends
-			// elsewhere does nothing.
+			// elsewhere does nothing, nor does a release after a press on nothing pressable.
+			temp_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
 			

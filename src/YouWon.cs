@@ -66,7 +66,7 @@ public class YouWon : MonoBehaviour
 	/// </summary>
 	public void ZaOnEnable () {
 		
-		
+		kontrola = true;
 		if (PlayerPrefs.GetInt ("inapp") != 1) {
 			
 			

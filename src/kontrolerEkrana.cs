@@ -17,7 +17,7 @@ public class kontrolerEkrana : MonoBehaviour {
 	public static bool KrajIgre=false;
 	public static bool Pauza;
 	public static bool aktivanTutorijal;
-	private string rez;
+	private string rez=string.Empty;
 	private bool zabraniKlik;
 	public GameObject loader;
 	
