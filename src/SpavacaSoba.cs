@@ -420,6 +420,7 @@ public class SpavacaSoba : MonoBehaviour
     private void UpaliSvetlo()
     {
         spavaAvatar = false;
+        UpaljenoSvetlo = true;
         RenderSettings.ambientLight = Color.white;
 
     }
@@ -434,8 +435,10 @@ public class SpavacaSoba : MonoBehaviour
     }
     IEnumerator ProbudiAvatara()
     {
-        // Stops a pending Zaspi so it cannot reapply the sleep loop after this wake.
+        // Stops a pending Zaspi or PrekidSpavanjaAnim so neither can reapply the sleep loop after
+        // this wake.
         StopCoroutine("Zaspi");
+        StopCoroutine("PrekidSpavanjaAnim");
         blokirajKlik = false;
         spavaAvatar = false;
         EnergyKontroler.spavaTrenutno = false;

@@ -211,6 +211,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheLampWakesASleeperThatWasJustTappedAndItStaysAwake()
+		{
+			Start(("EnergijaSpavacaSoba", 50));
+			Play.TapHud("SpavacaSobaDugme");
+			Tap3D("LampaCol");
+			EngineHost.RunSeconds(5.2f);
+			Tap3D("NosColl");
+			Assert.Equal(36, Anim);
+			Tap3D("LampaCol");
+			Assert.Equal(37, Anim);
+			EngineHost.RunSeconds(5.5f);
+			Assert.NotEqual(35, Anim);
+			Assert.False(EnergyKontroler.spavaTrenutno || SpavacaSoba.spavaAvatar);
+			Assert.Empty(Play.Errors());
+		}
+
+		[Fact]
 		public void FridgeRefusesLockedOrUnaffordableItemsAndAFullPetRefusesFood()
 		{
 			Start(("EnergijaKuhinja", 100));
