@@ -66,7 +66,7 @@ public class KupatiloSobaTutorijal : MonoBehaviour {
 		brojacPena = 0;
 		nasapunjan = false;
 		// Found once, on the first entry, so the tutorial events below can be logged.
-		if(kom == null) {
+		if(kom == null && GameObject.Find("Komunikacija") != null) {
 			kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
 		}
 
@@ -114,6 +114,7 @@ public class KupatiloSobaTutorijal : MonoBehaviour {
 		StopCoroutine("UpaliVodu");
 		piskiTrenutno = false;
 		nasapunjan = false;
+		blokirajKlik = false;
 		if(drzacPene.childCount>0) {
 			// Destroy is deferred to the end of the frame, so childCount stays fixed and every
 			// foam piece is removed by this loop.
@@ -346,9 +347,8 @@ public class KupatiloSobaTutorijal : MonoBehaviour {
 		}
 		else {																				//ako je pena nestala
 			yield return new WaitForSeconds(0.5f);
-			// blokirajKlik is never cleared here, so the soap and tub stay blocked after the first
-			// finished bath.
 			nasapunjan = false;
+			blokirajKlik = false;
 			kontrolaAnimacija.KadSeOkupao();
 			kontrolaEnergija.Opran();														//opran
 			if(!PlayerPrefs.HasKey("tutkorak6")) {											// tutorijal korak6 okupao sebe

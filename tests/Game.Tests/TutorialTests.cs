@@ -106,6 +106,12 @@ namespace Game.Tests
 			Assert.False(EnergyKontroler.prljavJe);
 			Assert.True(T.RoomButtons[3].activeSelf && T.Bubbles[5].activeSelf);
 			Assert.True(EnergyKontroler.umoranJe);
+			// after the bath the soap lathers again
+			EngineHost.Press(EngineHost.ScreenPointOf(T.Soap.gameObject, T.MainCamera));
+			EngineHost.Move(rub);
+			EngineHost.RunSeconds(1);
+			EngineHost.Release(rub);
+			Assert.True(T.Foam.childCount > 0);
 
 			// bedroom: the lamp puts the pet to sleep, it wakes, the lamp again opens the naming screen
 			TapHud(T.RoomButtons[3]);
