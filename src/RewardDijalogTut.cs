@@ -15,7 +15,10 @@ public class RewardDijalogTut : MonoBehaviour
 		int num = PlayerPrefs.GetInt("brojKoina");
 		int value = num + 100;
 		PlayerPrefs.SetInt("brojKoina", value);
-		this.kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
+		if (GameObject.Find("Komunikacija") != null)
+		{
+			this.kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
+		}
 	}
 
 	private void Update()

@@ -173,6 +173,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheRewardDialogPaysAndClosesInATutorialSceneOpenedOnItsOwn()
+		{
+			Play.Fresh();
+			EngineHost.LoadScene(10);
+			EngineHost.Frame();
+			T.RewardDialog.SetActive(true);
+			Assert.Equal(100, PlayerPrefs.GetInt("brojKoina"));
+			TapHud(T.RewardDialog.transform.Find("xDugme").gameObject);
+			Assert.True(T.LevelUp.activeSelf);
+			Assert.Empty(Play.Errors());
+		}
+
+		[Fact]
 		public void SkipTutWorksInTheOtherRooms()
 		{
 			foreach (string room in new[] { "UpaliSobuKuhinju", "UpaliSobuKupatilo", "UpaliSobuSpavacu" })
