@@ -10,8 +10,10 @@ public class ScreenShot : MonoBehaviour {
 	void Update () {
 		if(Input.GetKeyUp(KeyCode.S)){
 			// Supersize 3 saves at three times screen resolution. The time in the name keeps shots
-			// from different seconds apart.
-			Application.CaptureScreenshot(Application.persistentDataPath + "/Screen" + System.DateTime.Now.ToLongTimeString() + ".png", 3);
+			// from different seconds apart; on a device the engine puts the name under the data
+			// folder itself.
+			string ime = "/Screen" + System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png";
+			Application.CaptureScreenshot((Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer ? "" : Application.persistentDataPath) + ime, 3);
 		}
 	}
 }

@@ -300,8 +300,10 @@ namespace Game.Tests
 
 				EngineHost.PressKey(KeyCode.S);
 				Texture2D big = new Texture2D(2, 2);
-				big.LoadImage(File.ReadAllBytes(Directory.GetFiles(Application.persistentDataPath, "Screen*.png").Single()));
+				string snimak = Directory.GetFiles(Application.persistentDataPath, "Screen*.png").Single();
+				big.LoadImage(File.ReadAllBytes(snimak));
 				Assert.Equal(216, big.width);
+				Assert.DoesNotContain(":", Path.GetFileName(snimak));
 			});
 			Assert.Empty(Play.Errors());
 		}
