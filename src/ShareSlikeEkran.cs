@@ -48,8 +48,8 @@ public class ShareSlikeEkran : MonoBehaviour {
 		string putanjaVracena = string.Empty;
 		int ij = brojka - 1;
 		bool nasao = false;
-		// Searches from brojka-1 downward for the most recent existing photo. With no photos at
-		// all, both arrows stay hidden.
+		// brojka is the photo just taken, which the primary quad already shows; the search from
+		// brojka-1 downward finds the one before it. With no other photo both arrows stay hidden.
 		while(nasao == false && ij > -1){
 			string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + ij.ToString () + ".png";
 			if(File.Exists(putanjaPom)){
@@ -60,7 +60,7 @@ public class ShareSlikeEkran : MonoBehaviour {
 			ij--;
 		}
 		if (nasao == true) {
-			// Loaded onto the secondary quad to match the initial prikazanPrimarni = true state.
+			// Loaded onto the hidden secondary quad, since the primary one is on screen.
 			PromeniMaterijal (putanjaVracena,false);
 			StrelicaLevo.SetActive (true);
 			StrelicaDesno.SetActive (true);
@@ -109,9 +109,11 @@ public class ShareSlikeEkran : MonoBehaviour {
 		// Skaliranje posot prosecnog odnosa
 		if (primarni == true) {
 			slika.transform.localScale = new Vector3 (6 * odnosSirinaVisina, 6, 0.1f);
+			Destroy (matGlavni.mainTexture);
 			matGlavni.mainTexture = texture2DNew;
 		} else {
 			slika2.transform.localScale = new Vector3 (6 * odnosSirinaVisina, 6, 0.1f);
+			Destroy (matGlavni2.mainTexture);
 			matGlavni2.mainTexture = texture2DNew;
 		}
 	}
@@ -182,7 +184,7 @@ public class ShareSlikeEkran : MonoBehaviour {
 		string putanjaVracena = string.Empty;
 		int ij = trenutnoPrikazan + 1;
 		bool nasao = false;
-		// brojka is the upper bound searched, because OnEnable treats it as the next free slot.
+		// brojka is the upper bound searched, because it is the newest photo's number.
 		while(nasao == false && ij < brojka + 1){
 			string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + ij.ToString () + ".png";
 			if(File.Exists(putanjaPom)){
@@ -334,6 +336,7 @@ public class ShareSlikeEkran : MonoBehaviour {
 		texture2D.Apply();
 		// Pozovi pomocnu metodu za spajanje teksutra
 		CombineTextures (predefinisanaTekstura, texture2D);
+		Destroy (texture2D);
 	}
 
 
@@ -378,6 +381,7 @@ public class ShareSlikeEkran : MonoBehaviour {
 		string putanjaFaceBook = Path.Combine (Application.persistentDataPath + "/MyTalkingElephant/", nazivFajlaScreenShoot + ".png");
 		Debug.Log (putanjaFaceBook);
 		System.IO.File.WriteAllBytes (putanjaFaceBook, bytes);
+		Destroy (izlazna);
 		putanjaZaSerovanje = putanjaFaceBook;
 	}
 	#endregion
