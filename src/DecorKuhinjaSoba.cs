@@ -18,7 +18,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
 
     public Camera HudCamera;
 
-    private string rez;
+    private string rez = string.Empty;
 
     public CoinsKontroler kontrolaNovcica;
 
@@ -1293,7 +1293,8 @@ public class DecorKuhinjaSoba : MonoBehaviour
     /// <summary>
     /// on == 0 is press, anything else is release. The pressed name is kept in pom, so the release
     /// always targets the object that was pressed, even if the pointer moved off it. The three
-    /// category buttons and the coin holder stop blinking while held and resume afterwards.
+    /// category buttons and the coin holder stop blinking while held; afterwards the coin holder
+    /// and the selected category blink again.
     /// </summary>
     private void AnimacijaDugmeta(string arg, int on)
     {
@@ -1322,9 +1323,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
             {
                 if (GameObject.Find(this.pom) != null && GameObject.Find(this.pom).GetComponent<Animator>() != null)
                 {
-                    // This turns blinking back on for all three category buttons, not just the
-                    // selected one, until Selektuj runs again.
-                    GameObject.Find(this.pom).GetComponent<Animator>().SetBool("treperiDugme", true);
+                    GameObject.Find(this.pom).GetComponent<Animator>().SetBool("treperiDugme", this.pom == "CoinsHolderDuggme" || this.pom == this.PlaviDugmici[this.TrenutnoSelektovan].transform.parent.parent.gameObject.name);
                 }
             }
         }
