@@ -209,10 +209,13 @@ public class KuhinjaSobaTutorijal : MonoBehaviour {
 
 	IEnumerator UgasiHranuNaKLik()
 	{
-		// Food is hidden and energy given after 0.7 s, after the 0.5 s eating sound.
+		// Food is hidden and energy given after 0.7 s, after the 0.5 s eating sound; the tapped
+		// food is kept, since a press on another food meanwhile changes hranaJedna.
+		Transform hrana = hranaJedna;
+		Vector3 pocetnaPoz = pocetnaPozHrana;
 		yield return new WaitForSeconds (0.7f);
-		hranaJedna.position = pocetnaPozHrana;
-		hranaJedna.gameObject.SetActive(false);
+		hrana.position = pocetnaPoz;
+		hrana.gameObject.SetActive(false);
 		kontrolaEnergije.PojeoHranuTut ();
 	}
 	/// <summary>
