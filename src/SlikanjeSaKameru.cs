@@ -83,9 +83,11 @@ public class SlikanjeSaKameru : MonoBehaviour
 	void OnDisable ()
 	{
 		KameraAktivna = false;
-		// TeksturaKamera is only assigned inside StartCamera, so this call relies on StartCamera
-		// having created it.
-		TeksturaKamera.Stop ();
+		// TeksturaKamera is only assigned inside StartCamera, and stays null when no camera could
+		// be started.
+		if (TeksturaKamera != null) {
+			TeksturaKamera.Stop ();
+		}
 	}
 
 	IEnumerator StartCamera ()
@@ -113,6 +115,7 @@ public class SlikanjeSaKameru : MonoBehaviour
 			Slika.mainTexture = TeksturaKamera;
 		} catch (Exception e) {
 			Debug.Log (e.ToString ());
+			yield break;
 		}
 		// Until the first frame arrives, the reported height is a small placeholder, so the aspect
 		// ratio is read only after it grows past 50.
@@ -125,9 +128,8 @@ public class SlikanjeSaKameru : MonoBehaviour
 		// 5.02*720/1280 = 2.82.
 		float pom =5.02f*TeksturaKamera.height/TeksturaKamera.width ;
 
-		// Screen.height / Screen.width is integer division, e.g. 1920/1080 = 1, so this compares
-		// the aspect ratio against a whole number.
-		if (pom/5.02f < Screen.height / Screen.width) {
+		// Compared with the screen's height/width ratio, e.g. 1920/1080 = 1.78.
+		if (pom/5.02f < (float)Screen.height / Screen.width) {
 			pom = 6.7f;
 		}
 
@@ -263,7 +265,9 @@ public class SlikanjeSaKameru : MonoBehaviour
 					Tutorijal.SetActive (false);
 	                TutorijalDeo1.SetActive(false);
 	            } else {
-					TeksturaKamera.Stop ();
+					if (TeksturaKamera != null) {
+						TeksturaKamera.Stop ();
+					}
 					GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliPrethodnuSobu");
 				}
             }
@@ -300,7 +304,9 @@ public class SlikanjeSaKameru : MonoBehaviour
 					ZavshiSlikanje ();
 				} else if (pomRez == "BackDugme") {
 					kojiZvuk.PustiZvuk (0);
-					TeksturaKamera.Stop ();
+					if (TeksturaKamera != null) {
+						TeksturaKamera.Stop ();
+					}
 					GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliPrethodnuSobu");
 
 
