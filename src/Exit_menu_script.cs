@@ -19,8 +19,7 @@ public class Exit_menu_script : MonoBehaviour
         // the dialog shrinks to 89% in x and y.
         if (Application.loadedLevel == 0 && GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>().smanjiInterfejsEkrane)
         {
-            Vector3 zaBitiFactor = new Vector3((float)(this.gameObject.transform.localScale.x * 0.89), (float)(this.gameObject.transform.localScale.y * 0.89), 0.01f);
-            this.gameObject.transform.localScale = zaBitiFactor;
+            this.gameObject.transform.localScale = new Vector3((float)(this.gameObject.transform.localScale.x * 0.89), (float)(this.gameObject.transform.localScale.y * 0.89), 0.01f);
         }
     }
 

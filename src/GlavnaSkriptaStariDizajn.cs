@@ -93,7 +93,7 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
 
 	System.Collections.Queue redJaja; 
 
-	GameObject temp; 
+	GameObject novoJaje; 
 
 	public bool krajIgre;
 
@@ -164,11 +164,11 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
         pocetnaTackaJajetaDG = new Vector3(64f, 17f, 70f);
         pocetnaTackaJajetaDD = new Vector3(64f, -7f, 70f);
 
-        float pomocniInt = -13.5f;
+        float pomerajDoHvatanja = -13.5f;
         // With the start points above: upper catch height 17 - 13.5 = 3.5, lower -7 - 13.5 =
         // -20.5. Update compares positions against these exact values.
-        pozicijaZaHvatanjeJajetaGornjeg = pocetnaTackaJajetaLG.y + pomocniInt;
-        pozicijaZaHvatanjeJajetaDonjeg = pocetnaTackaJajetaLD.y + pomocniInt;
+        pozicijaZaHvatanjeJajetaGornjeg = pocetnaTackaJajetaLG.y + pomerajDoHvatanja;
+        pozicijaZaHvatanjeJajetaDonjeg = pocetnaTackaJajetaLD.y + pomerajDoHvatanja;
 
         float minY = pozicijaZaHvatanjeJajetaGornjeg;
         float maxY = -pozicijaZaHvatanjeJajetaDonjeg;
@@ -194,10 +194,10 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
 		for(int j = 0; j < 50;j++)
 		{
 
-            temp = (GameObject)Instantiate(Resources.Load("PrefabsWolf/JajePrefabStariFinalno"));
-			temp.transform.parent = RoditeljJaja.transform;
-			redJaja.Enqueue(temp);
-			temp = null;
+            novoJaje = (GameObject)Instantiate(Resources.Load("PrefabsWolf/JajePrefabStariFinalno"));
+			novoJaje.transform.parent = RoditeljJaja.transform;
+			redJaja.Enqueue(novoJaje);
+			novoJaje = null;
 		}
 
         PreracunajWorldCoords();
@@ -471,9 +471,9 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
 		// Worked example for a wave weight of 10: 10/5 = 2, and the integer Random.Range(-1, 1)
 		// gives -1 or 0, so each of the first three chutes gets 2 or 3 eggs. The fourth chute gets
 		// whatever is left of the 10 (from 1 to 4).
-		ukupanBrojElemenataLGuTrenutnomTalasu =(int) (tezineTalasa[brojTrenutnogTalasa]/5  + Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10, tezineTalasa[brojTrenutnogTalasa]/10) + 1);
-		ukupanBrojElemenataLDuTrenutnomTalasu = (int) (tezineTalasa[brojTrenutnogTalasa]/5 + Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10, tezineTalasa[brojTrenutnogTalasa]/10) + 1);
-		ukupanBrojElemenataDGuTrenutnomTalasu =(int) (tezineTalasa[brojTrenutnogTalasa]/5 + Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10,tezineTalasa[brojTrenutnogTalasa]/10) + 1); 
+		ukupanBrojElemenataLGuTrenutnomTalasu = tezineTalasa[brojTrenutnogTalasa]/5  + Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10, tezineTalasa[brojTrenutnogTalasa]/10) + 1;
+		ukupanBrojElemenataLDuTrenutnomTalasu = tezineTalasa[brojTrenutnogTalasa]/5 + Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10, tezineTalasa[brojTrenutnogTalasa]/10) + 1;
+		ukupanBrojElemenataDGuTrenutnomTalasu = tezineTalasa[brojTrenutnogTalasa]/5 + Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10,tezineTalasa[brojTrenutnogTalasa]/10) + 1; 
 		// The four counts add up to the wave weight, which PustiJaje also uses as the total number
 		// of eggs to release in the wave.
 		ukupanBrojElemenataDDuTrenutnomTalasu = tezineTalasa[brojTalasa] - ukupanBrojElemenataLGuTrenutnomTalasu - ukupanBrojElemenataLDuTrenutnomTalasu - ukupanBrojElemenataDGuTrenutnomTalasu;
@@ -491,7 +491,7 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
 	/// Releases one egg, then starts a fresh copy of itself for the next egg; the chain ends when
 	/// the wave total is reached and then starts the next wave.
 	/// </summary>
-	public IEnumerator PustiJaje(float a, int brojPustenihJajaUTalasu)
+	public IEnumerator PustiJaje(float pauza, int brojPustenihJajaUTalasu)
 	{
         
 		float randomKoeficientBrzine = 0f;
@@ -507,31 +507,31 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
            // + F) falls between 0.3 and 0.7. Above 900 caught, k = 1.03 gives ±0.97, a speed from
            // about 0.015 to 0.985, so the spread of egg speeds widens as the score grows.
            if (brojacUhvacenihJaja < 10)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*2.5f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*2.5f);
            else if (brojacUhvacenihJaja < 20)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*2.3f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*2.3f);
            else if (brojacUhvacenihJaja < 50)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*2.1f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*2.1f);
            else if (brojacUhvacenihJaja < 100)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.8f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.8f);
            else if (brojacUhvacenihJaja < 200)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.6f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.6f);
            else if (brojacUhvacenihJaja < 300)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.5f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.5f);
            else if (brojacUhvacenihJaja < 400)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.4f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.4f);
            else if (brojacUhvacenihJaja < 500)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.3f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.3f);
            else if (brojacUhvacenihJaja < 600)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.2f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.2f);
            else if (brojacUhvacenihJaja < 700)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.15f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.15f);
            else if (brojacUhvacenihJaja < 800)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.1f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.1f);
            else if (brojacUhvacenihJaja < 900)
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.05f);
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.05f);
            else
-              randomKoeficientF = (float)randomKoeficient/(float)(opsegKoeficienta*1.03f);  
+              randomKoeficientF = (float)randomKoeficient/(opsegKoeficienta*1.03f);  
         
         if(brojPustenihJajaUTalasu < tezineTalasa[brojTrenutnogTalasa] )
 		{
@@ -768,8 +768,7 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
         yield return new WaitForSeconds(10f);
         Zec.SetActive(false);
         daLiJeZecAktivan = false;
-        float novoVreme = vreme;
-        StartCoroutine(pokreniPaljenjeZeca(novoVreme));
+        StartCoroutine(pokreniPaljenjeZeca(vreme));
     }
 
     public static void SetActiveRecursively(GameObject rootObject, bool active)

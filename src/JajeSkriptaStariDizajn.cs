@@ -21,7 +21,7 @@ public class JajeSkriptaStariDizajn : MonoBehaviour {
 	 * Ovaj array se koristi za prosledjivanje podataka
 	 * za prikaz razbijenog jajeta
 	 * */
-	object[] tempStorage;
+	object[] argumenti;
 
 	private float patos;
 
@@ -64,11 +64,10 @@ public class JajeSkriptaStariDizajn : MonoBehaviour {
 		GameObject.Find("OrtografskaKamera").SendMessage("ugasiZadnjeJajeIzNizaDiskretnih",int.Parse(gameObject.transform.name));
 		// After game over the broken egg is not shown, but this egg is still switched off.
 		if(!GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>().krajIgre){
-			tempStorage = new object[2];
-			float f = 0.5f;
-			tempStorage[0] = f;
-			tempStorage[1] = gameObject.transform.name;
-			GameObject.Find("OrtografskaKamera").SendMessage("PrikaziRazbijenoJaje",tempStorage);
+			argumenti = new object[2];
+			argumenti[0] = 0.5f;
+			argumenti[1] = gameObject.transform.name;
+			GameObject.Find("OrtografskaKamera").SendMessage("PrikaziRazbijenoJaje",argumenti);
 		}
 		gameObject.SetActive(false);
 

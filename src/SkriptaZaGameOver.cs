@@ -22,11 +22,10 @@ public class SkriptaZaGameOver : MonoBehaviour {
 
 		// The 0.89 shrink is applied only in scene 0 and only when the main script asks for it; z
 		// is forced to 0.01 rather than scaled.
-		if(Application.loadedLevel==0&&((GlavnaSkriptaStariDizajn)GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>()).smanjiInterfejsEkrane)
+		if(Application.loadedLevel==0&&GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>().smanjiInterfejsEkrane)
 		{
 			
-			Vector3 vectorScale=new Vector3((float)(gameObject.transform.localScale.x*0.89),(float)(gameObject.transform.localScale.y*0.89),(float)0.01);
-			gameObject.transform.localScale=vectorScale;
+			gameObject.transform.localScale=new Vector3((float)(gameObject.transform.localScale.x*0.89),(float)(gameObject.transform.localScale.y*0.89),(float)0.01);
 			
 		}
 		SetujStanjeGoogleDugmeta();

@@ -24,11 +24,10 @@ public class SkriptaZaPauzu : MonoBehaviour {
 	void Start () {
 		Time.timeScale = 0;
 
-		if(Application.loadedLevel==0&&((GlavnaSkriptaStariDizajn)GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>()).smanjiInterfejsEkrane)
+		if(Application.loadedLevel==0&&GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>().smanjiInterfejsEkrane)
 		{
 			
-			Vector3 vectorScale=new Vector3((float)(gameObject.transform.localScale.x*0.89),(float)(gameObject.transform.localScale.y*0.89),(float)0.01);
-			gameObject.transform.localScale=vectorScale;
+			gameObject.transform.localScale=new Vector3((float)(gameObject.transform.localScale.x*0.89),(float)(gameObject.transform.localScale.y*0.89),(float)0.01);
 			
 		}
 

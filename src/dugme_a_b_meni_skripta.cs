@@ -18,11 +18,10 @@ public class dugme_a_b_meni_skripta : MonoBehaviour {
 		Time.timeScale = 0;
 		// Order 15 keeps the label's text drawn above the prompt's sprites.
 		tekst_labela.transform.GetComponent<Renderer>().sortingOrder=15;
-		if(Application.loadedLevel==0&&((GlavnaSkriptaStariDizajn)GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>()).smanjiInterfejsEkrane)
+		if(Application.loadedLevel==0&&GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>().smanjiInterfejsEkrane)
 		{
 			
-			Vector3 vectorScale=new Vector3((float)(gameObject.transform.localScale.x*0.89),(float)(gameObject.transform.localScale.y*0.89),(float)0.01);
-			gameObject.transform.localScale=vectorScale;
+			gameObject.transform.localScale=new Vector3((float)(gameObject.transform.localScale.x*0.89),(float)(gameObject.transform.localScale.y*0.89),(float)0.01);
 			
 		}
 	}

@@ -17,11 +17,10 @@ public class leader_board_skripta : MonoBehaviour {
 		// Both labels get order 15 so their text renders above the panel.
 		labela.transform.GetComponent<Renderer>().sortingOrder=15;
 		SigninText.transform.GetComponent<Renderer>().sortingOrder=15;
-		if(Application.loadedLevel==0&&((GlavnaSkriptaStariDizajn)GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>()).smanjiInterfejsEkrane)
+		if(Application.loadedLevel==0&&GameObject.Find("OrtografskaKamera").GetComponent<GlavnaSkriptaStariDizajn>().smanjiInterfejsEkrane)
 		{
 			
-			Vector3 vectorScale=new Vector3((float)(gameObject.transform.localScale.x*0.89),(float)(gameObject.transform.localScale.y*0.89),(float)0.01);
-			gameObject.transform.localScale=vectorScale;
+			gameObject.transform.localScale=new Vector3((float)(gameObject.transform.localScale.x*0.89),(float)(gameObject.transform.localScale.y*0.89),(float)0.01);
 			
 		}
 	}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class testSkriptaZaEvent : MonoBehaviour {
 
-	private object[] tempStorage;
+	private object[] argumenti;
 
 	// Use this for initialization
 	void Start () {
@@ -61,11 +61,11 @@ public class testSkriptaZaEvent : MonoBehaviour {
 
 		
 		// PaliCrnoBelaJaja receives egg number first, then position.
-		tempStorage = new object[2];
-		tempStorage[0] = jajeIzKog;
-		tempStorage[1] = kojaPozicija;
+		argumenti = new object[2];
+		argumenti[0] = jajeIzKog;
+		argumenti[1] = kojaPozicija;
 		
 		
-		GameObject.Find("OrtografskaKamera").SendMessage("PaliCrnoBelaJaja",tempStorage);
+		GameObject.Find("OrtografskaKamera").SendMessage("PaliCrnoBelaJaja",argumenti);
 	}
 }
