@@ -115,12 +115,12 @@ public class KrajEkranbubble : MonoBehaviour
 		}
     }
 
-    void AnimacijaDugmeta(string arg,int on)
+    void AnimacijaDugmeta(string imeDugmeta,int on)
     {
 
         if(on==0)
         {
-            pom=arg;
+            pom=imeDugmeta;
             if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
             {
                 GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);

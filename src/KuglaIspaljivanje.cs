@@ -63,13 +63,13 @@ public class KuglaIspaljivanje : MonoBehaviour {
 
   
 	
-	private void OnCollisionEnter(Collision collider)
+	private void OnCollisionEnter(Collision sudar)
 	{
 
 
 		// Any contact other than a side wall counts as hitting the cluster; jednom lets only the
 		// first such contact be reported.
-		if(jednom && collider.gameObject.name!= "CubeZidLevo" && collider.gameObject.name!= "CubeZidDesno" )
+		if(jednom && sudar.gameObject.name!= "CubeZidLevo" && sudar.gameObject.name!= "CubeZidDesno" )
 		{
 
 			jednom=false;
@@ -77,15 +77,15 @@ public class KuglaIspaljivanje : MonoBehaviour {
 			transform.eulerAngles=Vector3.zero;
 			// Offset of the shot ball from the ball it hit, on x and on screen y; the receiver
 			// uses it to place the new ball.
-			float x = (transform.position.x - collider.transform.position.x);
-	        float z = (transform.position.y - collider.transform.position.y);
-			Kontrola.UdarioKuglu(collider.transform,x,z,konacnaBojaZaSlanje);
+			float dx = (transform.position.x - sudar.transform.position.x);
+	        float dy = (transform.position.y - sudar.transform.position.y);
+			Kontrola.UdarioKuglu(sudar.transform,dx,dy,konacnaBojaZaSlanje);
 			gameObject.GetComponent<Rigidbody>().isKinematic=true;
 			VratiDole();
 			promeniLopticu=true;
 		
 		}
-		else if(collider.gameObject.name== "CubeZidLevo")
+		else if(sudar.gameObject.name== "CubeZidLevo")
 		{
 			pustiZvuk.PustiZvuk(0);
 			// The wall always sends the ball away from itself: the left wall gives smer +1, the
@@ -95,7 +95,7 @@ public class KuglaIspaljivanje : MonoBehaviour {
 			else 
 				smer=-1;
 		}
-		else if(collider.gameObject.name== "CubeZidDesno")
+		else if(sudar.gameObject.name== "CubeZidDesno")
 		{
 			pustiZvuk.PustiZvuk(0);
 			if(smerDesno)
@@ -133,10 +133,10 @@ public class KuglaIspaljivanje : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// arg is the launch angle in degrees, 0 to 180; 0 to 90 counts as a rightward shot. Outside
-	/// that range smerDesno keeps its previous value.
+	/// ugaoPucanja is the launch angle in degrees, 0 to 180; 0 to 90 counts as a rightward shot.
+	/// Outside that range smerDesno keeps its previous value.
 	/// </summary>
-	public void PodesiStranu(float arg)
+	public void PodesiStranu(float ugaoPucanja)
 	{
 		GetComponent<SpriteRenderer>().sortingOrder=2;
 		if(gasimPrvu)
@@ -149,15 +149,15 @@ public class KuglaIspaljivanje : MonoBehaviour {
 		}
 		transform.position=PocetnaPoz;
 		jednom=true;
-		if(arg>=0 && arg<=90f)
+		if(ugaoPucanja>=0 && ugaoPucanja<=90f)
 		{
 			smerDesno=true;
 		}
-		else if(arg>90f && arg<=180f)
+		else if(ugaoPucanja>90f && ugaoPucanja<=180f)
 		{
 			smerDesno=false;
 		}
-		ugao=arg;
+		ugao=ugaoPucanja;
 		kreceSe=true;
 		transform.eulerAngles=Vector3.zero;
 		// The ball must stay kinematic while resting so nothing pushes it; physics is enabled only
@@ -236,11 +236,11 @@ public class KuglaIspaljivanje : MonoBehaviour {
 
 
 	}
-	private void AnimacijaZameneLoptica(int arg)
+	private void AnimacijaZameneLoptica(int kojaZamena)
 	{
 		zaAnimLoptica1.SetActive(true);
 		zaAnimLoptica2.SetActive(true);
-		if(arg ==1)
+		if(kojaZamena ==1)
 		{
 			// Swap animation plays forward for the first swap and backward from its end for the
 			// second.
@@ -264,28 +264,28 @@ public class KuglaIspaljivanje : MonoBehaviour {
 		// Main ball sprite comes back after 0.3 s, once the swap animation has finished.
 		gameObject.GetComponent<SpriteRenderer>().enabled=true;
 	}
-	private void BojaPrvePomocne(int arg)
+	private void BojaPrvePomocne(int boja)
 	{
-		if(arg!=5)
+		if(boja!=5)
 		{
 			
-			if(arg ==0)
+			if(boja ==0)
 			{
 				zaAnimLoptica1.GetComponent<SpriteRenderer>().sprite=plava;
 			}
-			else if(arg ==1)
+			else if(boja ==1)
 			{
 				zaAnimLoptica1.GetComponent<SpriteRenderer>().sprite=zelena;
 			}
-			else if(arg ==2)
+			else if(boja ==2)
 			{
 				zaAnimLoptica1.GetComponent<SpriteRenderer>().sprite=crvena;
 			}
-			else if(arg ==3)
+			else if(boja ==3)
 			{
 				zaAnimLoptica1.GetComponent<SpriteRenderer>().sprite=narandzasta;
 			}
-			else if(arg ==4)
+			else if(boja ==4)
 			{
 				zaAnimLoptica1.GetComponent<SpriteRenderer>().sprite=ljubicasta;
 			}
@@ -297,28 +297,28 @@ public class KuglaIspaljivanje : MonoBehaviour {
 		}
 	}
 
-	private void BojaDrugePomocne(int arg)
+	private void BojaDrugePomocne(int boja)
 	{
-		if(arg!=5)
+		if(boja!=5)
 		{
 			
-			if(arg ==0)
+			if(boja ==0)
 			{
 				zaAnimLoptica2.GetComponent<SpriteRenderer>().sprite=plava;
 			}
-			else if(arg ==1)
+			else if(boja ==1)
 			{
 				zaAnimLoptica2.GetComponent<SpriteRenderer>().sprite=zelena;
 			}
-			else if(arg ==2)
+			else if(boja ==2)
 			{
 				zaAnimLoptica2.GetComponent<SpriteRenderer>().sprite=crvena;
 			}
-			else if(arg ==3)
+			else if(boja ==3)
 			{
 				zaAnimLoptica2.GetComponent<SpriteRenderer>().sprite=narandzasta;
 			}
-			else if(arg ==4)
+			else if(boja ==4)
 			{
 				zaAnimLoptica2.GetComponent<SpriteRenderer>().sprite=ljubicasta;
 			}
@@ -332,37 +332,37 @@ public class KuglaIspaljivanje : MonoBehaviour {
 
 	}
 	
-	private void PodesiBojuOsnovneZaPucanje(int arg)
+	private void PodesiBojuOsnovneZaPucanje(int boja)
 	{
-		if(arg!=5)
+		if(boja!=5)
 		{
 			vatraEfekat.SetActive(false);
 			SpriteRenderer sprt=GetComponent<SpriteRenderer>();
-			if(arg ==0)
+			if(boja ==0)
 			{
 				sprt.sprite=plava;
 			}
-			else if(arg ==1)
+			else if(boja ==1)
 			{
 				sprt.sprite=zelena;
 			}
-			else if(arg ==2)
+			else if(boja ==2)
 			{
 				sprt.sprite=crvena;
 			}
-			else if(arg ==3)
+			else if(boja ==3)
 			{
 				sprt.sprite=narandzasta;
 			}
-			else if(arg ==4)
+			else if(boja ==4)
 			{
 				sprt.sprite=ljubicasta;
 			}
-			konacnaBojaZaSlanje=arg;
+			konacnaBojaZaSlanje=boja;
 			// sharedMaterial changes the material for every renderer that uses it, not just this
 			// laser.
-			laserPrvi.GetComponent<Renderer>().sharedMaterial.SetColor("_TintColor",BojaLasera[arg]);
-			laserDrugi.GetComponent<Renderer>().sharedMaterial.SetColor("_TintColor",BojaLasera[arg]);
+			laserPrvi.GetComponent<Renderer>().sharedMaterial.SetColor("_TintColor",BojaLasera[boja]);
+			laserDrugi.GetComponent<Renderer>().sharedMaterial.SetColor("_TintColor",BojaLasera[boja]);
 		}
 		else 
 		{
@@ -371,8 +371,7 @@ public class KuglaIspaljivanje : MonoBehaviour {
 			trenutnaBoja=5;
 			// 105 is the colour code sent to KontrolaKugli for a fire ball instead of 5.
 			konacnaBojaZaSlanje=105;
-			SpriteRenderer sprt=GetComponent<SpriteRenderer>();
-			sprt.sprite=vatrena;
+			GetComponent<SpriteRenderer>().sprite=vatrena;
 			laserPrvi.GetComponent<Renderer>().sharedMaterial.SetColor("_TintColor",BojaLasera[5]);
 			laserDrugi.GetComponent<Renderer>().sharedMaterial.SetColor("_TintColor",BojaLasera[5]);
 

@@ -162,13 +162,13 @@ public class kontrolerEkrana : MonoBehaviour {
 		zabraniKlik=false;
 	}
 	/// <summary>
-	/// arg is a child index; every other child is hidden. Child 1 is the pause screen.
+	/// kojiEkran is a child index; every other child is hidden. Child 1 is the pause screen.
 	/// </summary>
-	public void UpaliEkran(int arg)
+	public void UpaliEkran(int kojiEkran)
 	{
 		for(int i=0;i<transform.childCount;i++)
 		{
-			if(i==arg)
+			if(i==kojiEkran)
 				transform.GetChild(i).gameObject.SetActive(true);
 			else
 				transform.GetChild(i).gameObject.SetActive(false);
@@ -235,12 +235,12 @@ public class kontrolerEkrana : MonoBehaviour {
 		}
 	}
 	private string pom=string.Empty;
-	void AnimacijaDugmeta(string arg,int on)
+	void AnimacijaDugmeta(string imeDugmeta,int on)
 	{
 		
 		if(on==0)
 		{
-			pom=arg;
+			pom=imeDugmeta;
 			if (GameObject.Find(pom) != null && GameObject.Find(pom).GetComponent<Animator>() != null)
 			{
 				GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
