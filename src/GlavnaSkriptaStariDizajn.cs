@@ -554,7 +554,7 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
 			if(odakleDapustiJaje == 0)
 			{
 				// If the chosen chute has already used up its share, no egg is released and the
-				// choice is retried at once (line 597) without the wave pause.
+				// choice is retried at once, further down, without the wave pause.
 				if(ukupanBrojElemenataLGuTrenutnomTalasu > brojPustenihJajaLG )
 				{	
                     // The short wait is spent before the pooled egg is set up, so the next egg in
