@@ -18,10 +18,10 @@ public class CoinsHolderDugme : MonoBehaviour {
     }
 
     /// <summary>
-    /// Despite its name, duzina is the coin count itself, not a digit count; exactly one badge
+    /// brojCoina is the coin count itself, not a digit count; exactly one badge
     /// graphic is active after each call.
     /// </summary>
-    public void PodesiVelicinuDugmeta(int duzina)
+    public void PodesiVelicinuDugmeta(int brojCoina)
     {
         grafika1.SetActive(false);
         grafika2.SetActive(false);
@@ -29,17 +29,17 @@ public class CoinsHolderDugme : MonoBehaviour {
         grafika4.SetActive(false);
 
         // Up to 99 coins (two digits) uses the smallest badge, so 5 and 55 get the same layout.
-        if (duzina >= 0 && duzina < 100)
+        if (brojCoina >= 0 && brojCoina < 100)
         {
             grafika1.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.057f, 0f, 0f);
         }
-        else if (duzina > 99 && duzina < 1000)
+        else if (brojCoina > 99 && brojCoina < 1000)
         {
             grafika2.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.086f, 0f, 0f);
         }
-        else if (duzina > 999 && duzina < 10000)
+        else if (brojCoina > 999 && brojCoina < 10000)
         {
             grafika3.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.14f, 0f, 0f);

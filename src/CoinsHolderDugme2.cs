@@ -19,7 +19,7 @@ public class CoinsHolderDugme2 : MonoBehaviour {
     /// Takes the coin count itself; the ranges below split by digit count, so 7 and 42 differ only
     /// in text position.
     /// </summary>
-    public void PodesiVelicinuDugmeta(int duzina)
+    public void PodesiVelicinuDugmeta(int brojCoina)
     {
         grafika1.SetActive(false);
         grafika2.SetActive(false);
@@ -27,22 +27,22 @@ public class CoinsHolderDugme2 : MonoBehaviour {
         grafika4.SetActive(false);
 
         // Counts from 0 to 99 share grafika1 but get different text offsets.
-        if (duzina >= 0 && duzina < 10)
+        if (brojCoina >= 0 && brojCoina < 10)
         {
             grafika1.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.117f, 0f, 0f);
         }
-        else if (duzina > 9 && duzina < 100)
+        else if (brojCoina > 9 && brojCoina < 100)
         {
             grafika1.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.182f, 0f, 0f);
         }
-        else if (duzina > 99 && duzina < 1000)
+        else if (brojCoina > 99 && brojCoina < 1000)
         {
             grafika2.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.281f, 0f, 0f);
         }
-        else if (duzina > 999 && duzina < 10000)
+        else if (brojCoina > 999 && brojCoina < 10000)
         {
             grafika3.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.418f, 0f, 0f);

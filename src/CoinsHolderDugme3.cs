@@ -22,29 +22,29 @@ public class CoinsHolderDugme3 : MonoBehaviour {
     /// <summary>
     /// The first two ranges give identical results, so 0 to 99 coins look the same.
     /// </summary>
-    public void PodesiVelicinuDugmeta(int duzina)
+    public void PodesiVelicinuDugmeta(int brojCoina)
     {
         grafika1.SetActive(false);
         grafika2.SetActive(false);
         grafika3.SetActive(false);
         grafika4.SetActive(false);
 
-        if (duzina >= 0 && duzina < 10)
+        if (brojCoina >= 0 && brojCoina < 10)
         {
             grafika1.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.192f, 0f, 0f);
         }
-        else if (duzina > 9 && duzina < 100)
+        else if (brojCoina > 9 && brojCoina < 100)
         {
             grafika1.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.192f, 0f, 0f);
         }
-        else if (duzina > 99 && duzina < 1000)
+        else if (brojCoina > 99 && brojCoina < 1000)
         {
             grafika2.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.281f, 0f, 0f);
         }
-        else if (duzina > 999 && duzina < 10000)
+        else if (brojCoina > 999 && brojCoina < 10000)
         {
             grafika3.SetActive(true);
             brojCoinaTxt.transform.localPosition = new Vector3(0.418f, 0f, 0f);

@@ -8,7 +8,7 @@ public class DoYouWishToLoadDijalog : MonoBehaviour {
     public Transform Dugme_OK;
     public Transform Dugme_Quit;
 
-    private Transform temp_transform;
+    private Transform pritisnutoDugme;
 
     private bool pustena_animacija_dugmeta;
 
@@ -47,13 +47,13 @@ public class DoYouWishToLoadDijalog : MonoBehaviour {
                 // the same button.
                 if (hit.transform == Dugme_OK)
                 {
-                    temp_transform = Dugme_OK;
-                    AnimateButton(temp_transform, true);
+                    pritisnutoDugme = Dugme_OK;
+                    AnimateButton(pritisnutoDugme, true);
                 }
                 if (hit.transform == Dugme_Quit)
                 {
-                    temp_transform = Dugme_Quit;
-                    AnimateButton(temp_transform, true);
+                    pritisnutoDugme = Dugme_Quit;
+                    AnimateButton(pritisnutoDugme, true);
                 }
             }
         }
@@ -65,9 +65,9 @@ public class DoYouWishToLoadDijalog : MonoBehaviour {
                 pustena_animacija_dugmeta = false;
             }
 
-            if (temp_transform != null)
+            if (pritisnutoDugme != null)
             {
-                AnimateButton(temp_transform, false);
+                AnimateButton(pritisnutoDugme, false);
             }
 
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -77,7 +77,7 @@ public class DoYouWishToLoadDijalog : MonoBehaviour {
             {
                 // The action runs only if the release lands on the button that was pressed, so
                 // dragging off cancels it.
-                if (hit.transform == temp_transform)
+                if (hit.transform == pritisnutoDugme)
                 {
                     if (hit.transform == Dugme_OK)
                     {
@@ -94,7 +94,7 @@ public class DoYouWishToLoadDijalog : MonoBehaviour {
                 }
             }
             // The press ends here, so a later release can act only on a button pressed again.
-            temp_transform = null;
+            pritisnutoDugme = null;
         }
 
     }

@@ -392,8 +392,8 @@ public class EnergyKontroler : MonoBehaviour
         else
         {
             System.DateTime trenutnoVreme = System.DateTime.Now;
-            long temp = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
-            System.DateTime staroVreme = System.DateTime.FromBinary(temp);
+            long staroVremeBinarno = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
+            System.DateTime staroVreme = System.DateTime.FromBinary(staroVremeBinarno);
 
             System.TimeSpan diferentaVremena = trenutnoVreme.Subtract(staroVreme);
             // The cast applies to TotalSeconds before the division, so this is whole elapsed
@@ -411,8 +411,8 @@ public class EnergyKontroler : MonoBehaviour
     void ProveriKuhinju()
     {
         System.DateTime trenutnoVreme = System.DateTime.Now;
-        long temp = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
-        System.DateTime staroVreme = System.DateTime.FromBinary(temp);
+        long staroVremeBinarno = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
+        System.DateTime staroVreme = System.DateTime.FromBinary(staroVremeBinarno);
 
         System.TimeSpan diferentaVremena = trenutnoVreme.Subtract(staroVreme);
         int sekundidaSmanj = (int)diferentaVremena.TotalSeconds / sekundeZaSmanjenjeKuhinja;
@@ -424,8 +424,8 @@ public class EnergyKontroler : MonoBehaviour
     void ProveriKupatilo()
     {
         System.DateTime trenutnoVreme = System.DateTime.Now;
-        long temp = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
-        System.DateTime staroVreme = System.DateTime.FromBinary(temp);
+        long staroVremeBinarno = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
+        System.DateTime staroVreme = System.DateTime.FromBinary(staroVremeBinarno);
 
         System.TimeSpan diferentaVremena = trenutnoVreme.Subtract(staroVreme);
         int sekundidaSmanj = (int)diferentaVremena.TotalSeconds / sekundeZaSmanjenjeKupatilo;
@@ -436,8 +436,8 @@ public class EnergyKontroler : MonoBehaviour
     void ProveriSpavacu()
     {
         System.DateTime trenutnoVreme = System.DateTime.Now;
-        long temp = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
-        System.DateTime staroVreme = System.DateTime.FromBinary(temp);
+        long staroVremeBinarno = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
+        System.DateTime staroVreme = System.DateTime.FromBinary(staroVremeBinarno);
 
         System.TimeSpan diferentaVremena = trenutnoVreme.Subtract(staroVreme);
 
@@ -445,9 +445,9 @@ public class EnergyKontroler : MonoBehaviour
 
         // The sleep state saved on exit decides whether away time drained sleep or refilled it,
         // and it restores spavaTrenutno to match.
-        string temp1 = PlayerPrefs.GetString("OstavljenDaSpava", "ne");
+        string ostavljenDaSpava = PlayerPrefs.GetString("OstavljenDaSpava", "ne");
 
-        if (temp1 == "ne")
+        if (ostavljenDaSpava == "ne")
         {
             spavaTrenutno = false;
             int sekundidaSmanj = (int)diferentaVremena.TotalSeconds / sekundeZaSmanjenjeSpavaca;
@@ -670,7 +670,7 @@ public class EnergyKontroler : MonoBehaviour
     /// </summary>
     void ZakaziFinalnuNotifikaciju(int notifId, int zaKojeVreme, int idNotifikacije)
     {
-        string aa;
+        string tekstNotifikacije;
         string jezik = PlayerPrefs.GetString("jezik", "Engleski");
         // The file name is the stored language name, with English as the default. A matching XML
         // TextAsset must exist under Resources.
@@ -682,12 +682,12 @@ public class EnergyKontroler : MonoBehaviour
         // FirstChild is taken as the root element, so the file must not start with an XML
         // declaration or a comment. notifId is a child index under that root.
         XmlNode koren = dokument.FirstChild;
-        aa = koren.ChildNodes[notifId].InnerText;
+        tekstNotifikacije = koren.ChildNodes[notifId].InnerText;
         if (jezik == "Arapski")
         {
             // Arabic text is reshaped for display, since the notification is shown as a plain
             // string.
-            aa = ArabicSupport.ArabicFixer.Fix(aa);
+            tekstNotifikacije = ArabicSupport.ArabicFixer.Fix(tekstNotifikacije);
         }
         int zaJednuNotifikaciju = zaKojeVreme;
         if (idNotifikacije == 100)
@@ -695,8 +695,8 @@ public class EnergyKontroler : MonoBehaviour
             System.DateTime trenutnoVreme = System.DateTime.Now;
             // With no stored time this falls back to now, so the first call sees a difference of
             // about zero.
-            long temp = System.Convert.ToInt64(PlayerPrefs.GetString("VremeIzlazkaNotifikacije", System.DateTime.Now.ToBinary().ToString()));
-            System.DateTime staroVreme1 = System.DateTime.FromBinary(temp);
+            long staroVremeBinarno = System.Convert.ToInt64(PlayerPrefs.GetString("VremeIzlazkaNotifikacije", System.DateTime.Now.ToBinary().ToString()));
+            System.DateTime staroVreme1 = System.DateTime.FromBinary(staroVremeBinarno);
 
             System.TimeSpan diferentaVremena1 = trenutnoVreme.Subtract(staroVreme1);
             int sekundiFaliDoKraja = (int)diferentaVremena1.TotalSeconds;
@@ -761,14 +761,14 @@ public class EnergyKontroler : MonoBehaviour
                 }
             }
         }
-        Debug.Log("Zakazuje UNITY: " + aa + " za: " + zaJednuNotifikaciju);
+        Debug.Log("Zakazuje UNITY: " + tekstNotifikacije + " za: " + zaJednuNotifikaciju);
         using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 // Calls a method on the activity by name, with arguments text, id and delay in
                 // seconds, in that order.
-                jo.Call("NotifikacijaStandardna", aa, idNotifikacije, zaJednuNotifikaciju);
+                jo.Call("NotifikacijaStandardna", tekstNotifikacije, idNotifikacije, zaJednuNotifikaciju);
             }
         }
     }

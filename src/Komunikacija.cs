@@ -133,11 +133,11 @@ public class Komunikacija : MonoBehaviour
 	void PodesiNaPocetku()
 	{Debug.Log("***************** PODESSAVAM NA POCETKU ***************");
 		// brojac Sesija
-		int tmp=PlayerPrefs.GetInt("Sesija",0);
-		pom=tmp;
-					if(tmp!=4)
+		int brojSesije=PlayerPrefs.GetInt("Sesija",0);
+		pom=brojSesije;
+					if(brojSesije!=4)
 					{
-						pom=tmp+1;
+						pom=brojSesije+1;
 					}
 		PlayerPrefs.SetInt("Sesija",pom);
 
@@ -562,15 +562,15 @@ public class Komunikacija : MonoBehaviour
 	public void Invajtovao(string pom)
 	{
 		//Ovaj deo za dobijanje 300(svakih giff tj.slanje novcica) je za brojac 5
-		int p=PlayerPrefs.GetInt("brojacInvajtova");
-		p++;
-		PlayerPrefs.SetInt("brojacInvajtova",p);//pamcenje broja giffova, olja shopka konacan prikaz
-		if(p==5)
+		int brojInvajtova=PlayerPrefs.GetInt("brojacInvajtova");
+		brojInvajtova++;
+		PlayerPrefs.SetInt("brojacInvajtova",brojInvajtova);//pamcenje broja giffova, olja shopka konacan prikaz
+		if(brojInvajtova==5)
 		{
 			PlayerPrefs.SetString("Invite","ss");
 		}
 		if(GameObject.Find("12ShopZaCoinsEkran")!=null)
-		GameObject.Find("12ShopZaCoinsEkran").SendMessage("PodesiBrojInvajtova",p);
+		GameObject.Find("12ShopZaCoinsEkran").SendMessage("PodesiBrojInvajtova",brojInvajtova);
 
 		CoinsKontroler.brojKoina+=300;
 

@@ -67,9 +67,9 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour {
 		
 		// PlayerPrefs.GetString returns "" when the key is missing, and Convert.ToInt64("")
 		// throws, so the key must already be saved.
-		long tempLong = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
+		long staroVremeBinarno = System.Convert.ToInt64(PlayerPrefs.GetString("StaroVremeIzlaz"));
 		
-		System.DateTime staroVreme =   System.DateTime.FromBinary(tempLong);//poslednje vreme
+		System.DateTime staroVreme =   System.DateTime.FromBinary(staroVremeBinarno);//poslednje vreme
 
 
 		System.TimeSpan razlika = now.Subtract(staroVreme); 
