@@ -1004,8 +1004,7 @@ public class EnergyKontroler : MonoBehaviour
         int EnergijaSpavacaSoba = PlayerPrefs.GetInt("EnergijaSpavacaSoba", 85);
         energijaSpavacaSoba = EnergijaSpavacaSoba;
 
-        int EnergijaCistoca = PlayerPrefs.GetInt("trenutnaVrednostCistoce", 90);
-        trenutnaVrednostCistoce = EnergijaCistoca;
+        trenutnaVrednostCistoce = PlayerPrefs.GetInt("trenutnaVrednostCistoce", 90);
 
 
         // The displayed values start equal to the loaded levels, so the bars do not animate down

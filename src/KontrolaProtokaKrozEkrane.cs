@@ -672,9 +672,8 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour {
 	/// <summary>
 	/// Only updates the label text. The coins are not added here.
 	/// </summary>
-	public void PodesiRewardBee7(int arg)
+	public void PodesiRewardBee7(int kolicina)
 	{
-		int kolicina = arg;
 		rewardText.text = "+" + kolicina.ToString();
 	}
 }
