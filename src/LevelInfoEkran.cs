@@ -19,7 +19,7 @@ public class LevelInfoEkran : MonoBehaviour
 	string ime_kar = " ";
 	private TouchScreenKeyboard keyboard;
 	public TextMesh ime_karaktera_tekst;
-	private string temp = string.Empty;
+	private string ukucanoIme = string.Empty;
 	private float Vreme;
 	private string prethodnoIme;
 	
@@ -33,8 +33,8 @@ public class LevelInfoEkran : MonoBehaviour
 	void OnDisable()
 	{
 		// An empty saved name is reset to "Elly" when the screen closes.
-		string s = PlayerPrefs.GetString("imeSlona", "Elly");
-		if(s.Length == 0)
+		string sacuvanoIme = PlayerPrefs.GetString("imeSlona", "Elly");
+		if(sacuvanoIme.Length == 0)
 		{
 			PlayerPrefs.SetString("imeSlona", "Elly");
 		}
@@ -119,8 +119,8 @@ public class LevelInfoEkran : MonoBehaviour
 				if(keyboard.text.Length < 14 && keyboard.text.Length != 0)
 				{
 					
-					temp = keyboard.text;
-					ime_karaktera_tekst.text = temp;
+					ukucanoIme = keyboard.text;
+					ime_karaktera_tekst.text = ukucanoIme;
 					PlayerPrefs.SetString("imeSlona", ime_karaktera_tekst.text);
 				}
 				else if(keyboard.text.Length <= 0)
@@ -133,11 +133,11 @@ public class LevelInfoEkran : MonoBehaviour
 	
 	void UpaliTastaturu()
 	{
-		string s = PlayerPrefs.GetString("imeSlona", "Elly");
+		string sacuvanoIme = PlayerPrefs.GetString("imeSlona", "Elly");
 		// The keyboard's own input field is hidden so typing shows only on the label.
 		TouchScreenKeyboard.hideInput = true;
 		// Opens with the saved name prefilled and no autocorrection.
-		keyboard = TouchScreenKeyboard.Open(s, TouchScreenKeyboardType.Default, false, false, false, true);
+		keyboard = TouchScreenKeyboard.Open(sacuvanoIme, TouchScreenKeyboardType.Default, false, false, false, true);
 	}
 	
 	

@@ -185,9 +185,9 @@ public class LevelKontroler : MonoBehaviour {
 	/// Update calls ProveriPoene every frame while the bar is over 1, so many coroutines can start.
 	/// The jednom flag lets only the first one level up, until OmoguciPovecanjeLevela re-arms it.
 	/// </summary>
-	IEnumerator PovecaLevelZa(float timme)
+	IEnumerator PovecaLevelZa(float pauza)
 	{
-		yield return new WaitForSeconds(timme);
+		yield return new WaitForSeconds(pauza);
 		{
 			if (jednom)
 			{
@@ -584,10 +584,10 @@ public class LevelKontroler : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Shows only the icon at arg in one of four groups: 1 and 2 on the level-up screen, and 3 and
-	/// 4 on the info screen. arg must be below that array's length.
+	/// Shows only the icon at rbIkonice in one of four groups: 1 and 2 on the level-up screen, and 3 and
+	/// 4 on the info screen. rbIkonice must be below that array's length.
 	/// </summary>
-	void PodesiIkonicuLevelUp(int kojaIkonica, int arg)
+	void PodesiIkonicuLevelUp(int kojaIkonica, int rbIkonice)
 	{
 		if (kojaIkonica == 1) 
 		{
@@ -596,7 +596,7 @@ public class LevelKontroler : MonoBehaviour {
 				IkoniceLevelUp1[i].SetActive(false);
 			}
 			
-			IkoniceLevelUp1[arg].SetActive(true);
+			IkoniceLevelUp1[rbIkonice].SetActive(true);
 		} else if (kojaIkonica == 2) 
 		{
 			for (int i = 0; i < IkoniceLevelUp2.Length; i++) 
@@ -604,7 +604,7 @@ public class LevelKontroler : MonoBehaviour {
 				IkoniceLevelUp2[i].SetActive(false);
 			}
 			
-			IkoniceLevelUp2[arg].SetActive(true);
+			IkoniceLevelUp2[rbIkonice].SetActive(true);
 		}
 		else if (kojaIkonica == 3) 
 		{
@@ -613,7 +613,7 @@ public class LevelKontroler : MonoBehaviour {
 				IkoniceInfo1[i].SetActive(false);
 			}
 			
-			IkoniceInfo1[arg].SetActive(true);
+			IkoniceInfo1[rbIkonice].SetActive(true);
 		}else if (kojaIkonica == 4) 
 		{
 			for (int i = 0; i < IkoniceInfo2.Length; i++) 
@@ -621,7 +621,7 @@ public class LevelKontroler : MonoBehaviour {
 				IkoniceInfo2[i].SetActive(false);
 			}
 			
-			IkoniceInfo2[arg].SetActive(true);
+			IkoniceInfo2[rbIkonice].SetActive(true);
 		}
 	}
 	

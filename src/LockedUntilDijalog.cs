@@ -74,10 +74,10 @@ public class LockedUntilDijalog : MonoBehaviour
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            string dugmeBrisanje2d = RaycastFunct2DCamera(Input.mousePosition);
-            if (rez2dKamera == dugmeBrisanje2d)
+            string rez = RaycastFunct2DCamera(Input.mousePosition);
+            if (rez2dKamera == rez)
             {
-                KlikNa2DObjekat(dugmeBrisanje2d);
+                KlikNa2DObjekat(rez);
  
             }
             // Releases the button remembered at press time, even if the pointer has moved away.

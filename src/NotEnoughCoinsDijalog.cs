@@ -53,10 +53,10 @@ public class NotEnoughCoinsDijalog : MonoBehaviour
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            string dugmeBrisanje2d = RaycastFunct2DCamera(Input.mousePosition);
-            if (rez2dKamera == dugmeBrisanje2d)
+            string rez = RaycastFunct2DCamera(Input.mousePosition);
+            if (rez2dKamera == rez)
             {
-                KlikNa2DObjekat(dugmeBrisanje2d);
+                KlikNa2DObjekat(rez);
 
             }
             AnimacijaDugmeta(rez2dKamera, 1);

@@ -51,12 +51,12 @@ public class RewardDijalog : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string text = this.RaycastFunct2DCamera(Input.mousePosition);
+			string rez = this.RaycastFunct2DCamera(Input.mousePosition);
 			// A tap counts only when press and release hit the same object, so dragging off a
 			// button cancels it.
-			if (this.rez2dKamera == text)
+			if (this.rez2dKamera == rez)
 			{
-				this.KlikNa2DObjekat(text);
+				this.KlikNa2DObjekat(rez);
 			}
 			this.AnimacijaDugmeta(this.rez2dKamera, 1);
 		}

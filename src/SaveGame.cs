@@ -109,26 +109,26 @@ public class SaveGame : MonoBehaviour {
 	public byte[] GetPlayerData ()
 	{
 		BinaryFormatter bf = new BinaryFormatter();
-		MemoryStream file = new MemoryStream();
+		MemoryStream tok = new MemoryStream();
 		PlayerData data = new PlayerData ();
 		data.Setuj_Podatke ();
-		bf.Serialize(file, data);
-		return file.ToArray();
+		bf.Serialize(tok, data);
+		return tok.ToArray();
     }
 	
 	/// <summary>
 	/// Restores from cloud bytes through the same binder and the same PlayerPrefs path as Load.
 	/// </summary>
-	public void SetPlayerData (byte[] array)
+	public void SetPlayerData (byte[] bajtovi)
 	{
 		BinaryFormatter bf = new BinaryFormatter();
 		bf.Binder = new PlayerDataBinder();
-		MemoryStream file = new MemoryStream();
-		file.Write(array, 0, array.Length);
+		MemoryStream tok = new MemoryStream();
+		tok.Write(bajtovi, 0, bajtovi.Length);
 		// Writing leaves the stream position at the end. It is rewound so Deserialize reads from
 		// the first byte.
-		file.Seek(0, System.IO.SeekOrigin.Begin);
-			loadovani_podaci = (PlayerData)bf.Deserialize (file);
+		tok.Seek(0, System.IO.SeekOrigin.Begin);
+			loadovani_podaci = (PlayerData)bf.Deserialize (tok);
 			Zapamti_U_PP();
     }
 

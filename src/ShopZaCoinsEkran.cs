@@ -473,9 +473,9 @@ public class ShopZaCoinsEkran : MonoBehaviour
 
 				// The slider follows the vertical pointer offset, clamped between granicaDole and
 				// granicaGore.
-				float poML = Mathf.Clamp(pocetnaSlider.y + pomY , granicaDole, granicaGore);
+				float novaY = Mathf.Clamp(pocetnaSlider.y + pomY , granicaDole, granicaGore);
 					
-				sliderHolder.localPosition = new Vector3(sliderHolder.localPosition.x,poML,sliderHolder.localPosition.z);
+				sliderHolder.localPosition = new Vector3(sliderHolder.localPosition.x,novaY,sliderHolder.localPosition.z);
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{

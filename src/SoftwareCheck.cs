@@ -42,9 +42,9 @@ public class SoftwareCheck : MonoBehaviour {
 			rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
 			AnimacijaDugmeta(rez2dKamera, 0);
 		}else if(Input.GetMouseButtonUp(0)){
-			string tacka = RaycastFunct2DCamera(Input.mousePosition);
-			if(rez2dKamera == tacka){
-				KlikNa2DObjekat(tacka);
+			string rez = RaycastFunct2DCamera(Input.mousePosition);
+			if(rez2dKamera == rez){
+				KlikNa2DObjekat(rez);
 			}
 			AnimacijaDugmeta(rez2dKamera, 1);
 		}

@@ -58,10 +58,10 @@ public class SubscribeDijalog : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string text = this.RaycastFunct2DCamera(Input.mousePosition);
-			if (this.rez2dKamera == text)
+			string rez = this.RaycastFunct2DCamera(Input.mousePosition);
+			if (this.rez2dKamera == rez)
 			{
-				this.KlikNa2DObjekat(text);
+				this.KlikNa2DObjekat(rez);
 			}
 			this.AnimacijaDugmeta(this.rez2dKamera, 1);
 		}

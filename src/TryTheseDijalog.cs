@@ -22,10 +22,10 @@ public class TryTheseDijalog : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string text = this.RaycastFunct2DCamera(Input.mousePosition);
-			if (this.rez2dKamera == text)
+			string rez = this.RaycastFunct2DCamera(Input.mousePosition);
+			if (this.rez2dKamera == rez)
 			{
-				this.KlikNa2DObjekat(text);
+				this.KlikNa2DObjekat(rez);
 			}
 		}
 		if (Input.GetKeyUp(KeyCode.Escape))
