@@ -111,8 +111,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
 	
 	public void PodesiBrojInvajtova()
 	{
-		int podesiBrojUpisati = PlayerPrefs.GetInt("brojacInvajtova", 0);
-		brojacInvajtaTXT.text = podesiBrojUpisati.ToString();
+		brojacInvajtaTXT.text = PlayerPrefs.GetInt("brojacInvajtova", 0).ToString();
 	}
 	/// <summary>
 	/// Asks the coin counter to refresh so coins granted here are shown once the shop closes; also

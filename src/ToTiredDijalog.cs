@@ -84,9 +84,8 @@ public class ToTiredDijalog : MonoBehaviour
 			else
 			{
 				this.kojiZvuk.PustiZvuk(0);
-				int num = 6;
-				// The 6 is passed as is to UpaliFrizider.
-				GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", num);
+				// Fridge 6 is the potions fridge.
+				GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", 6);
 				base.gameObject.SetActive(false);
 			}
 		}
