@@ -8,7 +8,7 @@ public class LoginDijalogGoogleGameServices : MonoBehaviour {
     public Transform Dugme_OK;
     public Transform Dugme_Quit;
 
-    private Transform temp_transform;
+    private Transform pritisnutoDugme;
 
     private bool pustena_animacija_dugmeta;
 
@@ -72,13 +72,13 @@ public class LoginDijalogGoogleGameServices : MonoBehaviour {
             {
                 if (hit.transform == Dugme_OK)
                 {
-                    temp_transform = Dugme_OK;
-                    AnimateButton(temp_transform, true);
+                    pritisnutoDugme = Dugme_OK;
+                    AnimateButton(pritisnutoDugme, true);
                 }
                 if (hit.transform == Dugme_Quit)
                 {
-                    temp_transform = Dugme_Quit;
-                    AnimateButton(temp_transform, true);
+                    pritisnutoDugme = Dugme_Quit;
+                    AnimateButton(pritisnutoDugme, true);
                 }
             }
         }
@@ -90,9 +90,9 @@ public class LoginDijalogGoogleGameServices : MonoBehaviour {
                 pustena_animacija_dugmeta = false;
             }
 
-            if (temp_transform != null)
+            if (pritisnutoDugme != null)
             {
-                AnimateButton(temp_transform, false);
+                AnimateButton(pritisnutoDugme, false);
             }
 
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -100,7 +100,7 @@ public class LoginDijalogGoogleGameServices : MonoBehaviour {
 
             if (Physics.Raycast(ray, out hit))
             {
-                if (hit.transform == temp_transform)
+                if (hit.transform == pritisnutoDugme)
                 {
                     if (hit.transform == Dugme_OK)
                     {
@@ -117,7 +117,7 @@ public class LoginDijalogGoogleGameServices : MonoBehaviour {
                 }
             }
             // The press ends here, so a later release can act only on a button pressed again.
-            temp_transform = null;
+            pritisnutoDugme = null;
         }
 
     }
