@@ -44,20 +44,20 @@ public class ShareSlikeEkran : MonoBehaviour {
 		trenutnoPrikazan = brojka;
 
 		// provera da li ne pocinje broj od nekog praznog
-		int ii = brojka;
+		int nadjenBroj = brojka;
 		string putanjaVracena = string.Empty;
-		int ij = brojka - 1;
+		int brojSlike = brojka - 1;
 		bool nasao = false;
 		// brojka is the photo just taken, which the primary quad already shows; the search from
 		// brojka-1 downward finds the one before it. With no other photo both arrows stay hidden.
-		while(nasao == false && ij > -1){
-			string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + ij.ToString () + ".png";
+		while(nasao == false && brojSlike > -1){
+			string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + brojSlike.ToString () + ".png";
 			if(File.Exists(putanjaPom)){
 				nasao = true;
-				ii = ij;
+				nadjenBroj = brojSlike;
 				putanjaVracena = putanjaPom;
 			}
-			ij--;
+			brojSlike--;
 		}
 		if (nasao == true) {
 			// Loaded onto the hidden secondary quad, since the primary one is on screen.
@@ -120,46 +120,46 @@ public class ShareSlikeEkran : MonoBehaviour {
 
 	private void PomeriLevo(){
 		// U sred se prvi svakom uvek nudi dok se ne dodje do svoje
-		int ii = trenutnoPrikazan;
+		int nadjenBroj = trenutnoPrikazan;
 		string putanjaVracena = string.Empty;
-		int ij = trenutnoPrikazan - 1;
+		int brojSlike = trenutnoPrikazan - 1;
 		bool nasao = false;
 		// Walks down from the current index to the nearest existing file. Deleted photos leave
 		// gaps in the numbering, so indices cannot simply be decremented.
-		while(nasao == false && ij > -1){
-			string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + ij.ToString () + ".png";
+		while(nasao == false && brojSlike > -1){
+			string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + brojSlike.ToString () + ".png";
 			if(File.Exists(putanjaPom)){
 				nasao = true;
-				ii = ij;
+				nadjenBroj = brojSlike;
 				putanjaVracena = putanjaPom;
 			}
-			ij--;
+			brojSlike--;
 		}
 		if (nasao == true) {
-			trenutnoPrikazan = ii;
+			trenutnoPrikazan = nadjenBroj;
 			// The incoming image goes onto whichever quad is not on screen now. prikazanPrimarni
 			// flips only after a successful move, so the two animators stay paired with the right
 			// quad.
 			PromeniMaterijal (putanjaVracena,!prikazanPrimarni);
 		} else {
-			int iReci = brojka;
+			int nadjenBrojReci = brojka;
 			string putanjaReci = string.Empty;
-			int ijReci = brojka;
+			int brojSlikeReci = brojka;
 			bool nasaoReci = false;
 			// Wrap-around: when nothing older exists, start again from the newest index. The
 			// current photo is skipped so the view never "moves" onto itself.
-			while(nasaoReci == false && ijReci > -1){
-				string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + ijReci.ToString () + ".png";
-				if(File.Exists(putanjaPom) && ijReci != trenutnoPrikazan){
+			while(nasaoReci == false && brojSlikeReci > -1){
+				string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + brojSlikeReci.ToString () + ".png";
+				if(File.Exists(putanjaPom) && brojSlikeReci != trenutnoPrikazan){
 					nasaoReci = true;
-					iReci = ijReci;
+					nadjenBrojReci = brojSlikeReci;
 					putanjaReci = putanjaPom;
 				}
-				ijReci--;
+				brojSlikeReci--;
 			}
 			if(nasaoReci == true){
 				nasao = true;
-				trenutnoPrikazan = iReci;
+				trenutnoPrikazan = nadjenBrojReci;
 				PromeniMaterijal (putanjaReci,!prikazanPrimarni);
 			}else{
 				StrelicaLevo.SetActive(false);
@@ -180,41 +180,41 @@ public class ShareSlikeEkran : MonoBehaviour {
 
 	private void PomeriDesno(){
 		// U sred se prvi svakom uvek nudi dok se ne dodje do svoje
-		int ii = trenutnoPrikazan;
+		int nadjenBroj = trenutnoPrikazan;
 		string putanjaVracena = string.Empty;
-		int ij = trenutnoPrikazan + 1;
+		int brojSlike = trenutnoPrikazan + 1;
 		bool nasao = false;
 		// brojka is the upper bound searched, because it is the newest photo's number.
-		while(nasao == false && ij < brojka + 1){
-			string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + ij.ToString () + ".png";
+		while(nasao == false && brojSlike < brojka + 1){
+			string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + brojSlike.ToString () + ".png";
 			if(File.Exists(putanjaPom)){
 				nasao = true;
-				ii = ij;
+				nadjenBroj = brojSlike;
 				putanjaVracena = putanjaPom;
 			}
-			ij++;
+			brojSlike++;
 		}
 		if (nasao == true) {
-			trenutnoPrikazan = ii;
+			trenutnoPrikazan = nadjenBroj;
 			PromeniMaterijal (putanjaVracena,!prikazanPrimarni);
 		} else {
-			int iReci = 0;
+			int nadjenBrojReci = 0;
 			string putanjaReci = string.Empty;
-			int ijReci = 0;
+			int brojSlikeReci = 0;
 			bool nasaoReci = false;
 			// Wrap-around to the oldest photo, skipping the current one.
-			while(nasaoReci == false && ijReci < brojka + 1){
-				string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + ijReci.ToString () + ".png";
-				if(File.Exists(putanjaPom) && ijReci != trenutnoPrikazan){
+			while(nasaoReci == false && brojSlikeReci < brojka + 1){
+				string putanjaPom = Application.persistentDataPath + "/MyTalkingElephant/Photo0" + brojSlikeReci.ToString () + ".png";
+				if(File.Exists(putanjaPom) && brojSlikeReci != trenutnoPrikazan){
 					nasaoReci = true;
-					iReci = ijReci;
+					nadjenBrojReci = brojSlikeReci;
 					putanjaReci = putanjaPom;
 				}
-				ijReci++;
+				brojSlikeReci++;
 			}
 			if(nasaoReci == true){
 				nasao = true;
-				trenutnoPrikazan = iReci;
+				trenutnoPrikazan = nadjenBrojReci;
 				PromeniMaterijal (putanjaReci,!prikazanPrimarni);
 			}else{
 				StrelicaLevo.SetActive(false);
@@ -378,11 +378,11 @@ public class ShareSlikeEkran : MonoBehaviour {
 		// The timestamp name makes each shared copy a new file, so repeated shares within the same
 		// second overwrite each other.
 		string nazivFajlaScreenShoot = System.DateTime.Now.ToString ("yyyy-MM-dd-HHmmss");
-		string putanjaFaceBook = Path.Combine (Application.persistentDataPath + "/MyTalkingElephant/", nazivFajlaScreenShoot + ".png");
-		Debug.Log (putanjaFaceBook);
-		System.IO.File.WriteAllBytes (putanjaFaceBook, bytes);
+		string putanjaSpojeneSlike = Path.Combine (Application.persistentDataPath + "/MyTalkingElephant/", nazivFajlaScreenShoot + ".png");
+		Debug.Log (putanjaSpojeneSlike);
+		System.IO.File.WriteAllBytes (putanjaSpojeneSlike, bytes);
 		Destroy (izlazna);
-		putanjaZaSerovanje = putanjaFaceBook;
+		putanjaZaSerovanje = putanjaSpojeneSlike;
 	}
 	#endregion
 
