@@ -6,9 +6,8 @@ public class DugmiciDesno : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// The screen's right edge in world space (x = Screen.width), even though the variable is
-		// named levaIvica.
-		Vector3 levaIvica = HUDCamera.ScreenToWorldPoint (new Vector3(  Screen.width   , 0f, 0f));
-		transform.position = new Vector3 (levaIvica.x , transform.position.y, transform.position.z); 
+		// The screen's right edge in world space (x = Screen.width).
+		Vector3 desnaIvica = HUDCamera.ScreenToWorldPoint (new Vector3(  Screen.width   , 0f, 0f));
+		transform.position = new Vector3 (desnaIvica.x , transform.position.y, transform.position.z); 
 	}
 }

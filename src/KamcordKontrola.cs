@@ -157,10 +157,10 @@ public class KamcordKontrola : MonoBehaviour
 
 	    string Komentari1 = "My Talking Elephant Elly - Fun Family Virtual Pet Game - gameplay video! Talking Elly is a virtual pet you have always wanted!! Download now - http://link.example/mytalkingelly";
 	
-	    // Random.Range with ints excludes the upper bound, so Zgad is 0 or 1.
-	    int Zgad = UnityEngine.Random.Range(0,2);
+	    // Random.Range with ints excludes the upper bound, so izbor is 0 or 1.
+	    int izbor = UnityEngine.Random.Range(0,2);
 		
-		if (Zgad == 0)
+		if (izbor == 0)
 		{
 			Description = Komentari1;
 			Tags = Komentari2;

@@ -122,8 +122,8 @@ public class KuhinjaSobaTutorijal : MonoBehaviour {
 			// Depth 10 places the dragged food at a fixed distance in front of the HUD camera.
 			hranaJedna.position = HudCamera.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 10));
 			Vector2 pozicijaUstaDva = new Vector2 (pozicijaUsta.position.x, pozicijaUsta.position.y);
-			Vector3 posTmp = HudCamera.ScreenToWorldPoint (Input.mousePosition);
-			Vector2 mousePozicija = new Vector2 (posTmp.x, posTmp.y);
+			Vector3 mousePozicija3D = HudCamera.ScreenToWorldPoint (Input.mousePosition);
+			Vector2 mousePozicija = new Vector2 (mousePozicija3D.x, mousePozicija3D.y);
 
 			float posx = mousePozicija.x - pozicijaUstaDva.x;
 			float posy = mousePozicija.y - pozicijaUstaDva.y;

@@ -240,8 +240,8 @@ public class KupatiloSobaTutorijal : MonoBehaviour {
 						if(drzacPene.childCount < 100) {
 							nasapunjan = true;
 							GameObject pena;
-							int ran = Random.Range(0,4);
-							pena = Instantiate(penaPrefab[ran], new Vector3(sapunTransform.position.x, sapunTransform.position.y, 0), ugao) as GameObject;
+							int kojaPena = Random.Range(0,4);
+							pena = Instantiate(penaPrefab[kojaPena], new Vector3(sapunTransform.position.x, sapunTransform.position.y, 0), ugao) as GameObject;
 							pena.transform.parent = drzacPene;
 							// Foam is placed 0.02 in front of the holder on z so it draws over the
 							// body.
@@ -249,8 +249,8 @@ public class KupatiloSobaTutorijal : MonoBehaviour {
 							float scale = Random.Range(5f,8f);
 							pena.transform.GetChild(0).localScale = new Vector3(scale, scale, scale);
 							if(brojacPena%30 == 0) {
-								GameObject p = Instantiate(mehuriciParticlePrefab) as GameObject;
-								p.transform.position = new Vector3(worldPoint.x, worldPoint.y, 0.2f);
+								GameObject mehurici = Instantiate(mehuriciParticlePrefab) as GameObject;
+								mehurici.transform.position = new Vector3(worldPoint.x, worldPoint.y, 0.2f);
 							}
 							if(!GameObject.Find("30TrljasSapunom").GetComponent<AudioSource>().isPlaying) {
 								zvuk.PustiZvuk(30);

@@ -95,10 +95,10 @@ public class NameYourPat : MonoBehaviour
         }
         else if (Input.GetMouseButtonUp(0))
         {
-            string dugmeBrisanje2d = RaycastFunct2DCamera(Input.mousePosition);
-            if (rez2dKamera == dugmeBrisanje2d)
+            string rez2dKameraKraj = RaycastFunct2DCamera(Input.mousePosition);
+            if (rez2dKamera == rez2dKameraKraj)
             {
-                KlikNa2DObjekat(dugmeBrisanje2d);
+                KlikNa2DObjekat(rez2dKameraKraj);
 
             }
         }

@@ -12,9 +12,9 @@ public class RewardDijalogTut : MonoBehaviour
 	private void OnEnable()
 	{
 		// A missing key reads as 0, so the first grant stores 100.
-		int num = PlayerPrefs.GetInt("brojKoina");
-		int value = num + 100;
-		PlayerPrefs.SetInt("brojKoina", value);
+		int brojKoinaPom = PlayerPrefs.GetInt("brojKoina");
+		int noviBrojKoina = brojKoinaPom + 100;
+		PlayerPrefs.SetInt("brojKoina", noviBrojKoina);
 		if (GameObject.Find("Komunikacija") != null)
 		{
 			this.kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
@@ -29,10 +29,10 @@ public class RewardDijalogTut : MonoBehaviour
 		}
 		else if (Input.GetMouseButtonUp(0))
 		{
-			string text = this.RaycastFunct2DCamera(Input.mousePosition);
-			if (this.rez2dKamera == text)
+			string rez2d = this.RaycastFunct2DCamera(Input.mousePosition);
+			if (this.rez2dKamera == rez2d)
 			{
-				this.KlikNa2DObjekat(text);
+				this.KlikNa2DObjekat(rez2d);
 			}
 		}
 	}

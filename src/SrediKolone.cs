@@ -11,15 +11,15 @@ public class SrediKolone : MonoBehaviour {
 	
 		// Outer columns sit 0.7 inside the edges, inner ones at the thirds: edges ±5 give -4.3,
 		// -1.43, 1.43, 4.3.
-		float pod1 = levaPozicija + 0.7f;
-		float pod2 = desnaPozicija  - 0.7f;
+		float levaKolona = levaPozicija + 0.7f;
+		float desnaKolona = desnaPozicija  - 0.7f;
 
-		float sredina1 = pod1 + ((pod2 - pod1) / 3);
-		float sredina2 = pod2 - ((pod2 - pod1) / 3);
+		float sredina1 = levaKolona + ((desnaKolona - levaKolona) / 3);
+		float sredina2 = desnaKolona - ((desnaKolona - levaKolona) / 3);
 
-		kolone [0].position = new Vector3 (pod1, kolone [0].position.y, kolone [0].position.z);
+		kolone [0].position = new Vector3 (levaKolona, kolone [0].position.y, kolone [0].position.z);
 		kolone [1].position = new Vector3 (sredina1, kolone [1].position.y, kolone [1].position.z);
 		kolone [2].position = new Vector3 (sredina2, kolone [2].position.y, kolone [2].position.z);
-		kolone [3].position = new Vector3 (pod2, kolone [3].position.y, kolone [3].position.z);
+		kolone [3].position = new Vector3 (desnaKolona, kolone [3].position.y, kolone [3].position.z);
 	}
 }

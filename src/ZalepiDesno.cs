@@ -12,8 +12,8 @@ public class ZalepiDesno : MonoBehaviour {
 		
 		// Screen x = Screen.width maps to the right edge in world x. Keeping y and z puts the
 		// pivot on that edge.
-		float donjaGranica = Kamera.ScreenToWorldPoint (new Vector3(Screen.width, 0f, 0f)).x;
-		transform.position = new Vector3(donjaGranica, transform.position.y , transform.position.z);
+		float desnaIvica = Kamera.ScreenToWorldPoint (new Vector3(Screen.width, 0f, 0f)).x;
+		transform.position = new Vector3(desnaIvica, transform.position.y , transform.position.z);
 	}
 
 }
