@@ -12,9 +12,7 @@ public class RewardDijalogTut : MonoBehaviour
 	private void OnEnable()
 	{
 		// A missing key reads as 0, so the first grant stores 100.
-		int brojKoinaPom = PlayerPrefs.GetInt("brojKoina");
-		int noviBrojKoina = brojKoinaPom + 100;
-		PlayerPrefs.SetInt("brojKoina", noviBrojKoina);
+		PlayerPrefs.SetInt("brojKoina", PlayerPrefs.GetInt("brojKoina") + 100);
 		if (GameObject.Find("Komunikacija") != null)
 		{
 			this.kom = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
