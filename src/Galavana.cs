@@ -136,7 +136,7 @@ public class Galavana : MonoBehaviour
 	for(int i=0;i<4;i++){
 		// The hidden code is built from the same six prefabs, 1.588 units apart, under its own
 		// parent.
-		LopticaKomb = (GameObject)Instantiate(prefabovi[kombinacija[i]],new Vector3(-0.526f+i*1.588f,8.24f,0),Quaternion.identity) as GameObject;
+		LopticaKomb = (GameObject)Instantiate(prefabovi[kombinacija[i]],new Vector3(-0.526f+i*1.588f,8.24f,0),Quaternion.identity);
 		LopticaKomb.transform.parent = TatkoZaKombinaciju.transform;
 		LopticaKomb.transform.localScale = new Vector3(0.9f,0.9f,1);
 		}
@@ -227,7 +227,7 @@ public class Galavana : MonoBehaviour
 							if(postavljeno[j] == false && jednom){
 								jednom = false;
 								postavljeno[j] = true;
-								Zabrisanje[j] = (GameObject)Instantiate(prefabovi[i]);
+								Zabrisanje[j] = Instantiate(prefabovi[i]);
 								Zabrisanje[j].transform.parent = TatkoLinija[indekslinija].transform;
 								Zabrisanje[j].transform.localPosition = new Vector3(pozicije[j].x,0,0);
 								boje[j] = i;
@@ -536,19 +536,19 @@ public class Galavana : MonoBehaviour
 			for(k=0; k<iznakipoz;k++){
 				if(k==0){
 					
-					tackica = (GameObject)Instantiate(CrnaTackaPrefab, new Vector3(tackica1x,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0),Quaternion.identity) as GameObject;
+					tackica = (GameObject)Instantiate(CrnaTackaPrefab, new Vector3(tackica1x,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0),Quaternion.identity);
           
 				} else if(k==1){
 					
-					tackica = (GameObject)Instantiate(CrnaTackaPrefab, new Vector3(tackica1x+razlikamalax,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0),Quaternion.identity) as GameObject;
+					tackica = (GameObject)Instantiate(CrnaTackaPrefab, new Vector3(tackica1x+razlikamalax,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0),Quaternion.identity);
 	
 				} else if(k==2){
 					
-					tackica = (GameObject)Instantiate(CrnaTackaPrefab, new Vector3(tackica1x,tackica1y+(indekslinija-1)*razlikavelikay,0),Quaternion.identity) as GameObject;
+					tackica = (GameObject)Instantiate(CrnaTackaPrefab, new Vector3(tackica1x,tackica1y+(indekslinija-1)*razlikavelikay,0),Quaternion.identity);
 
 				} else if(k==3){
 					
-					tackica = (GameObject)Instantiate(CrnaTackaPrefab, new Vector3(tackica1x+razlikamalax,tackica1y+(indekslinija-1)*razlikavelikay,0),Quaternion.identity) as GameObject;
+					tackica = (GameObject)Instantiate(CrnaTackaPrefab, new Vector3(tackica1x+razlikamalax,tackica1y+(indekslinija-1)*razlikavelikay,0),Quaternion.identity);
 	
 				}
                tackica.transform.parent = ParentZaTackice.transform;
@@ -561,22 +561,22 @@ public class Galavana : MonoBehaviour
 			for(int l=k;l<samoznak+k; l++){
 				if(l==0){
 					
-					tackica = (GameObject)Instantiate(BelaTackaPrefab, new Vector3(tackica1x,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0),Quaternion.identity) as GameObject;
+					tackica = (GameObject)Instantiate(BelaTackaPrefab, new Vector3(tackica1x,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0),Quaternion.identity);
 			
 					
 				} else if(l==1){
 
-					tackica = (GameObject)Instantiate(BelaTackaPrefab, new Vector3(tackica1x+razlikamalax,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0),Quaternion.identity) as GameObject;
+					tackica = (GameObject)Instantiate(BelaTackaPrefab, new Vector3(tackica1x+razlikamalax,tackica1y+razlikamalay+(indekslinija-1)*razlikavelikay,0),Quaternion.identity);
 			
 					
 				} else if(l==2){
 					
-					tackica = (GameObject)Instantiate(BelaTackaPrefab, new Vector3(tackica1x,tackica1y+(indekslinija-1)*razlikavelikay,0),Quaternion.identity) as GameObject;
+					tackica = (GameObject)Instantiate(BelaTackaPrefab, new Vector3(tackica1x,tackica1y+(indekslinija-1)*razlikavelikay,0),Quaternion.identity);
 
 					
 				} else if(l==3){
 					
-					tackica = (GameObject)Instantiate(BelaTackaPrefab, new Vector3(tackica1x+razlikamalax,tackica1y+(indekslinija-1)*razlikavelikay,0),Quaternion.identity) as GameObject;
+					tackica = (GameObject)Instantiate(BelaTackaPrefab, new Vector3(tackica1x+razlikamalax,tackica1y+(indekslinija-1)*razlikavelikay,0),Quaternion.identity);
 
 					
 				}

@@ -536,10 +536,10 @@ public class GlavnaSkripta : MonoBehaviour
 		// 1. For weight 5 this is exactly 2, since 5/10 is 0. The fourth hen gets the remainder,
 		// so the four quotas always add up to the wave weight; a remainder of zero or less simply
 		// gives that hen no eggs.
-		ukupanBrojElemenataLGuTrenutnomTalasu=(int)((tezineTalasa[brojTrenutnogTalasa]/5)+Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10,tezineTalasa[brojTrenutnogTalasa]/10)+1);
-		ukupanBrojElemenataLDuTrenutnomTalasu=(int)((tezineTalasa[brojTrenutnogTalasa]/5)+Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10,tezineTalasa[brojTrenutnogTalasa]/10)+1);
+		ukupanBrojElemenataLGuTrenutnomTalasu=(tezineTalasa[brojTrenutnogTalasa]/5)+Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10,tezineTalasa[brojTrenutnogTalasa]/10)+1;
+		ukupanBrojElemenataLDuTrenutnomTalasu=(tezineTalasa[brojTrenutnogTalasa]/5)+Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10,tezineTalasa[brojTrenutnogTalasa]/10)+1;
 		
-		ukupanBrojElemenataDGuTrenutnomTalasu=(int)((tezineTalasa[brojTrenutnogTalasa]/5)+Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10,tezineTalasa[brojTrenutnogTalasa]/10)+1);
+		ukupanBrojElemenataDGuTrenutnomTalasu=(tezineTalasa[brojTrenutnogTalasa]/5)+Random.Range(-tezineTalasa[brojTrenutnogTalasa]/10,tezineTalasa[brojTrenutnogTalasa]/10)+1;
 		// This remainder is what makes the per-hen quotas sum to tezineTalasa, so the lane picker
 		// in PustiJaje can always eventually place all eggs.
 		ukupanBrojElemenataDDuTrenutnomTalasu=tezineTalasa[brojTalasa]-ukupanBrojElemenataLGuTrenutnomTalasu-ukupanBrojElemenataLDuTrenutnomTalasu-ukupanBrojElemenataDGuTrenutnomTalasu;
@@ -854,9 +854,7 @@ public class GlavnaSkripta : MonoBehaviour
 		levaGranica=bottomLeft.x;
 		desnaGranica=bottomRight.x;
 		
-		Vector2 retVal 	= new Vector2(width, height);
-		
-		return retVal;
+		return new Vector2(width, height);
 	}
 
 
@@ -880,8 +878,7 @@ public class GlavnaSkripta : MonoBehaviour
 		// Coins earned this run are added to the stored total, which works because a missing key
 		// reads as 0.
 		int brojKoinaIzPlayerPrefsa=PlayerPrefs.GetInt("brojKoina");
-		int brojTrenutnihKoinaUIgri=brojKoinaIzPlayerPrefsa+brojSkupljenihCoina;
-		PlayerPrefs.SetInt("brojKoina",brojTrenutnihKoinaUIgri);
+		PlayerPrefs.SetInt("brojKoina",brojKoinaIzPlayerPrefsa+brojSkupljenihCoina);
 		
 		HUD.SetActive(false);
 		for(int i=0;i<pilistorci.Count;i++)
@@ -998,7 +995,7 @@ public class GlavnaSkripta : MonoBehaviour
 		}
 		else if(trebaDaPustiPilistorca)
 		{	
-			GameObject pilistorac=Instantiate(pileAnimacija) as GameObject;
+			GameObject pilistorac=Instantiate(pileAnimacija);
 			pilistorci.Add(pilistorac);
 			pilistorac.transform.GetChild(0).transform.GetComponent<Animation>()["mrdajL"].speed = brzinaAnimacijePilistorca;
 			pilistorac.SetActive(true);
@@ -1047,11 +1044,10 @@ public class GlavnaSkripta : MonoBehaviour
 		yield return new WaitForSeconds(5f);
 		Zec.SetActive(false);
 		daLiJeZecAktivan=false;
-		float novoVreme=vreme;
 		
 		
 		
-		StartCoroutine(pokreniPaljenjeZeca(novoVreme));
+		StartCoroutine(pokreniPaljenjeZeca(vreme));
 		
 	}
 	

@@ -199,8 +199,7 @@ public class ImpactVocke : MonoBehaviour {
 	void Dead()
 	{
 		int brojKoina = PlayerPrefs.GetInt ("brojKoina");
-		int novo = brojKoina + brojSkupljenihCoina;
-		PlayerPrefs.SetInt ("brojKoina", novo);
+		PlayerPrefs.SetInt ("brojKoina", brojKoina + brojSkupljenihCoina);
 
 		if (Score > High) 
 		{

@@ -132,8 +132,7 @@ public class Kontrola : MonoBehaviour {
 
 
 			int brojKoina = PlayerPrefs.GetInt ("brojKoina");
-			int novo = brojKoina + Predjeni;
-			PlayerPrefs.SetInt ("brojKoina", novo);
+			PlayerPrefs.SetInt ("brojKoina", brojKoina + Predjeni);
 		
 		
 			HUD.SetActive (false);

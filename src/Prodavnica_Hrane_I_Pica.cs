@@ -154,7 +154,7 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
     }
     void Skokni_u_korpu(int indeks_itema){
         temp_transform_koji_skace.transform.position = kategorije_[indeks_aktivne_kategorije].itemi[indeks_itema].original_slicice.transform.position;
-        ((GameObject)Instantiate(kategorije_[indeks_aktivne_kategorije].itemi[indeks_itema].original_slicice.gameObject)).transform.parent = temp_transform_koji_skace;
+        Instantiate(kategorije_[indeks_aktivne_kategorije].itemi[indeks_itema].original_slicice.gameObject).transform.parent = temp_transform_koji_skace;
         // Sets the flight speed from the start height, so lower shelves fly faster. Below -1 the
         // factor is 2, below 0.5 it is 1.7, below 2 it is 1.3, and 1 otherwise.
         if(temp_transform_koji_skace.transform.position.y < -1f)
