@@ -14,7 +14,7 @@ public class Galavana : MonoBehaviour
 	Vector3[] pozicije = new Vector3[]{new Vector3(-2.29f,0,0),new Vector3(-0.546f,0,0),new Vector3(1.231f,0,0),new Vector3(3f,0,0)};
 	int[] boje = new int[4] {0,0,0,0};
 	int[] kombinacija = new int[4];
-	int[] temp = new int[4];
+	int[] kopijaKombinacije = new int[4];
 
  	float tackica1y = -6.57f;
  	float razlikamalay = 0.75f;
@@ -450,15 +450,15 @@ public class Galavana : MonoBehaviour
 			
 			for(int i=0;i<4;i++){
 				// Works on a copy so that the marking below leaves the hidden code intact.
-				temp[i] = kombinacija[i];
+				kopijaKombinacije[i] = kombinacija[i];
 			}
 			
 			for(int i=0;i<4;i++){ //prvo u koliko pogadjaju
-				if(boje[i] == temp[i]){
+				if(boje[i] == kopijaKombinacije[i]){
 					iznakipoz ++;
 					// Matched positions get sentinels (100 in the code copy, 200 in the guess).
 					// Colours are 0..5, so these values never match again.
-					temp[i] = 100;
+					kopijaKombinacije[i] = 100;
 					boje[i] = 200;
 				}
 			}
@@ -467,9 +467,9 @@ public class Galavana : MonoBehaviour
 			// once. For example, code 1123 with guess 1311 gives 1 black and 2 white.
 			for(int i=0;i<4;i++){
 				for(int j=0;j<4;j++){
-					if(boje[i] == temp[j] ){
+					if(boje[i] == kopijaKombinacije[j] ){
 						samoznak++;
-						temp[j] = 100;
+						kopijaKombinacije[j] = 100;
 						boje[i] = 200;
 					}
 				}

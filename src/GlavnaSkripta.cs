@@ -117,7 +117,7 @@ public class GlavnaSkripta : MonoBehaviour
 	
 	
 	
-	private float nripiob;
+	private float vremeCuvanjaHvatanja;
 	
 	public GameObject pp0;
 	public GameObject cp0;
@@ -152,15 +152,15 @@ public class GlavnaSkripta : MonoBehaviour
 	
 	
 	private Queue redJaja;
-	private GameObject temp;
+	private GameObject novoJaje;
 	public bool krajIgre;
 	void Start ()
 	{
 		Screen.orientation=ScreenOrientation.LandscapeLeft;
 		// Base catch time scaled by the global release speed (1 here, so it stays 1750 ms).
-		// nripiob, twice that, is how long a recorded catch time is kept for collision checks.
+		// vremeCuvanjaHvatanja, twice that, is how long a recorded catch time is kept for collision checks.
 		osnovnoVremeHvatanjaJajeta=osnovnoVremeHvatanjaJajeta*brzinaAnimacijePustanja;
-		nripiob=osnovnoVremeHvatanjaJajeta*2;
+		vremeCuvanjaHvatanja=osnovnoVremeHvatanjaJajeta*2;
 		listaVremenaHvatanja=new ArrayList();
 		pilistorci=new ArrayList();
 		
@@ -180,10 +180,10 @@ public class GlavnaSkripta : MonoBehaviour
 		// catches.
 		for(int i=0;i<50;i++)
 		{
-			temp=Instantiate(Resources.Load("PrefabsWolf/JajePrefab"))as GameObject;
-			temp.transform.parent=RoditeljJaja.transform;
-			redJaja.Enqueue(temp);
-			temp=null;
+			novoJaje=Instantiate(Resources.Load("PrefabsWolf/JajePrefab"))as GameObject;
+			novoJaje.transform.parent=RoditeljJaja.transform;
+			redJaja.Enqueue(novoJaje);
+			novoJaje=null;
 		}
 		
 		
@@ -549,8 +549,7 @@ public class GlavnaSkripta : MonoBehaviour
 
 	}
 	
-	//a je vreme pauze
-	public IEnumerator PustiJaje(float a ,int brojPustenihJajaUTalasu)
+	public IEnumerator PustiJaje(float vremePauze ,int brojPustenihJajaUTalasu)
 	{
 		// After the last miss no egg is laid and no wave follows.
 		if(krajIgre)
@@ -1079,20 +1078,20 @@ public class GlavnaSkripta : MonoBehaviour
 	/// <summary>
 	/// Returns false when the given catch time lands within 1100 ms of any egg already in flight,
 	/// so two eggs would arrive too close together to catch both. As a side effect it prunes
-	/// entries more than nripiob (twice the base catch time) away, keeping the list short.
+	/// entries more than vremeCuvanjaHvatanja (twice the base catch time) away, keeping the list short.
 	/// </summary>
 	public bool proveriDaLiJemogucePustitiJaje(long vremehvatanja)
 	{
 		bool moguce=true;
 		for(int i=0;i<listaVremenaHvatanja.Count;i++)
 		{
-			long trenuntquick=(long)Mathf.Abs(vremehvatanja-(long)listaVremenaHvatanja[i]);
-			if(trenuntquick<1100)
+			long razlika=(long)Mathf.Abs(vremehvatanja-(long)listaVremenaHvatanja[i]);
+			if(razlika<1100)
 			{
 				moguce=false;
 			}
 			
-			if(trenuntquick>nripiob)
+			if(razlika>vremeCuvanjaHvatanja)
 			{
 				listaVremenaHvatanja.RemoveAt(i);
 				// Step back after RemoveAt so the element shifted into slot i is not skipped.

@@ -10,7 +10,7 @@ public class JajeSkripta : MonoBehaviour {
 	float patos;
 	float visinaJajeta;
 	float visinaPolomjenogJajeta;
-	private object[] tempStorage;
+	private object[] argumenti;
 	float x;
 	float y;
 	float z;
@@ -67,10 +67,10 @@ public class JajeSkripta : MonoBehaviour {
 			float delay=0.5f;
 			// SendMessage passes one argument, so the broken egg and its delay travel together as
 			// a two-item array.
-			tempStorage = new object[2]; 
-			tempStorage[0]=razbijenoJaje;
-			tempStorage[1]=delay;
-			GameObject.Find("OrtografskaKamera").SendMessage("DeaktivirajObjekat",tempStorage);
+			argumenti = new object[2]; 
+			argumenti[0]=razbijenoJaje;
+			argumenti[1]=delay;
+			GameObject.Find("OrtografskaKamera").SendMessage("DeaktivirajObjekat",argumenti);
 			 
 
 		}

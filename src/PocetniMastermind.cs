@@ -41,27 +41,27 @@ public class PocetniMastermind : MonoBehaviour {
 		if (Input.GetMouseButtonDown (0))
 		    rez = RaycastFunct (Input.mousePosition);
 		else if (Input.GetMouseButtonUp (0) && rez.Contains ("Dugme")) {
-			string str2 = RaycastFunct (Input.mousePosition);
+			string rez2 = RaycastFunct (Input.mousePosition);
 
-				if (rez == str2) {
+				if (rez == rez2) {
 	
-						if (str2 == "PlayDugme") {
+						if (rez2 == "PlayDugme") {
 							GameObject.Find("ZvuciMaster").SendMessage ("PustiZvuk",1);
 								Master.SetActive (true);
 								this.gameObject.SetActive (false);
 
 
-						} else if (str2 == "HowToDugme") {
+						} else if (rez2 == "HowToDugme") {
 								GameObject.Find("ZvuciMaster").SendMessage ("PustiZvuk",1);
 								Tutorijal.SetActive (true);
 								this.gameObject.SetActive (false);
 
-						} else if (str2 == "LeaderboardDugme") {
+						} else if (rez2 == "LeaderboardDugme") {
 					// Leaderboard index 8, the one ScoreZaMasterMind posts to, is passed to GPlaySkripta.
 					GameObject.Find("GooglePlay").GetComponent<GPlaySkripta>().ShowLeaderBoard(8);
 							GameObject.Find("ZvuciMaster").SendMessage ("PustiZvuk",1);
 
-						}  else if (str2 == "ExitDugme") {
+						}  else if (rez2 == "ExitDugme") {
 								GameObject.Find("ZvuciMaster").SendMessage ("PustiZvuk",1);
 							loader.SetActive(true);
 						}

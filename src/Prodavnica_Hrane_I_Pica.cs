@@ -48,7 +48,7 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
     public Transform Pozadina_title_groceries;
     public TextMesh text_naslov_kategorije;
     public Transform TopInterfejs;
-    Transform temp_transform;
+    Transform pritisnuti_transform;
     [System.Serializable]
     public class Prodavnica_Kategorija{
         public string ime_kategorije;
@@ -131,16 +131,16 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
         // item counts of all earlier categories. For example, if categories 0 and 1 hold 10 and 12
         // items, item 3 of category 2 lands in slot 25. Category 8 is never passed here, so it has
         // no branch.
-        int osettne_pozicije=0;
-        if(indeks_aktivne_kategorije==0)    osettne_pozicije= 0;
-        else if(indeks_aktivne_kategorije==1)   osettne_pozicije= kategorije_[0].itemi.Length;
-        else if(indeks_aktivne_kategorije==2)   osettne_pozicije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length;
-        else if(indeks_aktivne_kategorije==3)   osettne_pozicije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length;
-        else if(indeks_aktivne_kategorije==4)   osettne_pozicije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length + kategorije_[3].itemi.Length;
-        else if(indeks_aktivne_kategorije==5)   osettne_pozicije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length + kategorije_[3].itemi.Length + kategorije_[4].itemi.Length;
-        else if(indeks_aktivne_kategorije==6)   osettne_pozicije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length + kategorije_[3].itemi.Length + kategorije_[4].itemi.Length + kategorije_[5].itemi.Length;
-        else if(indeks_aktivne_kategorije==7)   osettne_pozicije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length + kategorije_[3].itemi.Length + kategorije_[4].itemi.Length + kategorije_[5].itemi.Length + kategorije_[6].itemi.Length;
-        namirnice[osettne_pozicije + indeks_itema]++;
+        int pocetak_kategorije=0;
+        if(indeks_aktivne_kategorije==0)    pocetak_kategorije= 0;
+        else if(indeks_aktivne_kategorije==1)   pocetak_kategorije= kategorije_[0].itemi.Length;
+        else if(indeks_aktivne_kategorije==2)   pocetak_kategorije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length;
+        else if(indeks_aktivne_kategorije==3)   pocetak_kategorije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length;
+        else if(indeks_aktivne_kategorije==4)   pocetak_kategorije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length + kategorije_[3].itemi.Length;
+        else if(indeks_aktivne_kategorije==5)   pocetak_kategorije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length + kategorije_[3].itemi.Length + kategorije_[4].itemi.Length;
+        else if(indeks_aktivne_kategorije==6)   pocetak_kategorije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length + kategorije_[3].itemi.Length + kategorije_[4].itemi.Length + kategorije_[5].itemi.Length;
+        else if(indeks_aktivne_kategorije==7)   pocetak_kategorije= kategorije_[0].itemi.Length + kategorije_[1].itemi.Length + kategorije_[2].itemi.Length + kategorije_[3].itemi.Length + kategorije_[4].itemi.Length + kategorije_[5].itemi.Length + kategorije_[6].itemi.Length;
+        namirnice[pocetak_kategorije + indeks_itema]++;
         PlayerPrefsX.SetIntArray("namirnice",namirnice);
     }
      void Dodaj_napitak(int indeks_napitka){
@@ -223,7 +223,7 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
         if(Input.GetMouseButtonDown(0)){
 			// Press and release are matched against the same transform, so a drag that ends
 			// elsewhere does nothing, nor does a release after a press on nothing pressable.
-			temp_transform = null;
+			pritisnuti_transform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
 			
@@ -231,12 +231,12 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
                 // Only items of the visible category can be hit-tested.
                 for (int i = 0; i < kategorije_[indeks_aktivne_kategorije].itemi.Length; i++){
                     if(hit.transform == kategorije_[indeks_aktivne_kategorije].itemi[i].item){
-                        temp_transform = kategorije_[indeks_aktivne_kategorije].itemi[i].item;
+                        pritisnuti_transform = kategorije_[indeks_aktivne_kategorije].itemi[i].item;
                     } 
                 }
-                if(hit.transform == dugme_forward) temp_transform = dugme_forward;
-                if(hit.transform == dugme_backward) temp_transform = dugme_backward;
-                if(hit.transform == dugme_exit) temp_transform = dugme_exit;
+                if(hit.transform == dugme_forward) pritisnuti_transform = dugme_forward;
+                if(hit.transform == dugme_backward) pritisnuti_transform = dugme_backward;
+                if(hit.transform == dugme_exit) pritisnuti_transform = dugme_exit;
             }
         }
         
@@ -245,7 +245,7 @@ public class Prodavnica_Hrane_I_Pica : MonoBehaviour {
 			RaycastHit hit;
 			
 			if (Physics.Raycast(ray, out hit)) { 
-                if(hit.transform == temp_transform){
+                if(hit.transform == pritisnuti_transform){
                     for (int i = 0; i < kategorije_[indeks_aktivne_kategorije].itemi.Length; i++){
                         if(hit.transform == kategorije_[indeks_aktivne_kategorije].itemi[i].item && Proveri_nivo(i)){
                             if(Proveri_novcice(i)){

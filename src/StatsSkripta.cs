@@ -25,17 +25,17 @@ public class StatsSkripta : MonoBehaviour {
 		// An empty string means the press hit nothing, so the release is ignored.
 		if (Input.GetMouseButtonUp(0) && rez != string.Empty){
 
-			string str2 = RaycastFunct(Input.mousePosition);
+			string rez2 = RaycastFunct(Input.mousePosition);
 
-			if (rez == str2) {
+			if (rez == rez2) {
 			
-				if(str2 == "CloseStats")
+				if(rez2 == "CloseStats")
 					GameObject.Find("GLAVNI").SendMessage("UkljuciEkran", "1");
 
-				else if(str2 == "DugmeReset1Play")
+				else if(rez2 == "DugmeReset1Play")
 					GameObject.Find("Start").SendMessage("ResetujStatistiku1");
 
-				else if(str2 == "DugmeReset2Play")
+				else if(rez2 == "DugmeReset2Play")
 					GameObject.Find("Start").SendMessage("ResetujStatistiku2");
 
 			
