@@ -491,7 +491,7 @@ public class GlavnaSkriptaStariDizajn : MonoBehaviour {
 	/// Releases one egg, then starts a fresh copy of itself for the next egg; the chain ends when
 	/// the wave total is reached and then starts the next wave.
 	/// </summary>
-	public IEnumerator PustiJaje(float pauza, int brojPustenihJajaUTalasu)
+	public IEnumerator PustiJaje(float vremePauze, int brojPustenihJajaUTalasu)
 	{
         
 		float randomKoeficientBrzine = 0f;

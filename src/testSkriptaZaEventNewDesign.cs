@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class testSkriptaZaEventNewDesign : MonoBehaviour {
 	
-	private object[] tempStorage;
+	private object[] argumenti;
 	// Use this for initialization
 	void Start () {
 	
