@@ -116,14 +116,12 @@ public class Frizider1Drinks : MonoBehaviour
 		}else if(imeObjekta=="StrelicaLevoDugme"){
 			kojiZvuk.PustiZvuk(0);
 			// Left arrow wraps to fridge 6, right goes to fridge 1.
-			int pom=6;
 			GameObject.Find("KontrolaProtokaKrozEkrane")
-				.SendMessage("UpaliFrizider",pom);
+				.SendMessage("UpaliFrizider",6);
 		}else if(imeObjekta=="StrelicaDesnoDugme"){
 			kojiZvuk.PustiZvuk(0);
-			int pom=1;
 			GameObject.Find("KontrolaProtokaKrozEkrane")
-				.SendMessage("UpaliFrizider",pom);
+				.SendMessage("UpaliFrizider",1);
 		}else if(imeObjekta.Contains("Hrana")){
 			int kojaHrana=0;
 			// Names are "Hrana" plus the index, e.g. "Hrana6" gives 6; Contains also matches other

@@ -111,14 +111,12 @@ public class Frizider2FastFood : MonoBehaviour
 		}else if(imeObjekta=="StrelicaLevoDugme"){
 			kojiZvuk.PustiZvuk(0);
 			// Left goes to fridge 0, right to fridge 2.
-			int pom=0;
 			GameObject.Find("KontrolaProtokaKrozEkrane")
-				.SendMessage("UpaliFrizider",pom);
+				.SendMessage("UpaliFrizider",0);
 		}else if(imeObjekta=="StrelicaDesnoDugme"){
 			kojiZvuk.PustiZvuk(0);
-			int pom=2;
 			GameObject.Find("KontrolaProtokaKrozEkrane")
-				.SendMessage("UpaliFrizider",pom);
+				.SendMessage("UpaliFrizider",2);
 		}else if(imeObjekta.Contains("Hrana")){
 			int kojaHrana=0;
 			// Expects "Hrana" plus an index 0-7; a non-numeric suffix throws in int.Parse.

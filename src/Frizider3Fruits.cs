@@ -114,14 +114,12 @@ public class Frizider3Fruits : MonoBehaviour
 		}else if(imeObjekta=="StrelicaLevoDugme"){
 			kojiZvuk.PustiZvuk(0);
 			// Left opens fridge 1, right fridge 3.
-			int pom=1;
 			GameObject.Find("KontrolaProtokaKrozEkrane")
-				.SendMessage("UpaliFrizider",pom);
+				.SendMessage("UpaliFrizider",1);
 		}else if(imeObjekta=="StrelicaDesnoDugme"){
 			kojiZvuk.PustiZvuk(0);
-			int pom=3;
 			GameObject.Find("KontrolaProtokaKrozEkrane")
-				.SendMessage("UpaliFrizider",pom);
+				.SendMessage("UpaliFrizider",3);
 		}else if(imeObjekta.Contains("Hrana")){
 			int kojaHrana=0;
 			// Index is parsed from the name after "Hrana"; a bad suffix throws.

@@ -176,15 +176,13 @@ public class Frizider4Meals : MonoBehaviour {
             kojiZvuk.PustiZvuk(0);
             // Left arrow opens fridge page 2 and right arrow page 4, so this screen is page 3 of
             // the chain.
-            int kom = 2;
-			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", kom);
+			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", 2);
 		}
         else
         if (imeObjekta == "StrelicaDesnoDugme")
         {
             kojiZvuk.PustiZvuk(0);
-            int kom = 4;
-			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", kom);
+			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", 4);
 		}
         else
         if (imeObjekta.Contains ("Hrana")) 

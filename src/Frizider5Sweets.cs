@@ -170,15 +170,13 @@ public class Frizider5Sweets : MonoBehaviour {
         {
             kojiZvuk.PustiZvuk(0);
             // Neighbours are pages 3 and 5, making this page 4.
-            int kom = 3;
-			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", kom);
+			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", 3);
 		}
         else
         if (imeObjekta == "StrelicaDesnoDugme")
         {
             kojiZvuk.PustiZvuk(0);
-            int kom = 5;
-			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", kom);
+			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", 5);
 		}
         else
         if (imeObjekta.Contains ("Hrana")) 

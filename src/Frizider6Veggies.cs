@@ -170,15 +170,13 @@ public class Frizider6Veggies : MonoBehaviour {
         {
             kojiZvuk.PustiZvuk(0);
             // Arrows lead to pages 4 and 6, so this page sits between them as page 5.
-            int kom = 4;
-			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", kom);
+			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", 4);
 		}
         else
         if (imeObjekta == "StrelicaDesnoDugme")
         {
             kojiZvuk.PustiZvuk(0);
-            int kom = 6;
-			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", kom);
+			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", 6);
 		}
         else
         if (imeObjekta.Contains ("Hrana")) 

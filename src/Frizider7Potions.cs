@@ -128,15 +128,13 @@ public class Frizider7Potions : MonoBehaviour
 		else if(imeObjekta == "StrelicaLevoDugme")
 		{
 			kojiZvuk.PustiZvuk(0);
-			int x = 5;
 			// 5 and 0 are passed as the fridge page to open for the left and right arrows.
-			GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", x);//levo
+			GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", 5);//levo
 		}
 		else if(imeObjekta == "StrelicaDesnoDugme")
 		{
 			kojiZvuk.PustiZvuk(0);
-			int x = 0;
-			GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", x);//desno
+			GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", 0);//desno
 		}
 		else if(imeObjekta.Contains("Hrana"))
 		{

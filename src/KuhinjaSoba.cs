@@ -292,8 +292,7 @@ public class KuhinjaSoba : MonoBehaviour {
 	{
 		if (imeObjekta == "FriziderCol") {
 			zvuk.PustiZvuk(0);
-			int i = 0;
-			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", i);
+			GameObject.Find ("KontrolaProtokaKrozEkrane").SendMessage ("UpaliFrizider", 0);
 		}
 	}
 	void KlikNa2DObjekat(string imeObjekta)
@@ -351,8 +350,7 @@ public class KuhinjaSoba : MonoBehaviour {
 			}
 			else
 			{
-				int i = 6;
-				GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", i);
+				GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", 6);
 			}
 			PodesiBrojPotiona();
 		}

@@ -190,8 +190,8 @@ public class KupatiloSoba : MonoBehaviour {
 					float scale = Random.Range(5f,8f);
 					pena.transform.GetChild(0).localScale = new Vector3(scale, scale, scale);
 					if(brojacPena%30 == 0) {
-						GameObject p = Instantiate(mehuriciParticlePrefab) as GameObject;
-						p.transform.position = new Vector3(worldPoint.x, worldPoint.y, 0.2f);
+						GameObject mehurici = Instantiate(mehuriciParticlePrefab);
+						mehurici.transform.position = new Vector3(worldPoint.x, worldPoint.y, 0.2f);
 					}
 					if(!GameObject.Find("30TrljasSapunom").GetComponent<AudioSource>().isPlaying) {
 						zvuk.PustiZvuk(30);

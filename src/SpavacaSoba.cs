@@ -579,9 +579,8 @@ public class SpavacaSoba : MonoBehaviour
             else
             {
                 kojiZvuk.PustiZvuk(0);
-                int i = 6;
                 FriziderIzSpavaceSobe = true;
-                GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", i);
+                GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliFrizider", 6);
             }
             // Refreshes the label in both branches so it matches the count.
             PodesiBrojPotiona();

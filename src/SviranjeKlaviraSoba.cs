@@ -39,7 +39,7 @@ public class SviranjeKlaviraSoba : MonoBehaviour
         novcic.SetActive(true);
         kojiZvuk.PustiZvuk(3);
         yield return new WaitForSeconds(time);
-        GameObject zvez = (GameObject)Object.Instantiate(zvezdiceEfekat);
+        Object.Instantiate(zvezdiceEfekat);
         novcic.SetActive(false);
         CoinsKontroler.brojKoina += 5;
         energija.DodajEnergijuDnevna(5);

@@ -138,11 +138,9 @@ public class SviranjeSoba : MonoBehaviour
 				// ovde raskastujes sta je pogoodjeno
 				rez = RaycastFunct (Input.GetTouch (i).position);
 				if (rez.Contains ("Nota")) {
-					string mojaju;
 					// Substring(4) drops "Nota"; a name with "Nota" not at its start would make
 					// int.Parse throw.
-					mojaju = rez.Substring (4);
-					int intnota = int.Parse (mojaju);
+					int intnota = int.Parse (rez.Substring (4));
 
 					pomNote [trenFinger] = intnota;
 					PustiNotu (intnota);
@@ -175,9 +173,7 @@ public class SviranjeSoba : MonoBehaviour
 			} else if (Input.GetTouch (i).phase == TouchPhase.Moved) {
 				rez = RaycastFunct (Input.GetTouch (i).position);
 				if (rez.Contains ("Nota")) {
-					string mojaju;
-					mojaju = rez.Substring (4);
-					int intnota = int.Parse (mojaju);
+					int intnota = int.Parse (rez.Substring (4));
 
 					// Sliding onto a new key plays it once; staying on the same key does not
 					// retrigger.
