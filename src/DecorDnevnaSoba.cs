@@ -700,20 +700,20 @@ public class DecorDnevnaSoba : MonoBehaviour {
 		{
 			if(i == deo)
 			{
-				string rate =  PlaviDugmici[i].transform.parent.parent.gameObject.name;
+				string ime =  PlaviDugmici[i].transform.parent.parent.gameObject.name;
 				PlaviDugmici[i].SetActive(true);
-				if(GameObject.Find(rate) != null && GameObject.Find (rate).GetComponent<Animator>() != null)
+				if(GameObject.Find(ime) != null && GameObject.Find (ime).GetComponent<Animator>() != null)
 				{
-					GameObject.Find(rate).GetComponent<Animator>().SetBool("treperiDugme",true);
+					GameObject.Find(ime).GetComponent<Animator>().SetBool("treperiDugme",true);
 				}
 			}
 			else
 			{
 				PlaviDugmici[i].SetActive(false);
-				string rate =  PlaviDugmici[i].transform.parent.parent.gameObject.name;
-				if(GameObject.Find(rate) != null && GameObject.Find (rate).GetComponent<Animator>() != null)
+				string ime =  PlaviDugmici[i].transform.parent.parent.gameObject.name;
+				if(GameObject.Find(ime) != null && GameObject.Find (ime).GetComponent<Animator>() != null)
 				{
-					GameObject.Find(rate).GetComponent<Animator>().SetBool("treperiDugme",false);
+					GameObject.Find(ime).GetComponent<Animator>().SetBool("treperiDugme",false);
 				}
 			}
 		}

@@ -404,8 +404,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
     {
         if (Onoff == 1)
         {
-            string name = btn.name;
-            if (name.Contains("Duggme"))
+            if (btn.name.Contains("Duggme"))
             {
                 btn.GetComponent<Animation>()["click_Button"].speed = 2f;
                 btn.GetComponent<Animation>().Play("click_Button");
@@ -413,8 +412,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
         }
         else
         {
-            string name2 = btn.name;
-            if (name2.Contains("Duggme"))
+            if (btn.name.Contains("Duggme"))
             {
             }
         }
@@ -432,24 +430,21 @@ public class DecorKuhinjaSoba : MonoBehaviour
         this.brojNovihStoljnaka = 0;
         for (int i = 9; i < this.ZidoviLeveli.Length; i++)
         {
-            int num = this.ZidoviLeveli[i];
-            if (num <= LevelKontroler.level && !PlayerPrefs.HasKey("ZidoviKuhinjaNew" + i.ToString()))
+            if (this.ZidoviLeveli[i] <= LevelKontroler.level && !PlayerPrefs.HasKey("ZidoviKuhinjaNew" + i.ToString()))
             {
                 this.brojNovihZidova++;
             }
         }
         for (int i = 9; i < this.StoloviLeveli.Length; i++)
         {
-            int num = this.StoloviLeveli[i];
-            if (num <= LevelKontroler.level && !PlayerPrefs.HasKey("StoloviKuhinjaNew" + i.ToString()))
+            if (this.StoloviLeveli[i] <= LevelKontroler.level && !PlayerPrefs.HasKey("StoloviKuhinjaNew" + i.ToString()))
             {
                 this.brojNovihStoljnaka++;
             }
         }
         for (int i = 1; i < this.FrizideriLeveli.Length; i++)
         {
-            int num = this.FrizideriLeveli[i];
-            if (num <= LevelKontroler.level && !PlayerPrefs.HasKey("FrizideriKuhinjaNew" + i.ToString()))
+            if (this.FrizideriLeveli[i] <= LevelKontroler.level && !PlayerPrefs.HasKey("FrizideriKuhinjaNew" + i.ToString()))
             {
                 this.brojNovihFrizidera++;
             }
@@ -501,8 +496,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
         {
             for (int i = 9; i < this.ZidoviLeveli.Length; i++)
             {
-                int num = this.ZidoviLeveli[i];
-                if (num <= LevelKontroler.level && !PlayerPrefs.HasKey("ZidoviKuhinjaNew" + i.ToString()))
+                if (this.ZidoviLeveli[i] <= LevelKontroler.level && !PlayerPrefs.HasKey("ZidoviKuhinjaNew" + i.ToString()))
                 {
                     this.noviBroj = i;
                     UnityEngine.Debug.Log("Broj sledeceg zida je  " + this.noviBroj);
@@ -515,8 +509,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
         {
             for (int i = 9; i < this.StoloviLeveli.Length; i++)
             {
-                int num = this.StoloviLeveli[i];
-                if (num <= LevelKontroler.level && !PlayerPrefs.HasKey("StoloviKuhinjaNew" + i.ToString()))
+                if (this.StoloviLeveli[i] <= LevelKontroler.level && !PlayerPrefs.HasKey("StoloviKuhinjaNew" + i.ToString()))
                 {
                     this.noviBroj = i;
                     return true;
@@ -528,8 +521,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
         {
             for (int i = 1; i < this.FrizideriLeveli.Length; i++)
             {
-                int num = this.FrizideriLeveli[i];
-                if (num <= LevelKontroler.level && !PlayerPrefs.HasKey("FrizideriKuhinjaNew" + i.ToString()))
+                if (this.FrizideriLeveli[i] <= LevelKontroler.level && !PlayerPrefs.HasKey("FrizideriKuhinjaNew" + i.ToString()))
                 {
                     this.noviBroj = i;
                     return true;
@@ -569,10 +561,10 @@ public class DecorKuhinjaSoba : MonoBehaviour
         {
             if (this.rez.Contains("Duggme"))
             {
-                string text = this.RaycastFunct(Input.mousePosition);
-                if (this.rez == text)
+                string rez2 = this.RaycastFunct(Input.mousePosition);
+                if (this.rez == rez2)
                 {
-                    if (text == "ZidDuggme")
+                    if (rez2 == "ZidDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(8);
                         // Tapping the active category's button steps to the next item. Tapping
@@ -604,7 +596,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
                             this.ProveriDeo();
                         }
                     }
-                    else if (text == "StoDuggme")
+                    else if (rez2 == "StoDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(8);
                         if (this.TrenutnoSelektovan == 1)
@@ -633,7 +625,7 @@ public class DecorKuhinjaSoba : MonoBehaviour
                             this.ProveriDeo();
                         }
                     }
-                    else if (text == "FriziderDuggme")
+                    else if (rez2 == "FriziderDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(8);
                         if (this.TrenutnoSelektovan == 2)
@@ -662,43 +654,43 @@ public class DecorKuhinjaSoba : MonoBehaviour
                             this.ProveriDeo();
                         }
                     }
-                    else if (text == "StrelicaLevoDuggme")
+                    else if (rez2 == "StrelicaLevoDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(8);
                         this.PromeniLevo();
                         this.ProveriDeo();
                     }
-                    else if (text == "StrelicaDesnoDuggme")
+                    else if (rez2 == "StrelicaDesnoDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(8);
                         this.PromeniDesno();
                         this.ProveriDeo();
                     }
-                    else if (text == "ZakljucanoDuggme")
+                    else if (rez2 == "ZakljucanoDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(5);
                         UnityEngine.Debug.Log("zakljucano je kupi ga skuplje");
                         this.ZakljucanoJe();
                     }
-                    else if (text == "OtkljucanoDuggme")
+                    else if (rez2 == "OtkljucanoDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(8);
                         UnityEngine.Debug.Log("otkljucano je kupi ga");
                         this.OtkljucanoJeKupi();
                     }
-                    else if (text == "UpaljenoDuggme")
+                    else if (rez2 == "UpaljenoDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(8);
                         UnityEngine.Debug.Log("otkljucano je i kupljeno podesi ovaj deo");
                         this.IzaberiDeo();
                         this.ProveriDeo();
                     }
-                    else if (text == "CloseDuggme")
+                    else if (rez2 == "CloseDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(0);
                         GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage("UpaliSobuKuhinju");
                     }
-                    else if (text == "CoinsHolderDuggme")
+                    else if (rez2 == "CoinsHolderDuggme")
                     {
                         this.ctrlZvuka.PustiZvuk(0);
                         if (GameObject.Find("Komunikacija") != null)
