@@ -67,8 +67,8 @@ public class NewsletterServer : IDisposable
 			Dictionary<string, string> form = new Dictionary<string, string>();
 			foreach (string pair in new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd().Split('&', StringSplitOptions.RemoveEmptyEntries))
 			{
-				string[] kv = pair.Split('=', 2);
-				form[Unescape(kv[0])] = kv.Length > 1 ? Unescape(kv[1]) : "";
+				string[] nameAndValue = pair.Split('=', 2);
+				form[Unescape(nameAndValue[0])] = nameAndValue.Length > 1 ? Unescape(nameAndValue[1]) : "";
 			}
 			lock (subscriptions) subscriptions.Add(form);
 		}

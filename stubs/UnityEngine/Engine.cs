@@ -149,28 +149,28 @@ namespace UnityEngine
 
 		static bool Deliver(MonoBehaviour mb, string name, object value, bool hasValue)
 		{
-			MethodInfo[] ms = Methods(mb.GetType(), name);
-			if (ms.Length == 0) return false;
-			MethodInfo m = ms.FirstOrDefault(x => x.GetParameters().Length == (hasValue ? 1 : 0))
-				?? ms.FirstOrDefault(x => x.GetParameters().Length == 0)
-				?? ms.FirstOrDefault(x => x.GetParameters().Length == 1);
+			MethodInfo[] candidates = Methods(mb.GetType(), name);
+			if (candidates.Length == 0) return false;
+			MethodInfo m = candidates.FirstOrDefault(x => x.GetParameters().Length == (hasValue ? 1 : 0))
+				?? candidates.FirstOrDefault(x => x.GetParameters().Length == 0)
+				?? candidates.FirstOrDefault(x => x.GetParameters().Length == 1);
 			if (m == null)
 			{
 				Debug.LogError("Failed to call function " + name + " of class " + mb.GetType().Name);
 				return true;
 			}
-			ParameterInfo[] ps = m.GetParameters();
-			if (ps.Length == 0)
+			ParameterInfo[] parameters = m.GetParameters();
+			if (parameters.Length == 0)
 			{
 				Call(mb, m, new object[0]);
 			}
-			else if (!hasValue && ps[0].ParameterType.IsValueType)
+			else if (!hasValue && parameters[0].ParameterType.IsValueType)
 			{
 				Debug.LogError("Failed to call function " + name + " of class " + mb.GetType().Name + ": calling function " + name + " with no parameters but the function requires 1.");
 			}
-			else if (value != null && !ps[0].ParameterType.IsInstanceOfType(value))
+			else if (value != null && !parameters[0].ParameterType.IsInstanceOfType(value))
 			{
-				Debug.LogError("Failed to call function " + name + " of class " + mb.GetType().Name + ": the argument is a " + value.GetType().Name + ", not a " + ps[0].ParameterType.Name + ".");
+				Debug.LogError("Failed to call function " + name + " of class " + mb.GetType().Name + ": the argument is a " + value.GetType().Name + ", not a " + parameters[0].ParameterType.Name + ".");
 			}
 			else
 			{
@@ -384,14 +384,14 @@ namespace UnityEngine
 					c.stack.Pop();
 					continue;
 				}
-				object y = top.Current;
-				if (y is IEnumerator nested && !(y is CustomYieldInstruction))
+				object yielded = top.Current;
+				if (yielded is IEnumerator nested && !(yielded is CustomYieldInstruction))
 				{
 					c.stack.Push(nested);
 					continue;
 				}
-				c.waitFor = y;
-				if (y is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
+				c.waitFor = yielded;
+				if (yielded is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
 				c.readyFrame = Time.frameCount + 1;
 				return;
 			}
@@ -466,11 +466,11 @@ namespace UnityEngine
 
 		static void RunDestroys()
 		{
-			foreach (KeyValuePair<Object, float> d in pendingDestroy.ToArray())
+			foreach (KeyValuePair<Object, float> entry in pendingDestroy.ToArray())
 			{
-				if (d.Value > Time.time) continue;
-				pendingDestroy.Remove(d);
-				DestroyNow(d.Key);
+				if (entry.Value > Time.time) continue;
+				pendingDestroy.Remove(entry);
+				DestroyNow(entry.Key);
 			}
 		}
 
@@ -560,9 +560,9 @@ namespace UnityEngine
 			foreach (Component c in source.components.Skip(1))
 			{
 				if (c.destroyed) continue;
-				Component nc = (Component)Activator.CreateInstance(c.GetType(), true);
-				go.AddComponentInternal(nc);
-				map[c] = nc;
+				Component componentCopy = (Component)Activator.CreateInstance(c.GetType(), true);
+				go.AddComponentInternal(componentCopy);
+				map[c] = componentCopy;
 			}
 			foreach (Transform child in source.transform.children) CloneTree(child.gameObject, go.transform, map);
 			return go;

@@ -269,8 +269,8 @@ namespace UnityEngine
 			{
 				position = pos;
 				rotation = rot;
-				Vector3 p = newParent != null ? newParent.lossyScale : Vector3.one;
-				localScale = new Vector3(Div(scale.x, p.x), Div(scale.y, p.y), Div(scale.z, p.z));
+				Vector3 parentScale = newParent != null ? newParent.lossyScale : Vector3.one;
+				localScale = new Vector3(Div(scale.x, parentScale.x), Div(scale.y, parentScale.y), Div(scale.z, parentScale.z));
 			}
 			Engine.Refresh(gameObject);
 		}
