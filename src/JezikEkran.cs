@@ -46,21 +46,21 @@ public class JezikEkran : MonoBehaviour
 	void ProveriJezik()
 	{
 		// Missing key falls back to "Engleski".
-		string drzavaT = PlayerPrefs.GetString("jezik", "Engleski");
+		string sacuvaniJezik = PlayerPrefs.GetString("jezik", "Engleski");
 		// Stays -1 if the stored name matches no flag; then every flag is drawn transparent and
 		// the marker is not moved.
-		int j = -1;
+		int izabrani = -1;
 		for(int i = 0; i < zastaveDrzava.Length; i++)
 		{
-			if(ImenaLok[i] == drzavaT)
+			if(ImenaLok[i] == sacuvaniJezik)
 			{
-				j = i;
+				izabrani = i;
 			}
 		}
 		
 		for(int i = 0; i < zastaveDrzava.Length; i++)
 		{
-			if(i == j)
+			if(i == izabrani)
 			{
 				zastaveDrzava[i].GetComponent<SpriteRenderer>().color = Neprovidna;
 				// The marker is reparented to the chosen flag here, while switching later only
@@ -136,8 +136,7 @@ public class JezikEkran : MonoBehaviour
 			kojiZvuk.PustiZvuk(0);
 			// Button names are "JezikDugme" plus the language index; the prefix is ten characters.
 			string broj = imeObjekta.Substring(10);
-			int jbroj = int.Parse(broj);
-			PromeniJezik(jbroj);
+			PromeniJezik(int.Parse(broj));
 		}
 		else if(imeObjekta == "xDugme")
 		{

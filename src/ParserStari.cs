@@ -25,7 +25,7 @@ public class ParserStari : MonoBehaviour {
 
     void OnEnable()
     {
-        string n = "Engleski";
+        string imejezika = "Engleski";
 
         // Base scales are stored once, before the first language change, because each later change
         // multiplies these stored values rather than the current scale, so factors never compound.
@@ -34,13 +34,13 @@ public class ParserStari : MonoBehaviour {
         // On the first run, English is saved as the language; later runs read back the saved name.
         if(!PlayerPrefs.HasKey("JezikIzSistemaJe"))
         {
-            PlayerPrefs.SetString("JezikIzSistemaJe", n);
+            PlayerPrefs.SetString("JezikIzSistemaJe", imejezika);
         }
         else
         {
-            n = PlayerPrefs.GetString("JezikIzSistemaJe");
+            imejezika = PlayerPrefs.GetString("JezikIzSistemaJe");
         }
-        jezik = n;
+        jezik = imejezika;
         PromeniJezik();
     }
 

@@ -31,16 +31,16 @@ public class XMLMastermind : MonoBehaviour
 
         string currentLanguage = PlayerPrefs.GetString("jezik", "Engleski");
 
-        float x = 1f;
+        float velicina = 1f;
 
-        Vector3 temp = new Vector3(1f, 1f, 1f);
+        Vector3 skala = new Vector3(1f, 1f, 1f);
 
         // The XML file name equals the saved language value.
         aset = (TextAsset)Resources.Load("Lokalizacija/MiniIgrice/" + currentLanguage);
         XmlDocument XMLdoc = new XmlDocument();
         XMLdoc.LoadXml(aset.ToString());
 
-        XmlNode cityNode = XMLdoc.FirstChild;
+        XmlNode rootNode = XMLdoc.FirstChild;
 
         // Thai uses a separate font and material; all others share the common pair.
         if (currentLanguage == "Tajlandski")
@@ -55,13 +55,13 @@ public class XMLMastermind : MonoBehaviour
 
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
-            Tekstovi[i].text = cityNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
+            Tekstovi[i].text = rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
             //resize font
-            x = float.Parse(cityNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
-            temp.x = x; temp.y = x; temp.z =x;
+            skala.x = velicina; skala.y = velicina; skala.z =velicina;
 
-            Tekstovi[i].transform.localScale = temp;
+            Tekstovi[i].transform.localScale = skala;
         }
 
         // Fixing Arabic must come after the loop, since it works on the assigned text.

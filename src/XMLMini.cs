@@ -47,7 +47,7 @@ public class XMLMini : MonoBehaviour
 		
 	xdoc.LoadXml(aset.ToString());
 	
-	XmlNode xnode = xdoc.FirstChild;
+	XmlNode rootNode = xdoc.FirstChild;
 	
 	
 	if(jezik=="Tajlandski")
@@ -63,20 +63,20 @@ public class XMLMini : MonoBehaviour
 		
 	}
 	
-	float noa=1f;
-    Vector3 Veledz=new Vector3(1,1,1);
+	float velicina=1f;
+    Vector3 skala=new Vector3(1,1,1);
 
     for (int i = 0; i < brojkeZaTekstove.Length; i++)
     { // menjam celu hrpu tekstova... da ostane svima isti prolazak..
 	
-				Tekstovi[i].text = xnode.ChildNodes[brojkeZaTekstove[i]].InnerText;
+				Tekstovi[i].text = rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
                 // The first attribute of each node is its text scale, with a dot as the decimal
                 // point on any device.
-                noa=float.Parse(xnode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                Veledz.x=noa;
-                Veledz.y=noa;
-                Veledz.z=noa;
-                Tekstovi[i].transform.localScale=Veledz;
+                velicina=float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                skala.x=velicina;
+                skala.y=velicina;
+                skala.z=velicina;
+                Tekstovi[i].transform.localScale=skala;
          	
 	}
 	

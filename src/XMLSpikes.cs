@@ -30,15 +30,15 @@ public class XMLSpikes : MonoBehaviour {
 
         string currentLanguage = PlayerPrefs.GetString("jezik", "Engleski");
 
-        float x = 1f;
+        float velicina = 1f;
 
-        Vector3 temp = new Vector3(1f, 1f, 1f);
+        Vector3 skala = new Vector3(1f, 1f, 1f);
 
         aset = (TextAsset)Resources.Load("Lokalizacija/MiniIgrice/" + currentLanguage);
         XmlDocument XMLdoc = new XmlDocument();
         XMLdoc.LoadXml(aset.ToString());
 
-        XmlNode cityNode = XMLdoc.FirstChild;
+        XmlNode rootNode = XMLdoc.FirstChild;
 
         // Font and material are set first; Thai uses its own pair.
         if (currentLanguage == "Tajlandski")
@@ -53,13 +53,13 @@ public class XMLSpikes : MonoBehaviour {
 
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
-            Tekstovi[i].text = cityNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
+            Tekstovi[i].text = rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
             //resize font
-            x = float.Parse(cityNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
-            temp.x = x; temp.y = x; temp.z =x;
+            skala.x = velicina; skala.y = velicina; skala.z =velicina;
 
-            Tekstovi[i].transform.localScale = temp;
+            Tekstovi[i].transform.localScale = skala;
         }
 
         // Arabic reshaping runs last, over the final texts.

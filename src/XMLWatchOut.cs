@@ -34,9 +34,9 @@ public class XMLWatchOut : MonoBehaviour
 
         string currentLanguage = PlayerPrefs.GetString("jezik", "Engleski");
 
-        float x = 1f;
+        float velicina = 1f;
 
-        Vector3 temp = new Vector3(1f, 1f, 1f);
+        Vector3 skala = new Vector3(1f, 1f, 1f);
 
         // The resource name is the saved language string itself, so every language value needs a
         // matching file here.
@@ -44,7 +44,7 @@ public class XMLWatchOut : MonoBehaviour
         XmlDocument XMLdoc = new XmlDocument();
         XMLdoc.LoadXml(aset.ToString());
 
-        XmlNode cityNode = XMLdoc.FirstChild;
+        XmlNode rootNode = XMLdoc.FirstChild;
 
         // Thai gets its own font and material; every other language uses the common one.
         if (currentLanguage == "Tajlandski")
@@ -59,13 +59,13 @@ public class XMLWatchOut : MonoBehaviour
 
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
-            Tekstovi[i].text = cityNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
+            Tekstovi[i].text = rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
             //resize font
-            x = float.Parse(cityNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+            velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
-            temp.x = x; temp.y = x; temp.z =x;
+            skala.x = velicina; skala.y = velicina; skala.z =velicina;
 
-            Tekstovi[i].transform.localScale = temp;
+            Tekstovi[i].transform.localScale = skala;
         }
 
         // This runs after the text is assigned because it rewrites what is already in the meshes.

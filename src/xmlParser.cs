@@ -58,7 +58,7 @@ public class xmlParser : MonoBehaviour {
 	void StampajTekst () {
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		float velicina = 1;
-		Vector3 vector = new Vector3(1,1,1);
+		Vector3 skala = new Vector3(1,1,1);
 
 		aset = (TextAsset)Resources.Load ("Lokalizacija/MiniIgrice/"+jezik);
 		XmlDocument xmlDoc = new XmlDocument();
@@ -81,7 +81,7 @@ public class xmlParser : MonoBehaviour {
 	public void PromeniJezik(){
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		float velicina = 1;
-		Vector3 vector = new Vector3(1,1,1);
+		Vector3 skala = new Vector3(1,1,1);
 
 		// If there is no resource for the language, aset is null and aset.ToString() throws.
 		aset = (TextAsset)Resources.Load ("Lokalizacija/Interfejs/"+jezik);
@@ -105,10 +105,10 @@ public class xmlParser : MonoBehaviour {
 				// The first attribute is the size. It is parsed with a dot decimal on any device and
 				// used as a uniform scale, so "0.8" gives (0.8, 0.8, 0.8).
 				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture);
-				vector.x = velicina;
-				vector.y = velicina;
-				vector.z = velicina;
-				Tekstovi [i].transform.localScale = vector;
+				skala.x = velicina;
+				skala.y = velicina;
+				skala.z = velicina;
+				Tekstovi [i].transform.localScale = skala;
 			}
 
 		}

@@ -28,7 +28,7 @@ public class xmlParserPrvaScena : MonoBehaviour {
 	void StampajTekst () {
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		float velicina = 1;
-		Vector3 vector = new Vector3(1,1,1);
+		Vector3 skala = new Vector3(1,1,1);
 
 		aset = (TextAsset)Resources.Load ("Lokalizacija/MiniIgrice/"+jezik);
 		XmlDocument xmlDoc = new XmlDocument();
@@ -52,7 +52,7 @@ public class xmlParserPrvaScena : MonoBehaviour {
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		Debug.Log ("Jezik je " + jezik);
 		float velicina = 1;
-		Vector3 vector = new Vector3(1,1,1);
+		Vector3 skala = new Vector3(1,1,1);
 
 		aset = (TextAsset)Resources.Load ("Lokalizacija/Interfejs/"+jezik);
 		XmlDocument xmlDoc = new XmlDocument();
@@ -71,10 +71,10 @@ public class xmlParserPrvaScena : MonoBehaviour {
 				Tekstovi [i].text = currNode.ChildNodes [brojkeZaTekstove [i]].InnerText;
 				// The first attribute is the uniform scale, e.g. "1.2" gives (1.2, 1.2, 1.2).
 				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture);
-				vector.x = velicina;
-				vector.y = velicina;
-				vector.z = velicina;
-				Tekstovi [i].transform.localScale = vector;
+				skala.x = velicina;
+				skala.y = velicina;
+				skala.z = velicina;
+				Tekstovi [i].transform.localScale = skala;
 			}
 		}
 

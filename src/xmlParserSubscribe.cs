@@ -65,7 +65,7 @@ public class xmlParserSubscribe : MonoBehaviour {
 		string jezik = PlayerPrefs.GetString ("jezik", "Engleski");
 		Debug.Log ("*************************** Jezik je *************************** " + jezik);
 		float velicina = 1;
-		Vector3 vector = new Vector3(1,1,1);
+		Vector3 skala = new Vector3(1,1,1);
 
 		aset = (TextAsset)Resources.Load ("Lokalizacija/Subscription/"+jezik);
 		XmlDocument xmlDoc = new XmlDocument();
@@ -83,10 +83,10 @@ public class xmlParserSubscribe : MonoBehaviour {
 
 				Tekstovi [i].text = currNode.ChildNodes [brojkeZaTekstove [i]].InnerText;
 				velicina = float.Parse (currNode.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), System.Globalization.CultureInfo.InvariantCulture);
-				vector.x = velicina;
-				vector.y = velicina;
-				vector.z = velicina;
-				Tekstovi [i].transform.localScale = vector;
+				skala.x = velicina;
+				skala.y = velicina;
+				skala.z = velicina;
+				Tekstovi [i].transform.localScale = skala;
 			}
 		}
 

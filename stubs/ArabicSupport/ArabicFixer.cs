@@ -30,14 +30,14 @@ namespace ArabicSupport
 
 		static Dictionary<char, Letter> BuildLetters()
 		{
-			var t = new Dictionary<char, Letter>();
+			var table = new Dictionary<char, Letter>();
 			void Add(int letter, int isolated, Joining type)
 			{
 				char iso = (char)isolated;
 				char fin = type == Joining.None ? iso : (char)(isolated + 1);
 				char ini = type == Joining.Dual ? (char)(isolated + 2) : iso;
 				char med = type == Joining.Dual ? (char)(isolated + 3) : fin;
-				t[(char)letter] = new Letter { Type = type, Isolated = iso, Final = fin, Initial = ini, Medial = med };
+				table[(char)letter] = new Letter { Type = type, Isolated = iso, Final = fin, Initial = ini, Medial = med };
 			}
 			Add(0x0621, 0xFE80, Joining.None);  // hamza
 			Add(0x0622, 0xFE81, Joining.Right); // alef with madda above
@@ -77,7 +77,7 @@ namespace ArabicSupport
 			// is treated as right-joining here.
 			Add(0x0649, 0xFEEF, Joining.Right); // alef maksura
 			Add(0x064A, 0xFEF1, Joining.Dual);  // yeh
-			return t;
+			return table;
 		}
 
 		// Lam followed by an alef variant: isolated ligature; the final form is the next code point.
@@ -206,20 +206,20 @@ namespace ArabicSupport
 			var open = new Stack<int>();
 			for (int k = 0; k < units.Count; k++)
 			{
-				int b = Brackets.IndexOf(units[k].Text[0]);
-				if (b >= 0 && b % 2 == 0)
+				int bracket = Brackets.IndexOf(units[k].Text[0]);
+				if (bracket >= 0 && bracket % 2 == 0)
 					open.Push(k);
-				else if (b >= 0 && open.Count > 0 && Brackets[b - 1] == units[open.Peek()].Text[0])
+				else if (bracket >= 0 && open.Count > 0 && Brackets[bracket - 1] == units[open.Peek()].Text[0])
 				{
-					int o = open.Pop();
+					int opening = open.Pop();
 					bool ltr = false, rtl = false;
-					for (int j = o + 1; j < k; j++)
+					for (int j = opening + 1; j < k; j++)
 					{
 						ltr |= units[j].Kind == Kind.Ltr || units[j].Kind == Kind.Digit;
 						rtl |= units[j].Kind == Kind.Rtl;
 					}
 					if (ltr && !rtl)
-						units[o].Kind = units[k].Kind = Kind.Ltr;
+						units[opening].Kind = units[k].Kind = Kind.Ltr;
 				}
 			}
 			for (int k = 0; k < units.Count; k++)
